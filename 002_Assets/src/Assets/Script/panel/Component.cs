@@ -1,0 +1,9 @@
+namespace bririlin.unity.panel
+{
+	public class Component
+	{
+		public Component ()
+		{
+		}
+	}
+}
