@@ -5,7 +5,7 @@ using UnityEngine;
 
 
 namespace form {
-	public class MyFormBase : FormBase {
+	public partial class MyFormBase : FormBase {
 
 		/// <summary>
 		///  紀要を読む

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace form
 {
-    public class GameForm : MyFormBase
+    public partial class GameForm : MyFormBase
     {
 
         //==================================================================

@@ -2,7 +2,7 @@ using bririlin.unity;
 using bririlin.unity.ui;
 namespace form
 {
-    public class SubForm : MyFormBase
+    public partial class SubForm : MyFormBase
     {
         private TextLayout textLay_;
         private int index;

@@ -4,7 +4,7 @@ using bririlin.unity.util;
 
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		public bool Update1()
 		{

@@ -17,7 +17,7 @@ using bririlin.common.cfg;
 using thinlib.legacy;
 namespace form
 {
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 		public bool Update3()
 		{

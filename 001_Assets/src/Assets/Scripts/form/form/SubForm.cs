@@ -3,7 +3,7 @@ using bririlin.common.cfg;
 
 namespace form
 {
-    public class SubForm : MyFormBase
+    public partial class SubForm : MyFormBase
     {
         public void MainProcess()
         {

@@ -4,7 +4,7 @@ using bririlin.unity.math;
 
 namespace form
 {
-    public class GameForm : MyFormBase
+    public partial class GameForm : MyFormBase
     {
 
         //===================================================================================

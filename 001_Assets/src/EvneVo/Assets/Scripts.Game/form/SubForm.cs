@@ -11,7 +11,7 @@ using bririlin.unity.m3d4;
 using bririlin.unity.m3d4.util3d;
 
 namespace form {
-	public class SubForm : MyFormBase {
+	public partial class SubForm : MyFormBase {
 		//=========================================================
 		private AppData apdat_;
 		private Canvas canvas_;

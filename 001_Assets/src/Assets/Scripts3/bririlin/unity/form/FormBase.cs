@@ -2,7 +2,7 @@ using bririlin.unity.form;
 
 namespace form
 {
-    public class MyFormBase : FormBase
+    public partial class MyFormBase : FormBase
     {
         public static void OnpuAnime()
         {

@@ -11,7 +11,7 @@ using form;
 
 namespace form
 {
-    public class GameForm : MyFormBase
+    public partial class GameForm : MyFormBase
     {
 
         public const int PINCH_SACLE_PADDING = 40;
