@@ -1,14 +1,8 @@
 namespace form {
 	using UnityEngine;
 	
-	using sz;
-	using sz.game;
-	using layout.campaign;
-	using layout.core;
 	using bririlin.unity;
-	using bririlin.security;
 	using bririlin;
-	using bririlin.math;
 	
 	public partial class GameForm : MyFormBase
 	{

@@ -1,13 +1,9 @@
 using System;
 using bririlin.unity.ui;
-using bririlin.unity.raw;
 using bririlin.unity.surface;
 using surface;
-using apdat_;
 using System.Collections.Generic;
-using bgm;
 using form;
-using bririlin.unity.animate;
 
 namespace form
 {

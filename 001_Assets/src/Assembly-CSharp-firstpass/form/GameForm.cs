@@ -1,5 +1,3 @@
-using KFormBase;
-using KLibrary;
 using UnityEngine;
 
 namespace form

@@ -1,12 +1,8 @@
 using System.Collections.Generic ;
 
 using bririlin.unity.ui ;
-using bririlin.unity.media.image ;
 using bririlin.unity.util ;
-using bririlin.unity.media.sound ;
 using bririlin.unity.form ;
-using bririlin.unity.form.plugin ;
-using bririlin.unity.input ;
 using java.lang ;
 using java.util ;
 

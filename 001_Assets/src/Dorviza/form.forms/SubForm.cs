@@ -4,8 +4,6 @@ namespace form
 {
     public partial class SubForm : MyFormBase
     {
-        private TextLayout textLay_;
-        private int index;
         private void LiveEnd()
         {
 			int num;

@@ -1,15 +1,11 @@
 namespace form {
 using System;
 using java.lang;
-using bririlin.unity.ca;
-using bririlin.unity.db;
 using bririlin.unity.form;
 using bririlin.unity.m3d4.util3d;
-using bririlin.unity.snd;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using main;
-using mainLogic;
 using surface;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using bririlin.unity.graph;
 using bririlin.unity.math;
-using bririlin.unity.resource;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using main;

@@ -1,18 +1,12 @@
 using System;
-using bririlin.unity.file;
 using bririlin.unity.form;
 using bririlin.unity.ui;
 using Image = bririlin.unity.ui.Image;
 using java.lang;
-using context;
-using rmshell;
-using OScript;
 using java.io;
 using java.util;
-using rmshell.util;
 using bririlin.unity;
 using form;
-using script;
 
 namespace form
 {

@@ -1,7 +1,6 @@
 using bririlin.unity.ui;
 using System.Collections.Generic;
 using bririlin;
-using bririlin.annex;
 using UnityEngine;
 
 using int32 = System.Int32;

@@ -1,20 +1,9 @@
 using System.Collections.Generic;
-using com.talrelor.bririlin.net;
-using com.talrelor.bririlin.tool;
-using jp.o_oo.util;
 using bririlin;
-using kfm.app;
 using kfw;
-using kfw.aw.panel;
 using kfw.panel;
-using kfw.parts;
-using kfw.text;
-using kfw.value;
 using UnityEngine;
-using j2me.canvas;
-using bririlin.common.canvas;
 using bririlin.common.cfg;
-using thinlib.legacy;
 namespace form
 {
 	public partial class SubForm : MyFormBase

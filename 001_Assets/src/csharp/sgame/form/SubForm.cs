@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
 using bririlin.unity.util;
-using bririlin.unity.util.socket;
 
 namespace form
 {

@@ -1,8 +1,6 @@
 using bririlin.unity;
 using bririlin.unity.graph;
-using bririlin.unity.res;
 using bririlin.unity.ui;
-using bririlin.util;
 using main;
 
 namespace form

@@ -13,26 +13,10 @@ using bririlin.unity.m3d4.util3d;
 namespace form {
 	public partial class SubForm : MyFormBase {
 		//=========================================================
-		private AppData apdat_;
-		private Canvas canvas_;
 
 		//= Operational variable =====
-		public int type_;
-		private int scrollValue_;
-		private int select_;
-		public int ItemStatusY;
-		bool ButtonFlag;
-		bool ButtonFlag_;
-		bool Button2Flag;
-		private int index;
 		//= User Interface ===========
 
-		internal bool touchDragCamera_;
-		internal bool touchBuildDrag_;
-		internal int TDragOn;
-		internal int TDragStart;
-		internal Vector3D touchCameraSpeed_;
-		internal FastVector touchCameraPoint_;
 
 		//=========================================================
 		// event処理

@@ -1,22 +1,10 @@
 using java.util;
-using bririlin.net;
 using bririlin.unity.form;
 using bririlin.unity.graph;
 using bririlin.unity.io;
-using bririlin.unity.sound;
 using bririlin.unity.ui;
-using bririlin.util;
-using check;
-using data;
-using graph;
-using item;
 using main;
-using menu;
-using save;
-using script;
-using sound;
 using surface;
-using system;
 
 namespace form
 {

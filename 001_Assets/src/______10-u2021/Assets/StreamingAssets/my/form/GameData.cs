@@ -1,23 +1,9 @@
 using UnityEngine;
 using java.io;
 using java.util;
-using bririlin.swing;
-using locale.util;
 using bririlin.unity.util;
 
-using neta.city;
-using neta.city.hm;
-using neta.com;
-using neta.com.goods;
-using neta.com.goods.base_;
-using neta.message;
-using neta.town;
-using neta.town.lesson_;
-using neta.zyumin;
 
-using form.msgbox;
-using bririlin.ingame;
-using live;
 
 namespace form
 {

@@ -1,6 +1,5 @@
 using bririlin.common.cfg;
 using bririlin.unity.form;
-using bririlin.unity.mc;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 
