@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using bririlin.unity.ui;
+
+namespace bririlin.unity.io
+{
+	/// <summary>
+	/// A resource pack: images, sprites (Seb) and sounds. The pack is UTF-8 text, one entry a line
+	/// (blank and # lines ignored, a trailing "xN" repeats the entry N times):
+	/// "img W H" a blank W x H image; "seb FRAMES W H IMG" a sprite of FRAMES frames of W x H drawing img[IMG]; "snd NAME" a sound.
+	/// </summary>
+	public class ResourceManager
+	{
+		public Image[] img = new Image[0];
+		public Seb[] seb = new Seb[0];
+		public Sound[] sound = new Sound[0];
+		private int recordNameBits_;
+
+		/// <summary>the arguments name the engine objects the pack is built on; every caller here passes null</summary>
+		public ResourceManager(object a1, object a2, object a3, object a4, object a5, object a6, object a7)
+		{
+		}
+
+		public ResourceManager SetRecordNameBits(int bits)
+		{
+			recordNameBits_ = bits;
+			return this;
+		}
+
+		public void Load(string name, int area)
+		{
+			Load(Storage.Read(area, false, name), area);
+		}
+
+		public void Load(byte[] data, int area)
+		{
+			List<Image> imgs = new List<Image>();
+			List<Seb> sebs = new List<Seb>();
+			List<Sound> sounds = new List<Sound>();
+			foreach (string line in Encoding.UTF8.GetString(data).Split('\n'))
+			{
+				List<string> t = new List<string>(line.Split((char[]) null, StringSplitOptions.RemoveEmptyEntries));
+				if (t.Count == 0 || t[0].StartsWith("#"))
+				{
+					continue;
+				}
+				int times;
+				if (t.Count > 2 && t[t.Count - 1][0] == 'x' && int.TryParse(t[t.Count - 1].Substring(1), out times))
+				{
+					t.RemoveAt(t.Count - 1);
+				}
+				else
+				{
+					times = 1;
+				}
+				for (int i = 0; i < times; i++)
+				{
+					if (t[0] == "img")
+					{
+						imgs.Add(new Image(int.Parse(t[1]), int.Parse(t[2])));
+					}
+					else if (t[0] == "seb")
+					{
+						sebs.Add(new Seb(int.Parse(t[1]), int.Parse(t[2]), int.Parse(t[3]), int.Parse(t[4])));
+					}
+					else if (t[0] == "snd")
+					{
+						sounds.Add(new Sound(t[1]));
+					}
+					else
+					{
+						throw new FormatException("resource pack: " + line);
+					}
+				}
+			}
+			img = imgs.ToArray();
+			seb = sebs.ToArray();
+			foreach (Seb s in seb) s.manager_ = this;
+			sound = sounds.ToArray();
+		}
+
+		public void DrawSeb(Graphics g, float x, float y, int index, int frame)
+		{
+			seb[index].DrawFrame(g, x, y, img, frame, -1);
+		}
+
+		public void Dispose()
+		{
+			foreach (Image i in img)
+			{
+				i.Dispose();
+			}
+			foreach (Sound s in sound)
+			{
+				s.Stop();
+			}
+			img = new Image[0];
+			seb = new Seb[0];
+			sound = new Sound[0];
+		}
+	}
+}

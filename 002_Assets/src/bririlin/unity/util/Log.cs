@@ -1,0 +1,18 @@
+using System;
+
+namespace bririlin.unity.util
+{
+	/// <summary>Debug log (Unity's console): written to standard error</summary>
+	public class Log
+	{
+		public static void Info(object msg, object detail = null)
+		{
+			Console.Error.WriteLine(detail == null ? "" + msg : msg + " " + detail);
+		}
+
+		public static void Print(string msg)
+		{
+			Console.Error.WriteLine(msg);
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System.IO;
+
+namespace java.io
+{
+	/// <summary>java.io.OutputStream (ByteArrayOutputStream): bytes written into a growable buffer</summary>
+	public class OutputStream
+	{
+		private readonly MemoryStream stream_ = new MemoryStream();
+
+		public void Write(int b)
+		{
+			stream_.WriteByte((byte) b);
+		}
+
+		public void Write(byte[] b, int off, int len)
+		{
+			stream_.Write(b, off, len);
+		}
+
+		public byte[] ToByteArray()
+		{
+			return stream_.ToArray();
+		}
+
+		public void Close()
+		{
+		}
+	}
+}

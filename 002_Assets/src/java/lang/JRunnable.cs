@@ -1,0 +1,8 @@
+namespace java.lang
+{
+	/// <summary>java.lang.Runnable</summary>
+	public interface JRunnable
+	{
+		void Run();
+	}
+}

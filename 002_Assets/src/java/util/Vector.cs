@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace java.util
+{
+	/// <summary>java.util.Vector</summary>
+	public class Vector
+	{
+		private readonly List<object> list_ = new List<object>();
+
+		public void AddElement(object o)
+		{
+			list_.Add(o);
+		}
+
+		public int Size()
+		{
+			return list_.Count;
+		}
+
+		public object ElementAt(int index)
+		{
+			return list_[index];
+		}
+	}
+}
