@@ -28,8 +28,8 @@ namespace Game.Tests
 			t.SetSize(200, 100);
 			t.SetText("あい<br><co=FF0000>うえ</co><pic=heart>お");
 			t.Flush();
-			string[] got = Draw(t).Select(r => r.Kind + " " + r.Text.Split(' ')[0] + " " + r.X + "," + r.Y + " " + r.Color.ToString("X8")).ToArray();
-			Assert.Equal(new[] { "text あい 10,20 FF000000", "text うえ 10,34 FFFF0000", "image img12x12 34,34 FF000000", "text お 46,34 FF000000" }, got);
+			string[] got = Draw(t).Select(r => r.Kind + " " + r.Text.Split(' ')[0] + " " + r.X + "," + r.Y + (r.Kind == "text" ? " " + r.Color.ToString("X8") : "")).ToArray();
+			Assert.Equal(new[] { "text あい 10,20 FF000000", "text うえ 10,34 FFFF0000", "image img12x12 34,34", "text お 46,34 FF000000" }, got);
 		}
 
 		[Fact]

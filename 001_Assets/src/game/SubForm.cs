@@ -2,6 +2,7 @@ using System;
 using bririlin.unity.ui;
 using bririlin.unity.surface;
 using surface;
+using GameView = global::surface.GameView;
 using System.Collections.Generic;
 using form;
 
@@ -20,8 +21,8 @@ namespace form
                 DrawWindow(g, 220, 170, 11, "新曲的主题" + (FormX + 1) + "/" + ((ListMax - 1) / 6 + 1));
                 if ((ListMax - 1) / 6 + 1 >= 2)
                 {
-                    GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 53, resCom_.seb[0], 3, 16);
-                    GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 53, resCom_.seb[0], 1, 18);
+                    GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
+                    GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
                 }
                 int v1 = 3, v8 = 0;
                 if (FormTime / 15 % 4 <= 1) v1 = 21;
@@ -83,7 +84,7 @@ namespace form
                         g.SetColor(30, 30, 30);
                         g.DrawString(Unit(ThemaHiyou[List[FormX * 6 + i]]) + "万元", 214, 106 + 16 * i - 12, 4);
                         // 81.考案选择曲名                             
-                        GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 192, 16, (int)(TOUCH.KOTTEI_BASE | i),
+                        GameView.AddTouch(g, 11, 24, 106 + 16 * i - 13 - 1, 192, 16, ((int)TOUCH.KOTTEI_BASE | i),
                             TouchOption.Create(16).Margin(20, 20, 0, 0));
                     }
                     else
@@ -99,8 +100,8 @@ namespace form
             {
                 DrawWindow(g, 220, 188, 11, ZyuminName[HumanZyumin[HumanIndex]] + " 过去的作品");
                 DrawBox(g, 17, 157, 223, 203);
-                GameView.AddTouch(g, 1, 20 - KeyAnimeT / 4 % 3, 44, resCom_.seb[0], 3, 16);
-                GameView.AddTouch(g, 1, 220 + KeyAnimeT / 4 % 3, 44, resCom_.seb[0], 1, 18);
+                GameView.AddTouch(g, 1, 20 - KeyAnimeT / 4 % 3, 44, apdat_.resCom_.seb[0], 3, 16);
+                GameView.AddTouch(g, 1, 220 + KeyAnimeT / 4 % 3, 44, apdat_.resCom_.seb[0], 1, 18);
                 g.SetColor(30, 30, 30);
                 g.SetColor(255, 255, 255);
                 g.FillRect(18, 62, 204, 89);
@@ -196,8 +197,8 @@ namespace form
                     DrawWindow(g, 218, 180, 11, " 收支一览（整月）" + (StatusX + 1) + "/3");
                 else if (StatusX == 2)
                     DrawWindow(g, 218, 180, 11, " 收支一览（整周）" + (StatusX + 1) + "/3");
-                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 48, resCom_.seb[0], 3, 16);
-                GameView.AddTouch(g, 1, 214 + KeyAnimeT / 4 % 3, 48, resCom_.seb[0], 1, 18);
+                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 3, 16);
+                GameView.AddTouch(g, 1, 214 + KeyAnimeT / 4 % 3, 48, apdat_.resCom_.seb[0], 1, 18);
                 DrawBox(g, 18, 79, 222, 201);
                 g.SetColor(60, 100, 200);
                 g.DrawString("收入", 112, 64);
@@ -246,8 +247,8 @@ namespace form
                 DrawWindow(g, 220, 182, 11, "周边情报" + (GoodsIndex + 1) + "/" + ListMax);
                 DrawBox(g, 17, 79, 222, 201);
 
-                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 47, resCom_.seb[0], 3, 16);
-                GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 47, resCom_.seb[0], 1, 18);
+                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 47, apdat_.resCom_.seb[0], 3, 16);
+                GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 47, apdat_.resCom_.seb[0], 1, 18);
 
                 if (StatusY != select_ - scrollValue_ || FormY != scrollValue_)
                 {
@@ -466,8 +467,8 @@ namespace form
             {
                 DrawWindow(g, 220, 170, 11, "成员详情" + (StatusX + 1) + "/3");
                 DrawBox(g, 17, 85, 225, 179);
-                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 53, resCom_.seb[0], 3, 16);
-                GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 53, resCom_.seb[0], 1, 18);
+                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
+                GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
                 g.SetColor(30, 30, 30);
                 g.DrawString(ZyuminName[BandZyumin[StatusX]] + "", 96, 70);
                 g.DrawImage(imgMain, 190, 72, 73, 84, 12, 10);
@@ -580,8 +581,8 @@ namespace form
             {
                 DrawWindow(g, 220, 170, 11, BandName[BandIndex] + "替换成员" + (StatusX + 1) + "/2");
                 DrawBox(g, 17, 85, 219, 195);
-                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 53, resCom_.seb[0], 3, 16);
-                GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 53, resCom_.seb[0], 1, 18);
+                GameView.AddTouch(g, 1, 24 - KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
+                GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 
                 if (StatusY != select_ - scrollValue_ || FormY != scrollValue_)
                 {

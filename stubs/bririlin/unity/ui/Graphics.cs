@@ -226,16 +226,15 @@ namespace bririlin.unity.ui
 		}
 
 		/// <summary>
-		/// ローカル行列が掛かっていれば、(dx, dy) が今と同じ画面位置に来る平行移動を行列の外側へ入れて座標を 0 にする
-		/// （行列の拡大などが (dx, dy) を中心に掛かる）
+		/// ローカル行列が掛かっていれば、(dx, dy) への平行移動を行列の外側へ入れて座標を 0 にする
+		/// （(dx, dy) を原点として行列が掛かる）
 		/// </summary>
 		public void BeginLocalCoordination(ref float dx, ref float dy)
 		{
 			bool local = CheckLocalMatrix();
 			localCoords_.Push(local);
 			if(local){
-				float[] p = Map(dx, dy, 0, 0), o = Map(0, 0, 0, 0);
-				matrices_.Insert(0, Matrix.TranslateTemporary(p[0] - o[0], p[1] - o[1]));
+				matrices_.Insert(0, Matrix.TranslateTemporary(dx, dy));
 				dx = dy = 0.0f;
 			}
 		}

@@ -4,6 +4,7 @@ using bririlin.unity.ui;
 using bririlin.unity.io;
 using bririlin.unity.surface;
 using kfw.panel;
+using GamePad = global::surface.GamePad;
 
 using form;
 using main;

@@ -14,7 +14,7 @@ namespace bririlin.unity.io
 			return File.ReadAllBytes(Path.Combine(GetDataPath(), name));
 		}
 
-		private static string GetDataPath()
+		public static string GetDataPath()
 		{
 			if (DataPath_ == null)
 			{

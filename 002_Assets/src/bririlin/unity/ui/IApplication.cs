@@ -29,6 +29,31 @@ namespace bririlin.unity.ui
 			return current_;
 		}
 
+		/// <summary>画面の大きさ（ピクセル、ホストが設定する）</summary>
+		public static int Width_ = 480, Height_ = 800;
+
+		public int GetWidth()
+		{
+			return Width_;
+		}
+
+		public int GetHeight()
+		{
+			return Height_;
+		}
+
+		/// <summary>横画面（ソフトキーが左右に出る）か</summary>
+		public bool IsSide()
+		{
+			return Width_ > Height_;
+		}
+
+		/// <summary>端末の情報（"Platform"：OS 名と版）</summary>
+		public static string GetProperty(string key)
+		{
+			return key == "Platform" ? System.Environment.OSVersion.VersionString : null;
+		}
+
 		/// <summary>画面の拡大率（百分率）</summary>
 		public float GetScaleRatio(bool side)
 		{

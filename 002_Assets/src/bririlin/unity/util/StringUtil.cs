@@ -5,7 +5,7 @@ namespace bririlin.unity.util
 	/// <summary>
 	/// 文字列ユーティリティ
 	/// </summary>
-	public static partial class StringUtil
+	public static class StringUtil
 	{
 		/// <summary>区切り文字列で分割する（空の要素も残す）</summary>
 		public static string[] Split(string text, string delimiter)

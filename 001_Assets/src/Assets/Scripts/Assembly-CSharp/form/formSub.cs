@@ -540,7 +540,7 @@ namespace form
 						MyFormBase.FormX = (MyFormBase.ListMax - 1) / 6;
 					}
 				}
-				int pageRows = SubForm.StatusMax((int)MyFormBase.ListMax, 6, (int)MyFormBase.FormX);
+				int pageRows = StatusMax((int)MyFormBase.ListMax, 6, (int)MyFormBase.FormX);
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
 					MyFormBase.StatusY = (MyFormBase.StatusY - 1 + pageRows) % pageRows;
@@ -729,17 +729,17 @@ namespace form
 						{
 							MyFormBase.AddKaiwa("等级无法再继续提升了。", 49);
 						}
-						else if (MyFormBase.GoodsExp[goodsId] >= MyFormBase.nextExpTable_[(int)MyFormBase.GoodsLevel[goodsId]] && MyFormBase.Shikin >= SubForm.goodsLvUpCost)
+						else if (MyFormBase.GoodsExp[goodsId] >= MyFormBase.nextExpTable_[(int)MyFormBase.GoodsLevel[goodsId]] && MyFormBase.Shikin >= goodsLvUpCost)
 						{
 							MyFormBase.SaveForm((int)MyFormBase.ModeForm);
 							MyFormBase.GotoForm(MyFormBase.ModeForm = 67);
-							MyFormBase.Shikin -= SubForm.goodsLvUpCost;
+							MyFormBase.Shikin -= goodsLvUpCost;
 						}
 						else if (MyFormBase.GoodsExp[goodsId] < MyFormBase.nextExpTable_[(int)MyFormBase.GoodsLevel[goodsId]])
 						{
 							MyFormBase.AddKaiwa("发售数量不足，等级无法提升", 49);
 						}
-						else if (MyFormBase.Shikin < SubForm.goodsLvUpCost)
+						else if (MyFormBase.Shikin < goodsLvUpCost)
 						{
 							MyFormBase.AddKaiwa("资金不足", MyFormBase.ModeForm);
 						}
