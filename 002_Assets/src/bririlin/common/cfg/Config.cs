@@ -10,7 +10,7 @@ namespace bririlin.common.cfg
 		public const bool PRINT = false;
 		public const bool SHOW_FPS = false;
 		/// <summary>体験版（Lite版）</summary>
-		public const bool TRIAL_VERSION = false;
+		public const bool TRIAL_VERSION = true;
 		/// <summary>起動時のサーバー登録</summary>
 		public const bool REGIST_ENABLE = true;
 		public const string URL_SITE = "http://www.studio.example/";
