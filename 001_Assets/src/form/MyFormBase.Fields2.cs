@@ -13,8 +13,6 @@ namespace form
 		public const int HUMAN_DEX_SIZE = 84;		// ライブの観客 14人 x 最大6列
 		public const int HUMAN_STALL_SIZE = 21;		// 屋台の列（HumanDexMax / 4 まで）
 		public const int HUMAN_SCENE_SIZE = 5;
-		public const int HUMAN_TABLE_SIZE = 64;		// 営業・ライブの表の行数まで
-		public const int KIROKU_TABLE_SIZE = 64;	// 称号・お題の表の行数まで
 		public const int ITEM_SIZE = 8;
 		public const int INFO_SIZE = 8;
 
@@ -57,7 +55,7 @@ namespace form
 		public static int[] HumanSyurui = new int[HUMAN_SIZE];
 		public static int[] HumanDegree = new int[HUMAN_SIZE];
 		public static short[] HumanKakoNinki = new short[HUMAN_SIZE];
-		public static int[][] HumanLiveMax = Fields2Grid<int>(HUMAN_SIZE, HUMAN_TABLE_SIZE);
+		public static int[][] HumanLiveMax = Fields2Grid<int>(HUMAN_SIZE, LIVE_SIZE);
 		public static sbyte[] HumanRecord = new sbyte[HUMAN_SIZE];
 		public static sbyte[] HumanFire = new sbyte[HUMAN_SIZE];
 		public static short[] HumanNewCDTime = new short[HUMAN_SIZE];
@@ -70,9 +68,9 @@ namespace form
 		public static short[][] HumanNewCDPara = Fields2Grid<short>(HUMAN_SIZE, 4);
 		public static short[][] HumanNewCDConcept = Fields2Grid<short>(HUMAN_SIZE, 8);
 		public static short[][] HumanNewCDZenkaiThema = Fields2Grid<short>(HUMAN_SIZE, 3);
-		public static sbyte[][] HumanEigyoMax = Fields2Grid<sbyte>(HUMAN_SIZE, HUMAN_TABLE_SIZE);
-		public static short[][] HumanEigyoNew = Fields2Grid<short>(HUMAN_SIZE, HUMAN_TABLE_SIZE);
-		public static short[][] HumanEigyoWait = Fields2Grid<short>(HUMAN_SIZE, HUMAN_TABLE_SIZE);
+		public static sbyte[][] HumanEigyoMax = Fields2Grid<sbyte>(HUMAN_SIZE, EIGYO_SIZE);
+		public static short[][] HumanEigyoNew = Fields2Grid<short>(HUMAN_SIZE, EIGYO_SIZE);
+		public static short[][] HumanEigyoWait = Fields2Grid<short>(HUMAN_SIZE, EIGYO_SIZE);
 		public static int[] HumanHanbai = new int[HUMAN_SIZE];
 		public static int[] HumanZenkaiLive = new int[HUMAN_SIZE];
 		public static int[] HumanYearUriage = new int[HUMAN_SIZE];
@@ -243,14 +241,14 @@ namespace form
 		public static string[] KirokuName = new string[] { "", "" };
 		public static int[] KirokuSuzi = new int[2];
 		public static int[] KirokuTouroku = new int[2];
-		public static int[] KirokuSyogoEnabled = new int[KIROKU_TABLE_SIZE];
-		public static int[] KirokuThemaLevel = new int[KIROKU_TABLE_SIZE];
-		public static sbyte[][] KumiSyogoThemaKako = Fields2Grid<sbyte>(KIROKU_TABLE_SIZE, KIROKU_TABLE_SIZE);
+		public static int[] KirokuSyogoEnabled = new int[SYOGO_SIZE];
+		public static int[] KirokuThemaLevel = new int[THEMA_SIZE];
+		public static sbyte[][] KumiSyogoThemaKako = Fields2Grid<sbyte>(SYOGO_SIZE, THEMA_SIZE);
 
 		public static int heliFlag = 0;
 
-		public static Image[] imgHuman = new Image[64];
-		public static Image[] imgLiveHuman = new Image[32];
+		public static Image[] imgHuman = new Image[DDHumanMax];
+		public static Image[] imgLiveHuman = new Image[DDLiveHumanMax];
 		public static Image[] imgSukauto = new Image[0x17];
 		public static Image[] imgCheckBox = new Image[2];
 		public static Image[] imgTitle = new Image[5];

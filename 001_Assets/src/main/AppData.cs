@@ -273,7 +273,7 @@ namespace main {
 
 		public bool IsTopForm(FormBase form)
 		{
-			return FormManager.GetInstance().GetTopForm() == form;
+			return bririlin.unity.form.FormManager.GetInstance().GetTopForm() == form;
 		}
 
 		// ---------------------------------------------------------------- サウンド（resSound_ の番号）

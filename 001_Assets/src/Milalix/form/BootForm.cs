@@ -336,6 +336,25 @@ namespace form {
 						return;
 					}
 				}
+				if (this.state_ == 2 && !BitUtil.Check(this.apdat_.sysSave_.ints[1], 1))
+				{
+					this.ChangeState(1);
+				}
+				if (this.state_ == 1)
+				{
+					try
+					{
+						this.Download();
+						this.ChangeState(2);
+					}
+					catch (Exception obj)
+					{
+						this.e_ = obj;
+						this.error_ = this.apdat_.GetHttpErrorText();
+						this.ChangeState(4);
+						return;
+					}
+				}
 				if (this.state_ == 2)
 				{
 					try

@@ -491,16 +491,16 @@ namespace form {
                 {
                     ModeFormZenkai = -1;
                     this.formMan_.DrawAllForms();
-                    this.PanelMode = 0;
+                    PanelMode = 0;
                     if (name == null)
                     {
                         return;
                     }
-                    this.OfficeName = name;
+                    OfficeName = name;
                     this.CallHikkosi(KaishaOffice, 0);
                     this.SoundPlay(0, -1);
-                    this.MainMode = 0;
-                    this.ModeForm = 0;
+                    MainMode = 0;
+                    ModeForm = 0;
                     this.apdat_.NewGame(string.Empty);
                     this.formMan_.ChangeCurrentForm(this.apdat_.frmGame_);
                     this.apdat_.NewGame(this.newGameName_);

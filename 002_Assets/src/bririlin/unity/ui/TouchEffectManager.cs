@@ -1,6 +1,7 @@
 using System.Collections.Generic;
+using bririlin.unity.surface;
 
-namespace bririlin.unity.surface
+namespace bririlin.unity.ui
 {
 	/// <summary>
 	/// 出ているタッチ効果
