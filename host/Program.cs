@@ -70,13 +70,18 @@ public static class Program
 				case "show":
 					Show();
 					break;
+				case "friend":
+					// plays another player on the friend server: friend regist?name=B | friend approve?id=ME&to=ID | friend list?id=ME ...
+					try { Console.WriteLine(System.Text.Encoding.UTF8.GetString(Http.Get("friend/" + arg)).TrimEnd('\n').Replace("\n", " | ")); }
+					catch (IOException) { Console.WriteLine("[friend error] " + Http.PopErrorText()); }
+					break;
 				case "quit":
 					server.Stop();
 					return 0;
 				default:
 					if (a[0].Length > 0 && !a[0].StartsWith("#"))
 					{
-						Console.WriteLine("? commands: tap X Y | drag X1 Y1 X2 Y2 | key NAME | wait N | answer N | type TEXT | show | quit");
+						Console.WriteLine("? commands: tap X Y | drag X1 Y1 X2 Y2 | key NAME | wait N | answer N | type TEXT | show | friend CALL | quit");
 					}
 					break;
 			}

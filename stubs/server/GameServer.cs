@@ -1,8 +1,9 @@
-// Stand-in for the game's server (registration, scores, data downloads): a small HTTP server on
+// Stand-in for the game's server (registration, scores, data downloads, friends): a small HTTP server on
 // 127.0.0.1, port from a setting, keeping its state in memory. The text archive it serves is packed
 // on the fly from the text tables shipped in 001_Assets/StreamingAssets.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
@@ -20,6 +21,12 @@ namespace server
 		private readonly HttpListener listener_ = new HttpListener();
 		private readonly Dictionary<string, long> scores_ = new Dictionary<string, long>();
 		private Thread thread_;
+		/// <summary>friends: the most a player may have; players by ID; applications "FROM\tTO";
+		/// friendships "A\tB" -> B's play minutes when A last listed them (-1: A has not listed them yet)</summary>
+		public static int FriendMax_ = 10;
+		private readonly Dictionary<string, string[]> players_ = new Dictionary<string, string[]>();
+		private readonly HashSet<string> applies_ = new HashSet<string>();
+		private readonly Dictionary<string, int> friends_ = new Dictionary<string, int>();
 
 		public int Port { get; private set; }
 
@@ -103,8 +110,123 @@ namespace server
 					case "dl":
 						return Download(q["file"]);
 				}
-				return null;
+				return path.StartsWith("friend/") ? Text(Friend(path.Substring(7), q["id"] ?? "", q["to"] ?? "", q)) : null;
 			}
+		}
+
+		/// <summary>
+		/// friend/regist?id=&amp;name=&amp;minute= -> "OK\nID" (an unknown ID: a new player, who needs a name); search?id= -> "OK\nID\tNAME\tMINUTES";
+		/// apply, approve, refuse ?id=ME&amp;to=ID -> "OK" (refuse also ends a friendship); list?id=ME -> "OK" then one line a player:
+		/// "STATE\tID\tNAME\tMINUTES\tGAINED" (STATE 3 friend, GAINED: minutes played since ME last listed, -1 new friend;
+		/// 1 application to ME; 0 one other player to apply to). A refusal: an error whose text the game shows
+		/// ('&amp;' starts its second part, &lt;0&gt; is the other's name, &lt;friend_max&gt; the most friends)
+		/// </summary>
+		private string Friend(string cmd, string id, string to, NameValueCollection q)
+		{
+			if (cmd == "regist")
+			{
+				if (!players_.ContainsKey(id))
+				{
+					if (string.IsNullOrEmpty(q["name"]))
+					{
+						throw new Exception("请输入昵称");
+					}
+					id = (100000001 + players_.Count).ToString();
+					players_[id] = new string[] { "", "0" };
+				}
+				players_[id][0] = q["name"] ?? players_[id][0];
+				players_[id][1] = q["minute"] ?? players_[id][1];
+				return "OK\n" + id + "\n";
+			}
+			if (cmd == "search")
+			{
+				return "OK\n" + id + "\t" + Player(id)[0] + "\t" + Player(id)[1] + "\n";
+			}
+			Player(id);
+			if (cmd == "apply" || cmd == "approve")
+			{
+				Player(to);
+				if (to == id || friends_.ContainsKey(id + "\t" + to))
+				{
+					throw new Exception(to == id ? "不能向自己申请。" : "已经和<0>成为好友了。");
+				}
+				if (cmd == "approve" && !applies_.Contains(to + "\t" + id))
+				{
+					throw new Exception("<0>的申请已经取消了。");
+				}
+				if (FriendCount(id) >= FriendMax_ || FriendCount(to) >= FriendMax_)
+				{
+					throw new Exception("好友已满。&好友最多能够登录<friend_max>人。");
+				}
+			}
+			StringBuilder sb = new StringBuilder("OK\n");
+			switch (cmd)
+			{
+				case "apply":
+					applies_.Add(id + "\t" + to);
+					break;
+				case "approve":
+				case "refuse":
+					applies_.Remove(to + "\t" + id);
+					applies_.Remove(id + "\t" + to);
+					friends_.Remove(id + "\t" + to);
+					friends_.Remove(to + "\t" + id);
+					if (cmd == "approve")
+					{
+						friends_[id + "\t" + to] = -1;
+						friends_[to + "\t" + id] = -1;
+					}
+					break;
+				case "list":
+					List<string> others = new List<string>();
+					foreach (string other in players_.Keys)
+					{
+						int seen;
+						int minute = int.Parse(players_[other][1]);
+						if (friends_.TryGetValue(id + "\t" + other, out seen))
+						{
+							sb.Append("3\t" + other + "\t" + players_[other][0] + "\t" + minute + "\t" + (seen < 0 ? -1 : System.Math.Max(0, minute - seen)) + "\n");
+							friends_[id + "\t" + other] = minute;
+						}
+						else if (applies_.Contains(other + "\t" + id))
+						{
+							sb.Append("1\t" + other + "\t" + players_[other][0] + "\t" + minute + "\t0\n");
+						}
+						else if (other != id && !applies_.Contains(id + "\t" + other))
+						{
+							others.Add("0\t" + other + "\t" + players_[other][0] + "\t" + minute + "\t0\n");
+						}
+					}
+					if (others.Count > 0)
+					{
+						sb.Append(others[new Random().Next(others.Count)]);
+					}
+					break;
+				default:
+					return null;
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>{ name, minutes } of a registered player</summary>
+		private string[] Player(string id)
+		{
+			string[] p;
+			if (!players_.TryGetValue(id, out p))
+			{
+				throw new Exception("没有找到这个ID的乐队。&请确认ID之后再试一次。");
+			}
+			return p;
+		}
+
+		private int FriendCount(string id)
+		{
+			int n = 0;
+			foreach (string key in friends_.Keys)
+			{
+				n += key.StartsWith(id + "\t") ? 1 : 0;
+			}
+			return n;
 		}
 
 		/// <summary>text.jar: every .txt of the shipped data packed as a zip; other names: the file itself</summary>
@@ -133,7 +255,7 @@ namespace server
 
 		private static byte[] Text(string s)
 		{
-			return Encoding.UTF8.GetBytes(s);
+			return s == null ? null : Encoding.UTF8.GetBytes(s);
 		}
 	}
 }

@@ -81,11 +81,16 @@ namespace form
 		// 速報の置き換え文字（<0> アーティスト名、<1> 事務所名、<2> 最新曲）。置き換えが無ければ本文そのもの
 		public static string NewsTextSet(int TIndex)
 		{
-			if (NewsText[TIndex].IndexOf("<0>") < 0) return NewsText[TIndex];
 			int h = HumanIndex >= 0 && HumanZyumin[HumanIndex] >= 0 ? HumanIndex : ArtistHuman[ArtistIndex];
-			if (h < 0) return OfficeName + "\t" + OfficeName + "\t";
-			return ZyuminName[HumanZyumin[h]] + "\t" + OfficeName + "\t" + HumanCDName[h][0];
+			string args = (h >= 0 ? ZyuminName[HumanZyumin[h]] : OfficeName) + "\t" + OfficeName + "\t" + (h >= 0 ? HumanCDName[h][0] : "");
+			return StringUtil.Replace(NewsText[TIndex], args) == NewsText[TIndex] ? NewsText[TIndex] : args;
 		}
+
+		// DrawWindow が返す box の残りの添え字（窓 右, 下 と箱の幅。並びは WNDRET_BOX_* と同じ表）と、箱を描く印
+		public const int WNDRET_RIGHT = 1;
+		public const int WNDRET_BOTTOM = 2;
+		public const int WNDRET_BOX_WIDTH = 4;
+		public const int WNDFLAG_BOX = 1;
 
 		// 箱つきウィンドウ。戻り値は窓と箱の端（WNDRET_* で引く）
 		public int[] DrawWindow(Graphics g, int w, int h, string title, int top, int margin, int bottom, int flag)
@@ -107,9 +112,10 @@ namespace form
 		// ページつき（タイトルに n/m、左右の矢印）
 		public int[] DrawWindow(Graphics g, int w, int h, string title, int top, int margin, int bottom, int flag, int page, int pageMax)
 		{
+			int l = 120 - w / 2, t = 120 - h / 2 + top;
 			int[] r = DrawWindow(g, w, h, title + " " + (page + 1) + "/" + pageMax, top, margin, bottom, flag);
-			GameView.AddTouch(g, 1, r[WNDRET_RIGHT] - w + 14 - KeyAnimeT / 4 % 3, r[WNDRET_BOTTOM] - h + 7, apdat_.resCom_.seb[0], 3, 16);
-			GameView.AddTouch(g, 1, r[WNDRET_RIGHT] - 14 + KeyAnimeT / 4 % 3, r[WNDRET_BOTTOM] - h + 7, apdat_.resCom_.seb[0], 1, 18);
+			GameView.AddTouch(g, 1, l + 14 - KeyAnimeT / 4 % 3, t + 7, apdat_.resCom_.seb[0], 3, 16);
+			GameView.AddTouch(g, 1, l + w - 14 + KeyAnimeT / 4 % 3, t + 7, apdat_.resCom_.seb[0], 1, 18);
 			return r;
 		}
 	}

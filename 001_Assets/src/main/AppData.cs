@@ -9,7 +9,7 @@ namespace main {
 	using java.lang;
 
 	// アプリ全体のデータ（セーブ、リソース、テキスト表、サウンド、サーバー通信）
-	public class AppData
+	public class AppData : bririlin.unity.system.BririlinBase
 	{
 		// セーブの入れ物：ints / lngs / strs を順に書き、その後にフォームの Serialize が続く
 		public class SaveData
@@ -340,8 +340,15 @@ namespace main {
 			sysSave_ = new SaveData(0, 0, 0);
 			sysSave_.Read(var_is);
 			GameForm.Deserialize_sys(var_is);
+			system.friend.MyFriend.GetInstance().Read(var_is);
 			var_is.Close();
 			return true;
+		}
+
+		// BririlinBase.Save：フレンドのデータもシステムセーブに入る
+		public override void Save()
+		{
+			SaveSystem();
 		}
 
 		public void SaveSystem()
@@ -349,6 +356,7 @@ namespace main {
 			OutputStream os = new OutputStream();
 			sysSave_.Write(os);
 			GameForm.Serialize_sys(os);
+			system.friend.MyFriend.GetInstance().Write(os);
 			RecordStore.WriteRecord(0, RECORD_SYSTEM, os.ToByteArray());
 		}
 

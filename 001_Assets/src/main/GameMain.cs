@@ -30,6 +30,7 @@ namespace main
 			{
 				Canvas.GetInstance().KeyClick(Input.keys_.Dequeue());
 			}
+			system.friend.MyFriend.GetInstance().CountPlayTime();
 			bririlin.unity.form.FormManager.GetInstance().Frame();
 		}
 	}

@@ -39,6 +39,7 @@ namespace form {
 		private ResourceManager resLoad_;
 		private int state_;
 		internal int NowLoadBarFrame;
+		private bool friendAsked_;
 
 		public static int errorFunc_ = 0;
 
@@ -109,6 +110,11 @@ namespace form {
 			}
 			if (this.state_ == 5)
 			{
+				if (!this.friendAsked_ && SecureString.ToString(system.friend.MyFriend.GetInstance().friSave_.strs[0]).Length == 0)
+				{
+					this.friendAsked_ = true;
+					return this.formMan_.Push(new system.form.FriendForm(system.form.FriendForm.TYPE_INPUT_NAME));
+				}
 				if (this.regist_ == null)
 				{
 					this.formMan_.ChangeCurrentForm((FormBase) this.apdat_.frmTitle_);

@@ -376,13 +376,13 @@ public partial class SubForm : MyFormBase {
 		}
 		if (UnitFlag == 1)
 		{
-			string[] name = {"在职", "组合", "乐队", "商品", "信息", "系统"};
+			string[] name = {"在职", "组合", "乐队", "商品", "信息", "系统", "好友"};
 			T_Menu = name;
 			return true;
 		}
 		else
 		{
-			string[] name = {"在职", "乐队", "商品", "信息", "系统"};
+			string[] name = {"在职", "乐队", "商品", "信息", "系统", "好友"};
 			T_Menu = name;
 			return true;
 		}

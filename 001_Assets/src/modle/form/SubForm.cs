@@ -73,6 +73,9 @@ namespace form
 						case "系统":
 							ModeForm = 6;
 							break;
+						case "好友":
+							Push(new system.form.FriendForm(bririlin.unity.io.SecureString.ToString(system.friend.MyFriend.GetInstance().friSave_.strs[0]).Length == 0 ? 0 : 2));
+							break;
 						case "组合":
 							ModeForm = 78;
 							StatusY = 0;

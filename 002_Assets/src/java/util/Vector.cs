@@ -21,5 +21,15 @@ namespace java.util
 		{
 			return list_[index];
 		}
+
+		public object FirstElement()
+		{
+			return list_[0];
+		}
+
+		public bool RemoveElement(object o)
+		{
+			return list_.Remove(o);
+		}
 	}
 }

@@ -80,6 +80,11 @@ namespace bririlin.unity.io
 			sound = sounds.ToArray();
 		}
 
+		public void DrawSeb(Graphics g, float x, float y, int index)
+		{
+			seb[index].Draw(g, x, y, img, -1);
+		}
+
 		public void DrawSeb(Graphics g, float x, float y, int index, int frame)
 		{
 			seb[index].DrawFrame(g, x, y, img, frame, -1);

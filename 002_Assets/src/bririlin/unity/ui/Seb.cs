@@ -47,6 +47,12 @@ namespace bririlin.unity.ui
 			return new int[][] { new int[] { 0, image_, frame * width_, 0, width_, height_, 0, 0, 0, 0, 0, 0 } };
 		}
 
+		/// <summary>コマ frame の index 番目のスプライト（中身は GetSprites と同じ）</summary>
+		public int[] GetSprite(int frame, int index)
+		{
+			return GetSprites(frame)[index];
+		}
+
 		/// <summary>コマ frame を描く（flip：-1 でそのまま）</summary>
 		public void DrawFrame(Graphics g, float x, float y, Image[] img, int frame, int flip)
 		{

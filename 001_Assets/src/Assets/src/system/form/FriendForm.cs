@@ -353,6 +353,10 @@ namespace system.form
 							return true;
 						}
 					}
+					else
+					{
+						new kfw.panel.MainPanel(BririlinText.LT("昵称"), this.text_, 10).Show(this.canvas_, (string s) => this.text_ = s ?? this.text_);
+					}
 				}
 				if (this.apdat_.IsPushSoftLabel(3))
 				{
@@ -376,6 +380,7 @@ namespace system.form
 					{
 						base.SetSoftLabel(string.Empty, string.Empty, null, null);
 						this.canvas_.UpdateSoftLabel();
+						new kfw.panel.MainPanel(BririlinText.LT("昵称"), this.text_, 10).Show(this.canvas_, (string s) => this.text_ = s ?? this.text_);
 					}
 					else if (this.select_ == 1)
 					{
@@ -584,6 +589,7 @@ namespace system.form
 					{
 						base.SetSoftLabel(string.Empty, string.Empty, null, null);
 						this.canvas_.UpdateSoftLabel();
+						new kfw.panel.MainPanel(BririlinText.LT("乐队ID"), this.text_, 11).Show(this.canvas_, (string s) => this.text_ = s ?? this.text_);
 					}
 					else if (this.select_ == 1)
 					{
