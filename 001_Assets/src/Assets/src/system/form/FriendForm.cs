@@ -1331,7 +1331,7 @@ namespace system.form
 				int num20 = array3[global::form.MyFormBase.WNDRET_BOX_LEFT] + array3[global::form.MyFormBase.WNDRET_BOX_WIDTH] * 1 / 3 - 16;
 				int num21 = array3[global::form.MyFormBase.WNDRET_BOX_LEFT] + array3[global::form.MyFormBase.WNDRET_BOX_WIDTH] * 2 / 3 + 16;
 				g.SetColor(FriendForm.COLOR_BLACK);
-				num10 = (int)global::form.MyFormBase.GetBoxFooterY(array3[global::form.MyFormBase.WNDRET_BOX_BOTTOM]);
+				num10 = (int)global::form.SubForm.GetBoxFooterY(array3[global::form.MyFormBase.WNDRET_BOX_BOTTOM]);
 				int[] array4 = this.DrawCommand(g, BririlinText.LT("好友说明"), num20, num10, 2, this.select_ == 5 && this.select2_ == 0, 10, this.select_ == 5 && this.select2_ == 0);
 				GameView.AddTouch(g, 3, array4[0], array4[1], array4[2], array4[3], 131077, TouchOption.Create().Margin(20, 20, 10, 10));
 				array4 = this.DrawCommand(g, BririlinText.LT("告知ID"), num21, num10, 2, this.select_ == 5 && this.select2_ == 1, 10, this.select_ == 5 && this.select2_ == 1);
@@ -1516,7 +1516,7 @@ namespace system.form
 					this.apdat_.resCom_.seb[main.AppData.RESCOM_SEB_PUSH].Draw(g, (float)(array12[global::form.MyFormBase.WNDRET_RIGHT] - 8), (float)(array12[global::form.MyFormBase.WNDRET_BOTTOM] - 8), this.apdat_.resCom_.img, -1);
 				}
 				g.SetColor(FriendForm.COLOR_BLACK);
-				num48 = (int)global::form.MyFormBase.GetBoxFooterY(array12[global::form.MyFormBase.WNDRET_BOX_BOTTOM]);
+				num48 = (int)global::form.SubForm.GetBoxFooterY(array12[global::form.MyFormBase.WNDRET_BOX_BOTTOM]);
 				g.DrawString(BririlinText.LT("随着游戏的进行会有特殊奖励"), 120f, (float)num48, 2);
 				GameView.AddTouch(2);
 			}
@@ -1608,7 +1608,7 @@ namespace system.form
 				this.textLay_.Draw(g, (float)array18[global::form.MyFormBase.WNDRET_BOX_LEFT], (float)array18[global::form.MyFormBase.WNDRET_BOX_TOP]);
 				resourceManager_.seb[11].DrawFrame(g, (float)(array18[global::form.MyFormBase.WNDRET_BOX_LEFT] + 17), (float)(array18[global::form.MyFormBase.WNDRET_BOX_BOTTOM] - 5), resourceManager_.img, this.loopCounter_ % resourceManager_.seb[11].GetMaxFrame(), -1);
 				resourceManager_.seb[8].DrawFrame(g, (float)(array18[global::form.MyFormBase.WNDRET_BOX_RIGHT] - 17), (float)(array18[global::form.MyFormBase.WNDRET_BOX_BOTTOM] - 5), resourceManager_.img, this.loopCounter_ % resourceManager_.seb[8].GetMaxFrame(), -1);
-				int num69 = (int)global::form.MyFormBase.GetBoxFooterY(array18[global::form.MyFormBase.WNDRET_BOX_BOTTOM]);
+				int num69 = (int)global::form.SubForm.GetBoxFooterY(array18[global::form.MyFormBase.WNDRET_BOX_BOTTOM]);
 				this.DrawCommand(g, BririlinText.LT("关闭"), 120, num69, 2, true, 10, true);
 				GameView.AddTouch(2, TouchOption.Create(2));
 			}
