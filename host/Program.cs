@@ -110,7 +110,7 @@ public static class Program
 		Console.WriteLine("--- texts");
 		foreach (Graphics.Record r in Graphics.Frame_)
 		{
-			if (r.Text != null)
+			if (r.Kind == "text" && r.Text.Length > 0)
 			{
 				Console.WriteLine("  (" + r.X + "," + r.Y + ") " + r.Text.Replace("\n", " / "));
 			}

@@ -37,7 +37,7 @@ namespace form
 		public static int[] HanbaiProject = new int[HUMAN_SIZE];
 		public static int[][] HanbaiWeekly = Fields2Grid<int>(HUMAN_SIZE, HANBAI_WEEK_SIZE);
 		public static int[][] HanbaiChart = Fields2Grid<int>(HUMAN_SIZE, HANBAI_WEEK_SIZE);
-		public static int[][] HanbaiEvent = Fields2Grid<int>(HUMAN_SIZE, 3);
+		public static int[][] HanbaiEvent = Fields2Grid<int>(HUMAN_SIZE, HANBAI_WEEK_SIZE);	// セーブは HanbaiWeekly と同じ幅で読み書きする
 
 		// タイトルの鳩
 		public static int[] HatoX = new int[8];

@@ -278,9 +278,19 @@ namespace main {
 
 		// ---------------------------------------------------------------- サウンド（resSound_ の番号）
 
+		// index < 0：BGM なし（鳴っていれば止める）
 		public void PlayBgm(int index)
 		{
-			Sound sound = resSound_.sound[index];
+			Sound sound = index < 0 ? null : resSound_.sound[index];
+			if (sound == null)
+			{
+				Sound bgm = SoundPlayer.GetInstance().GetPlaying((int) SoundType.BGM);
+				if (bgm != null)
+				{
+					bgm.Stop();
+				}
+				return;
+			}
 			if (SoundPlayer.GetInstance().GetPlaying((int) SoundType.BGM) != sound)
 			{
 				sound.Play();

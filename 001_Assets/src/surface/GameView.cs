@@ -182,19 +182,21 @@ namespace surface
 
 		/// <summary>
 		/// クリックの処理：種類のない値（0～31）はそのキーを押す。種類のある値はフォームへ SetTouchValue(値, 下位 16 ビット)、
-		/// 続けて ExtendValues も。ボタン（id 2、3）と、既に選ばれていた項目をもう一度押した時は決定キーを押す
+		/// 続けて ExtendValues も。ボタン（id 2、3）と、既に選ばれていた項目をもう一度押した時は決定キーを押す。
+		/// id 0 はカーソル項目：種類のない値はカーソル（種類 0x30000）の位置
 		/// </summary>
 		private void Click(FormBase form, TouchComponent c)
 		{
 			Canvas canvas = Canvas.GetInstance();
 			int[] ext = c.option_ == null ? null : c.option_.extendValues_;
 			bool enter = c.id == 2 || c.id == 3;
-			if(c.value >= 0 && (c.value & unchecked((int)0xFFFF0000)) == 0){
-				canvas.KeyClick(1 << c.value);
-			}else if(c.value != -1){
-				int v = c.value & 0xFFFF;
-				enter |= ext == null && form.GetTouchValue(c.value, v) == v;
-				form.SetTouchValue(c.value, v);
+			int value = c.id == 0 && c.value >= 0 && c.value < 0x10000 ? 0x30000 | c.value : c.value;
+			if(value >= 0 && (value & unchecked((int)0xFFFF0000)) == 0){
+				canvas.KeyClick(1 << value);
+			}else if(value != -1){
+				int v = value & 0xFFFF;
+				enter |= ext == null && form.GetTouchValue(value, v) == v;
+				form.SetTouchValue(value, v);
 			}
 			if(ext != null){
 				foreach(int x in ext){
