@@ -71,7 +71,9 @@ public static class Program
 					Show();
 					break;
 				case "friend":
-					// plays another player on the friend server: friend regist?name=B | friend approve?id=ME&to=ID | friend list?id=ME ...
+					// plays another player on the friend server (friend regist?name=B | friend approve?id=ME&to=ID | friend list?id=ME ...);
+					// friend stop: the server goes down
+					if (arg == "stop") { server.Stop(); break; }
 					try { Console.WriteLine(System.Text.Encoding.UTF8.GetString(Http.Get("friend/" + arg)).TrimEnd('\n').Replace("\n", " | ")); }
 					catch (IOException) { Console.WriteLine("[friend error] " + Http.PopErrorText()); }
 					break;

@@ -1,3 +1,4 @@
+using java.util;
 using bririlin.unity.form;
 
 namespace form
@@ -29,10 +30,10 @@ namespace form
 		public static int[] ArtistBosyuNow = new int[ARTIST_SIZE];
 		public static int[] ArtistBosyuMax = new int[ARTIST_SIZE];
 		public static int[] ArtistBosyuMobMax = new int[ARTIST_SIZE];
-		public static int[][] ArtistBosyuMobAnime = Fields1Grid<int>(ARTIST_SIZE, BOSYU_MOB_SIZE);
-		public static int[][] ArtistBosyuMobTime = Fields1Grid<int>(ARTIST_SIZE, BOSYU_MOB_SIZE);
-		public static int[][] ArtistBosyuMobGraph = Fields1Grid<int>(ARTIST_SIZE, BOSYU_MOB_SIZE);
-		public static int[][] ArtistBosyuMobDirec = Fields1Grid<int>(ARTIST_SIZE, BOSYU_MOB_SIZE);
+		public static int[][] ArtistBosyuMobAnime = JTool.MakeArray<int[][]>(new int[] { ARTIST_SIZE, BOSYU_MOB_SIZE });
+		public static int[][] ArtistBosyuMobTime = JTool.MakeArray<int[][]>(new int[] { ARTIST_SIZE, BOSYU_MOB_SIZE });
+		public static int[][] ArtistBosyuMobGraph = JTool.MakeArray<int[][]>(new int[] { ARTIST_SIZE, BOSYU_MOB_SIZE });
+		public static int[][] ArtistBosyuMobDirec = JTool.MakeArray<int[][]>(new int[] { ARTIST_SIZE, BOSYU_MOB_SIZE });
 
 		// バンド（ギター・ドラム・ベース）
 		public static int BandIndex = 0;
@@ -108,8 +109,8 @@ namespace form
 		public static int[] EigyoTimeMax = new int[EIGYO_SIZE];
 		public static int[] EigyoHousyu = new int[EIGYO_SIZE];
 		public static int[] EigyoKiryoku = new int[EIGYO_SIZE];
-		public static int[][] EigyoFanPlus = Fields1Grid<int>(EIGYO_SIZE, 8);
-		public static int[][] EigyoFanMax = Fields1Grid<int>(EIGYO_SIZE, 8);
+		public static int[][] EigyoFanPlus = JTool.MakeArray<int[][]>(new int[] { EIGYO_SIZE, 8 });
+		public static int[][] EigyoFanMax = JTool.MakeArray<int[][]>(new int[] { EIGYO_SIZE, 8 });
 		public static int[] EigyoZKakuritu = new int[EIGYO_SIZE];
 		public static int[] EigyoZBairitu = new int[EIGYO_SIZE];
 		public static int[] EigyoZWait = new int[EIGYO_SIZE];
@@ -169,19 +170,19 @@ namespace form
 		public static int[] GoodsKouka = new int[GOODS_SIZE];
 		public static int[] GoodsHiyou = new int[GOODS_SIZE];
 		public static string[] GoodsMemo = new string[GOODS_SIZE];
-		public static int[][] GoodsCombi = Fields1Grid<int>(GOODS_SIZE, SYOGO_COMBI_SIZE);
-		public static int[][] GoodsCombiHidden = Fields1Grid<int>(GOODS_SIZE, SYOGO_COMBI_SIZE);
-		public static int[][][] GoodsNinki = Fields1Cube<int>(GOODS_SIZE, 4, 2);
-		public static int[][][] GoodsNinkiGrowth = Fields1Cube<int>(GOODS_SIZE, 4, 2);
+		public static int[][] GoodsCombi = JTool.MakeArray<int[][]>(new int[] { GOODS_SIZE, SYOGO_COMBI_SIZE });
+		public static int[][] GoodsCombiHidden = JTool.MakeArray<int[][]>(new int[] { GOODS_SIZE, SYOGO_COMBI_SIZE });
+		public static int[][][] GoodsNinki = JTool.MakeArray<int[][][]>(new int[] { GOODS_SIZE, 4, 2 });
+		public static int[][][] GoodsNinkiGrowth = JTool.MakeArray<int[][][]>(new int[] { GOODS_SIZE, 4, 2 });
 		public static int[] GoodsZaiko = new int[GOODS_SIZE];
 		public static int[] GoodsHatyu = new int[GOODS_SIZE];
 		public static int[] GoodsLive = new int[GOODS_SIZE];
 		public static int[] GoodsUrikireFlag = new int[GOODS_SIZE];
-		public static int[][] GoodsHanbai = Fields1Grid<int>(GOODS_SIZE, 2);	// [0] 今月 [1] 今年
-		public static int[][] GoodsUriage = Fields1Grid<int>(GOODS_SIZE, 2);
+		public static int[][] GoodsHanbai = JTool.MakeArray<int[][]>(new int[] { GOODS_SIZE, 2 });	// [0] 今月 [1] 今年
+		public static int[][] GoodsUriage = JTool.MakeArray<int[][]>(new int[] { GOODS_SIZE, 2 });
 		public static int[] GoodsMatomeKingaku = new int[3];
 		public static int[] GoodsMatomeHanbai = new int[3];
-		public static int[][] GoodsMonthHanbai = Fields1Grid<int>(GOODS_SIZE, 12);
+		public static int[][] GoodsMonthHanbai = JTool.MakeArray<int[][]>(new int[] { GOODS_SIZE, 12 });
 		public static int[] GoodsMonthHanbai_ = new int[GOODS_SIZE];
 		public static int[] GoodsMonthHanbaiSave = new int[GOODS_SIZE * 12];
 		public static int GoodsInfoFlag = 0;
@@ -222,25 +223,5 @@ namespace form
 			new int[] { 1024, 978, 931, 886, 843, 800, 760, 722, 686, 652, 620, 590, 562, 536, 512, 490 },
 			new int[] { 1024, 981, 938, 895, 854, 814, 776, 739, 705, 672, 641, 612, 584, 558, 534, 512 },
 		};
-
-		static T[][] Fields1Grid<T>(int n, int m)
-		{
-			T[][] a = new T[n][];
-			for (int i = 0; i < n; i++)
-			{
-				a[i] = new T[m];
-			}
-			return a;
-		}
-
-		static T[][][] Fields1Cube<T>(int n, int m, int k)
-		{
-			T[][][] a = new T[n][][];
-			for (int i = 0; i < n; i++)
-			{
-				a[i] = Fields1Grid<T>(m, k);
-			}
-			return a;
-		}
 	}
 }

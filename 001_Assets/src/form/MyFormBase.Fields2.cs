@@ -1,3 +1,4 @@
+using java.util;
 using bririlin.unity.form;
 using bririlin.unity.ui;
 
@@ -35,9 +36,9 @@ namespace form
 		public static int[] HanbaiNinkiMax = new int[HUMAN_SIZE];
 		public static int[] HanbaiRieki = new int[HUMAN_SIZE];
 		public static int[] HanbaiProject = new int[HUMAN_SIZE];
-		public static int[][] HanbaiWeekly = Fields2Grid<int>(HUMAN_SIZE, HANBAI_WEEK_SIZE);
-		public static int[][] HanbaiChart = Fields2Grid<int>(HUMAN_SIZE, HANBAI_WEEK_SIZE);
-		public static int[][] HanbaiEvent = Fields2Grid<int>(HUMAN_SIZE, HANBAI_WEEK_SIZE);	// セーブは HanbaiWeekly と同じ幅で読み書きする
+		public static int[][] HanbaiWeekly = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HANBAI_WEEK_SIZE });
+		public static int[][] HanbaiChart = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HANBAI_WEEK_SIZE });
+		public static int[][] HanbaiEvent = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HANBAI_WEEK_SIZE });	// セーブは HanbaiWeekly と同じ幅で読み書きする
 
 		// タイトルの鳩
 		public static int[] HatoX = new int[8];
@@ -55,7 +56,7 @@ namespace form
 		public static int[] HumanSyurui = new int[HUMAN_SIZE];
 		public static int[] HumanDegree = new int[HUMAN_SIZE];
 		public static short[] HumanKakoNinki = new short[HUMAN_SIZE];
-		public static int[][] HumanLiveMax = Fields2Grid<int>(HUMAN_SIZE, LIVE_SIZE);
+		public static int[][] HumanLiveMax = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, LIVE_SIZE });
 		public static sbyte[] HumanRecord = new sbyte[HUMAN_SIZE];
 		public static sbyte[] HumanFire = new sbyte[HUMAN_SIZE];
 		public static short[] HumanNewCDTime = new short[HUMAN_SIZE];
@@ -64,26 +65,26 @@ namespace form
 		public static short[] HumanNewCDKitai = new short[HUMAN_SIZE];
 		public static short[] HumanNewCDThemaIndex = new short[HUMAN_SIZE];
 		public static short[] HumanNewCDThemaLevel = new short[HUMAN_SIZE];
-		public static short[][] HumanNewCDZyumin = Fields2Grid<short>(HUMAN_SIZE, 3);
-		public static short[][] HumanNewCDPara = Fields2Grid<short>(HUMAN_SIZE, 4);
-		public static short[][] HumanNewCDConcept = Fields2Grid<short>(HUMAN_SIZE, 8);
-		public static short[][] HumanNewCDZenkaiThema = Fields2Grid<short>(HUMAN_SIZE, 3);
-		public static sbyte[][] HumanEigyoMax = Fields2Grid<sbyte>(HUMAN_SIZE, EIGYO_SIZE);
-		public static short[][] HumanEigyoNew = Fields2Grid<short>(HUMAN_SIZE, EIGYO_SIZE);
-		public static short[][] HumanEigyoWait = Fields2Grid<short>(HUMAN_SIZE, EIGYO_SIZE);
+		public static short[][] HumanNewCDZyumin = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, 3 });
+		public static short[][] HumanNewCDPara = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, 4 });
+		public static short[][] HumanNewCDConcept = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, 8 });
+		public static short[][] HumanNewCDZenkaiThema = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, 3 });
+		public static sbyte[][] HumanEigyoMax = JTool.MakeArray<sbyte[][]>(new int[] { HUMAN_SIZE, EIGYO_SIZE });
+		public static short[][] HumanEigyoNew = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, EIGYO_SIZE });
+		public static short[][] HumanEigyoWait = JTool.MakeArray<short[][]>(new int[] { HUMAN_SIZE, EIGYO_SIZE });
 		public static int[] HumanHanbai = new int[HUMAN_SIZE];
 		public static int[] HumanZenkaiLive = new int[HUMAN_SIZE];
 		public static int[] HumanYearUriage = new int[HUMAN_SIZE];
 		public static int[] HumanDataYoyaku = new int[HUMAN_SIZE];
 		public static int[] HumanCDMax = new int[HUMAN_SIZE];
-		public static string[][] HumanCDName = Fields2Grid<string>(HUMAN_SIZE, HUMAN_CD_SIZE);
-		public static int[][] HumanCDUriage = Fields2Grid<int>(HUMAN_SIZE, HUMAN_CD_SIZE);
-		public static int[][] HumanCDRieki = Fields2Grid<int>(HUMAN_SIZE, HUMAN_CD_SIZE);
-		public static int[][] HumanCDThemaIndex = Fields2Grid<int>(HUMAN_SIZE, HUMAN_CD_SIZE);
-		public static int[][] HumanCDThemaLevel = Fields2Grid<int>(HUMAN_SIZE, HUMAN_CD_SIZE);
-		public static int[][] HumanCDDay = Fields2Grid<int>(HUMAN_SIZE, HUMAN_CD_SIZE);
-		public static int[][] HumanCDTopChart = Fields2Grid<int>(HUMAN_SIZE, HUMAN_CD_SIZE);
-		public static int[][][] HumanCDPara = Fields2Cube<int>(HUMAN_SIZE, HUMAN_CD_SIZE, 4);
+		public static string[][] HumanCDName = JTool.MakeArray<string[][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE });
+		public static int[][] HumanCDUriage = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE });
+		public static int[][] HumanCDRieki = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE });
+		public static int[][] HumanCDThemaIndex = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE });
+		public static int[][] HumanCDThemaLevel = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE });
+		public static int[][] HumanCDDay = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE });
+		public static int[][] HumanCDTopChart = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE });
+		public static int[][][] HumanCDPara = JTool.MakeArray<int[][][]>(new int[] { HUMAN_SIZE, HUMAN_CD_SIZE, 4 });
 		public static int[] HumanOnaziThema = new int[HUMAN_SIZE];
 		public static int[] HumanTime = new int[HUMAN_SIZE];
 		public static int[] HumanStop = new int[HUMAN_SIZE];
@@ -101,8 +102,8 @@ namespace form
 		public static int[] HumanGoalX = new int[HUMAN_SIZE];
 		public static int[] HumanGoalY = new int[HUMAN_SIZE];
 		public static short[] HumanMode = new short[HUMAN_SIZE];
-		public static int[][] HumanAverageX = Fields2Grid<int>(HUMAN_SIZE, HUMAN_AVERAGE_SIZE);
-		public static int[][] HumanAverageY = Fields2Grid<int>(HUMAN_SIZE, HUMAN_AVERAGE_SIZE);
+		public static int[][] HumanAverageX = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_AVERAGE_SIZE });
+		public static int[][] HumanAverageY = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, HUMAN_AVERAGE_SIZE });
 		public static sbyte[] HumanGraph = new sbyte[HUMAN_SIZE];
 		public static int[] HumanPlayMode = new int[HUMAN_SIZE];
 		public static int[] HumanPlayTime = new int[HUMAN_SIZE];
@@ -117,7 +118,7 @@ namespace form
 		public static sbyte[] HumanPNow = new sbyte[HUMAN_SIZE];
 		public static sbyte[] HumanPMax = new sbyte[HUMAN_SIZE];
 		public static int[] HumanZenkaiFireDay = new int[HUMAN_SIZE];
-		public static int[][] HumanPara = Fields2Grid<int>(HUMAN_SIZE, 6);
+		public static int[][] HumanPara = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, 6 });
 		public static int HumanRange = 30;				// 1フレームで曲がる最大角度
 		public static int HumanWidthDistan = 20;		// 目的地に着いたとみなす距離（1歩は最大10）
 		public static int HumanWidthNearDistan = 200;
@@ -222,7 +223,7 @@ namespace form
 		// 会社
 		public static int KaishaStar = 1;				// StarName[KaishaStar - 1]
 		public static int KaishaData = 0;
-		public static int[][] KaishaFan = Fields2Grid<int>(4, 2);
+		public static int[][] KaishaFan = JTool.MakeArray<int[][]>(new int[] { 4, 2 });
 		public static int[] KaishaNewCDMaxPara = new int[4];
 		public static int KaishaBestCD = 0;
 		public static string[] KaishaBestCDName = new string[10];
@@ -243,7 +244,7 @@ namespace form
 		public static int[] KirokuTouroku = new int[2];
 		public static int[] KirokuSyogoEnabled = new int[SYOGO_SIZE];
 		public static int[] KirokuThemaLevel = new int[THEMA_SIZE];
-		public static sbyte[][] KumiSyogoThemaKako = Fields2Grid<sbyte>(SYOGO_SIZE, THEMA_SIZE);
+		public static sbyte[][] KumiSyogoThemaKako = JTool.MakeArray<sbyte[][]>(new int[] { SYOGO_SIZE, THEMA_SIZE });
 
 		public static int heliFlag = 0;
 
@@ -252,25 +253,5 @@ namespace form
 		public static Image[] imgSukauto = new Image[0x17];
 		public static Image[] imgCheckBox = new Image[2];
 		public static Image[] imgTitle = new Image[5];
-
-		static T[][] Fields2Grid<T>(int n, int m)
-		{
-			T[][] a = new T[n][];
-			for (int i = 0; i < n; i++)
-			{
-				a[i] = new T[m];
-			}
-			return a;
-		}
-
-		static T[][][] Fields2Cube<T>(int n, int m, int k)
-		{
-			T[][][] a = new T[n][][];
-			for (int i = 0; i < n; i++)
-			{
-				a[i] = Fields2Grid<T>(m, k);
-			}
-			return a;
-		}
 	}
 }

@@ -1,3 +1,4 @@
+using java.util;
 using bririlin.unity.form;
 
 namespace form
@@ -115,8 +116,8 @@ namespace form
 		public static int[] LessonTimeMax = new int[LESSON_SIZE];
 		public static int[] LessonAction = new int[LESSON_SIZE];
 		public static int[] LessonKiryoku = new int[LESSON_SIZE];
-		public static int[][] LessonParaUp = Fields3Grid<int>(LESSON_SIZE, 6);
-		public static int[][] LessonParaMax = Fields3Grid<int>(LESSON_SIZE, 6);
+		public static int[][] LessonParaUp = JTool.MakeArray<int[][]>(new int[] { LESSON_SIZE, 6 });
+		public static int[][] LessonParaMax = JTool.MakeArray<int[][]>(new int[] { LESSON_SIZE, 6 });
 		public static int[] LessonKeiyaku = new int[LESSON_SIZE];
 		public static int[] ParaUp = new int[6];
 
@@ -135,19 +136,19 @@ namespace form
 		public static int[] LiveDokyo = new int[LIVE_SIZE];
 		public static int[] LiveDance = new int[LIVE_SIZE];
 		public static int[] LiveSyuyoMax = new int[LIVE_SIZE];
-		public static int[][] LiveHumanType = Fields3Grid<int>(HUMAN_TYPE_SIZE, LIVE_SIZE);
+		public static int[][] LiveHumanType = JTool.MakeArray<int[][]>(new int[] { HUMAN_TYPE_SIZE, LIVE_SIZE });
 		public static string[] LiveHumanTypeMemo = new string[LIVE_SIZE];
 		public static int[] LiveKankyakuMax = new int[LIVE_SIZE];
 		public static int[] LiveTaibo = new int[LIVE_SIZE];
-		public static string[][] LiveBonus = Fields3Grid<string>(LIVE_SIZE, LIVE_BONUS_SIZE);
-		public static int[][] LiveBonusVal1 = Fields3Grid<int>(LIVE_SIZE, LIVE_BONUS_SIZE);
-		public static int[][] LiveBonusVal2 = Fields3Grid<int>(LIVE_SIZE, LIVE_BONUS_SIZE);
-		public static string[][] LiveBonusStr = Fields3Grid<string>(LIVE_SIZE, LIVE_BONUS_SIZE);
-		public static int[][] LiveBonusType = Fields3Grid<int>(LIVE_SIZE, LIVE_BONUS_SIZE);
-		public static int[][] LiveBonusClearYear = Fields3Grid<int>(LIVE_SIZE, LIVE_BONUS_SIZE);
-		public static int[][] LiveBonusClearHuman = Fields3Grid<int>(LIVE_SIZE, LIVE_BONUS_SIZE);
-		public static int[][] LiveBonusRewardCategory = Fields3Grid<int>(LIVE_SIZE, 2);
-		public static int[][] LiveBonusRewardType = Fields3Grid<int>(LIVE_SIZE, 2);
+		public static string[][] LiveBonus = JTool.MakeArray<string[][]>(new int[] { LIVE_SIZE, LIVE_BONUS_SIZE });
+		public static int[][] LiveBonusVal1 = JTool.MakeArray<int[][]>(new int[] { LIVE_SIZE, LIVE_BONUS_SIZE });
+		public static int[][] LiveBonusVal2 = JTool.MakeArray<int[][]>(new int[] { LIVE_SIZE, LIVE_BONUS_SIZE });
+		public static string[][] LiveBonusStr = JTool.MakeArray<string[][]>(new int[] { LIVE_SIZE, LIVE_BONUS_SIZE });
+		public static int[][] LiveBonusType = JTool.MakeArray<int[][]>(new int[] { LIVE_SIZE, LIVE_BONUS_SIZE });
+		public static int[][] LiveBonusClearYear = JTool.MakeArray<int[][]>(new int[] { LIVE_SIZE, LIVE_BONUS_SIZE });
+		public static int[][] LiveBonusClearHuman = JTool.MakeArray<int[][]>(new int[] { LIVE_SIZE, LIVE_BONUS_SIZE });
+		public static int[][] LiveBonusRewardCategory = JTool.MakeArray<int[][]>(new int[] { LIVE_SIZE, 2 });
+		public static int[][] LiveBonusRewardType = JTool.MakeArray<int[][]>(new int[] { LIVE_SIZE, 2 });
 		public static int[] LiveSelectSong = new int[ARTIST_SIZE];
 		public static int LiveTimeMax = 480;
 		public static int LiveHeartTiming = 10;		// ハートを出すか見る間隔（フレーム）
@@ -205,7 +206,7 @@ namespace form
 		public static string NewCDNameTemp = "";
 		public static int[] NewCDParaJump = new int[4];
 		public static int[] SinkyokuFlag = new int[HUMAN_SIZE];
-		public static int[][] NinkiHenka = Fields3Grid<int>(4, 2);
+		public static int[][] NinkiHenka = JTool.MakeArray<int[][]>(new int[] { 4, 2 });
 
 		// 描画物
 		public static sbyte[] ObjecEnabled = new sbyte[OBJEC_SIZE];
@@ -266,8 +267,8 @@ namespace form
 		public static int[] RecordZyusyoConcept = new int[RECORD_SIZE];
 		public static string[] RecordMemo = new string[RECORD_SIZE];
 		public static int[] RecordZyusyoMax = new int[RECORD_SIZE];
-		public static int[][] RecordZyusyoZyumin = Fields3Grid<int>(RECORD_SIZE, RECORD_ZYUSYO_SIZE);
-		public static int[][] RecordZyusyoDay = Fields3Grid<int>(RECORD_SIZE, RECORD_ZYUSYO_SIZE);
+		public static int[][] RecordZyusyoZyumin = JTool.MakeArray<int[][]>(new int[] { RECORD_SIZE, RECORD_ZYUSYO_SIZE });
+		public static int[][] RecordZyusyoDay = JTool.MakeArray<int[][]>(new int[] { RECORD_SIZE, RECORD_ZYUSYO_SIZE });
 		public static string[] ZyusyoKouhoName = new string[ZYUSYO_KOUHO_SIZE];
 		public static int[] ZyusyoKouhoGraph = new int[ZYUSYO_KOUHO_SIZE];
 
@@ -295,15 +296,15 @@ namespace form
 		public static int[] SyogoPointIndex = new int[POINT_INDEX_SIZE];
 		public static int[] SyogoEnabled = new int[SYOGO_SIZE];
 		public static int[] SyogoNinki = new int[SYOGO_SIZE];
-		public static int[][] SyogoThemaCateKouka = Fields3Grid<int>(SYOGO_SIZE, THEMA_CATE_SIZE);
+		public static int[][] SyogoThemaCateKouka = JTool.MakeArray<int[][]>(new int[] { SYOGO_SIZE, THEMA_CATE_SIZE });
 		public static string[] SyogoHint = new string[SYOGO_SIZE];
-		public static string[][] SyogoName = Fields3Grid<string>(SYOGO_SIZE, SYOGO_LV_SIZE);
-		public static int[][][] SyogoConcepPoint = Fields3Cube<int>(SYOGO_SIZE, SYOGO_LV_SIZE, CONCEPT_SIZE);
-		public static int[][][] SyogoPower = Fields3Cube<int>(SYOGO_SIZE, SYOGO_LV_SIZE, 6);
-		public static string[][][] SyogoTitleKouho = Fields3Cube<string>(SYOGO_SIZE, SYOGO_LV_SIZE, 2);
-		public static int[][] SyogoNewSyogoP = Fields3Grid<int>(SYOGO_SIZE, SYOGO_SIZE);
+		public static string[][] SyogoName = JTool.MakeArray<string[][]>(new int[] { SYOGO_SIZE, SYOGO_LV_SIZE });
+		public static int[][][] SyogoConcepPoint = JTool.MakeArray<int[][][]>(new int[] { SYOGO_SIZE, SYOGO_LV_SIZE, CONCEPT_SIZE });
+		public static int[][][] SyogoPower = JTool.MakeArray<int[][][]>(new int[] { SYOGO_SIZE, SYOGO_LV_SIZE, 6 });
+		public static string[][][] SyogoTitleKouho = JTool.MakeArray<string[][][]>(new int[] { SYOGO_SIZE, SYOGO_LV_SIZE, 2 });
+		public static int[][] SyogoNewSyogoP = JTool.MakeArray<int[][]>(new int[] { SYOGO_SIZE, SYOGO_SIZE });
 		public static int[] SyogoLvFlag = new int[HUMAN_SIZE];
-		public static int[][][] SyusiList = Fields3Cube<int>(SYUSI_SIZE, 2, 3);	// [種類][収入, 支出][今週, 今月, 今年]
+		public static int[][][] SyusiList = JTool.MakeArray<int[][][]>(new int[] { SYUSI_SIZE, 2, 3 });	// [種類][収入, 支出][今週, 今月, 今年]
 
 		// テーマ
 		public static int[] ThemaPoint = new int[THEMA_SIZE];
@@ -315,14 +316,14 @@ namespace form
 		public static sbyte[] ThemaNinki = new sbyte[THEMA_SIZE];
 		public static sbyte[] ThemaSyogoIndex = new sbyte[THEMA_SIZE];
 		public static sbyte[] ThemaSyogoLv = new sbyte[THEMA_SIZE];
-		public static sbyte[][] ThemaNeedConceptIndex = Fields3Grid<sbyte>(THEMA_SIZE, 3);
-		public static string[][] ThemaTitleKouho = Fields3Grid<string>(THEMA_SIZE, 2);
-		public static int[][] ThemaHumanPop = Fields3Grid<int>(HUMAN_TYPE_SIZE, THEMA_SIZE);
+		public static sbyte[][] ThemaNeedConceptIndex = JTool.MakeArray<sbyte[][]>(new int[] { THEMA_SIZE, 3 });
+		public static string[][] ThemaTitleKouho = JTool.MakeArray<string[][]>(new int[] { THEMA_SIZE, 2 });
+		public static int[][] ThemaHumanPop = JTool.MakeArray<int[][]>(new int[] { HUMAN_TYPE_SIZE, THEMA_SIZE });
 		public static int[] ThemaLevel = new int[THEMA_SIZE];
 		public static int[] ThemaHave = new int[THEMA_SIZE];
 
 		// ユニット（人ごと）
-		public static int[][] UnitZyumin = Fields3Grid<int>(HUMAN_SIZE, UNIT_MEMBER_SIZE);
+		public static int[][] UnitZyumin = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, UNIT_MEMBER_SIZE });
 		public static string[] UnitName = new string[HUMAN_SIZE];
 
 		// 住民（アイドル候補）
@@ -341,21 +342,21 @@ namespace form
 		public static int[] ZyuminSlot = new int[ZYUMIN_SIZE];
 		public static string[] ZyuminFrom = new string[ZYUMIN_SIZE];
 		public static string[] ZyuminMemo = new string[ZYUMIN_SIZE];
-		public static int[][] ZyuminParaNow = Fields3Grid<int>(ZYUMIN_SIZE, PARA_SIZE);
-		public static int[][] ZyuminParaMax = Fields3Grid<int>(ZYUMIN_SIZE, PARA_SIZE);
-		public static int[][] ZyuminParaTuika = Fields3Grid<int>(ZYUMIN_SIZE, PARA_SIZE);
-		public static int[][] ZyuminConceptMoto = Fields3Grid<int>(ZYUMIN_SIZE, CONCEPT_SIZE);
-		public static int[][] ZyuminConceptSet = Fields3Grid<int>(ZYUMIN_SIZE, CONCEPT_SIZE);
-		public static int[][] ZyuminConceptAllNow = Fields3Grid<int>(ZYUMIN_SIZE, CONCEPT_SIZE);
+		public static int[][] ZyuminParaNow = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, PARA_SIZE });
+		public static int[][] ZyuminParaMax = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, PARA_SIZE });
+		public static int[][] ZyuminParaTuika = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, PARA_SIZE });
+		public static int[][] ZyuminConceptMoto = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, CONCEPT_SIZE });
+		public static int[][] ZyuminConceptSet = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, CONCEPT_SIZE });
+		public static int[][] ZyuminConceptAllNow = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, CONCEPT_SIZE });
 		public static int[] ZyuminConceptUp = new int[ZYUMIN_SIZE];
-		public static int[][] ZyuminGoods = Fields3Grid<int>(ZYUMIN_SIZE, ZYUMIN_GOODS_SIZE);
+		public static int[][] ZyuminGoods = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, ZYUMIN_GOODS_SIZE });
 		public static int[] ZyuminGoodsVal = new int[ZYUMIN_SIZE];
 		public static int[] ZyuminSyogoIndex = new int[ZYUMIN_SIZE];
-		public static int[][] ZyuminSyogoLevel = Fields3Grid<int>(ZYUMIN_SIZE, SYOGO_SIZE);
-		public static int[][] ZyuminToroRecord = Fields3Grid<int>(ZYUMIN_SIZE, RECORD_SIZE);
-		public static short[][][] ZyuminNinki = Fields3Cube<short>(ZYUMIN_SIZE, 4, 2);
-		public static int[][] ZyuminService = Fields3Grid<int>(ZYUMIN_SIZE, SERVICE_SIZE);
-		public static int[][] ZyuminSetService = Fields3Grid<int>(ZYUMIN_SIZE, SERVICE_SIZE);
+		public static int[][] ZyuminSyogoLevel = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, SYOGO_SIZE });
+		public static int[][] ZyuminToroRecord = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, RECORD_SIZE });
+		public static short[][][] ZyuminNinki = JTool.MakeArray<short[][][]>(new int[] { ZYUMIN_SIZE, 4, 2 });
+		public static int[][] ZyuminService = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, SERVICE_SIZE });
+		public static int[][] ZyuminSetService = JTool.MakeArray<int[][]>(new int[] { ZYUMIN_SIZE, SERVICE_SIZE });
 		public static int[] ZyuminRetirement = new int[ZYUMIN_SIZE];
 		public static short[] ZyuminCDMax = new short[ZYUMIN_SIZE];
 		public static long[] ZyuminCDAllHanbai = new long[ZYUMIN_SIZE];
@@ -366,25 +367,5 @@ namespace form
 		public static sbyte[] ZyuminTopRank = new sbyte[ZYUMIN_SIZE];
 		public static int[] ZyuminList = new int[ZYUMIN_SIZE];
 		public static int[] ZyuminAllList = new int[ZYUMIN_SIZE];
-
-		static T[][] Fields3Grid<T>(int n, int m)
-		{
-			T[][] a = new T[n][];
-			for (int i = 0; i < n; i++)
-			{
-				a[i] = new T[m];
-			}
-			return a;
-		}
-
-		static T[][][] Fields3Cube<T>(int n, int m, int k)
-		{
-			T[][][] a = new T[n][][];
-			for (int i = 0; i < n; i++)
-			{
-				a[i] = Fields3Grid<T>(m, k);
-			}
-			return a;
-		}
 	}
 }
