@@ -54,7 +54,7 @@ namespace form
 		public static int TiredNewCD = 100;
 		public static int TiredLive = 200;
 
-		public static int Shikin = 0;
+		public static int Shikin = 2000;			// 資金（万円）: 新しい事務所の元手（募集 400 万 + 契約金が払える額）
 		public static string OfficeName = "";
 		public static string SoftLabel1 = "";
 		public static string SoftLabel2 = "";

@@ -47,8 +47,12 @@ namespace bririlin.unity.ui
 		/// <summary>DrawString をタグ解釈つき（TextLayout）にするかどうか</summary>
 		public static void SetAutoTextLayout(bool enable)
 		{
-			autoTextLayout_.Pop();
-			autoTextLayout_.Push(enable);
+			lock (autoTextLayout_)
+			{
+				// the boot thread sets it while the main thread draws
+				autoTextLayout_.Pop();
+				autoTextLayout_.Push(enable);
+			}
 		}
 
 		public static void PushAutoTextLayout(bool enable)
@@ -63,7 +67,10 @@ namespace bririlin.unity.ui
 
 		internal static bool IsAutoTextLayout()
 		{
-			return autoTextLayout_.Peek();
+			lock (autoTextLayout_)
+			{
+				return autoTextLayout_.Peek();
+			}
 		}
 
 		/// <summary>標準の行間</summary>
