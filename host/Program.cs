@@ -18,7 +18,7 @@ public static class Program
 		{ "enter", Canvas.CK_ENTER }, { "soft1", 1 << 21 }, { "soft2", 1 << 22 }, { "back", Canvas.CK_DEL },
 	};
 	private static main.GameMain game_;
-	private static int dialogs_;
+	private static int dialogs_, opened_, shared_;
 
 	public static int Main(string[] args)
 	{
@@ -102,6 +102,21 @@ public static class Program
 			{
 				string[] d = BririlinPlugin.Shown_[dialogs_++];
 				Console.WriteLine("[dialog " + d[0] + "] " + d[1] + ": " + d[2].Replace("\n", " / ") + " (" + d[3] + ")");
+			}
+			while (opened_ < Browser.Opened_.Count)
+			{
+				Console.WriteLine("[browser] " + Browser.Opened_[opened_++]);
+			}
+			while (shared_ < bririlin.unity.util.SocialConnector.Shared_.Count)
+			{
+				string[] sh = bririlin.unity.util.SocialConnector.Shared_[shared_++];
+				Console.WriteLine("[share] " + sh[0] + " " + sh[1]);
+			}
+			if (bririlin.unity.form.FormManager.GetInstance().GetFormsNum() == 0)
+			{
+				// the game removed all its forms (quit, or a failed boot): the app ends, as Unity's would
+				Console.WriteLine("[game ended]");
+				Environment.Exit(0);
 			}
 			Thread.Sleep(10);
 		}

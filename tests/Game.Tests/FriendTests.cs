@@ -22,12 +22,8 @@ namespace Game.Tests
 		{
 			if (server_ == null)
 			{
-				Storage.DataPath_ ??= Path.GetFullPath(Path.Combine(Path.GetDirectoryName(Here()), "..", "..", "001_Assets", "StreamingAssets"));
-				RecordStore.Folder_ = Path.Combine(Path.GetTempPath(), "friend-" + Guid.NewGuid());
-				server_ = new server.GameServer().Start(0);
-				Http.BaseUrl_ = server_.Url;
-				new main.GameMain().Start();
-				Until(() => Top() is FriendForm);
+				GameBoot.Once(); // one boot a process, shared with the other classes that need one
+				server_ = GameBoot.Server_;
 			}
 			Http.BaseUrl_ = server_.Url;
 		}

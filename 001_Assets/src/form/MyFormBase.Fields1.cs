@@ -142,7 +142,7 @@ namespace form
 		public static int[] FallCount = new int[5];
 		public static int[] FallVar = new int[5];
 		public static int FallRate = 300;			// LiveIndex * 30 を引いても転びにくさが残る
-		public static string FanService;
+		public static string FanService = "";		// ファンサービスの効果の文（MainProcess が作り、効果が出た最初のフレームの描画はまだ空）
 
 		// 画面ごとのカーソル位置の控え（SaveForm / LoadForm）
 		public static sbyte[] FormBackX = new sbyte[FORM_BACK_SIZE];

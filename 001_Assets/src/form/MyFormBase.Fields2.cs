@@ -7,7 +7,7 @@ namespace form
 	// Game data H..K (Hanbai, Hato, Help, Human*, HumanDex*, HumanScene*, Info, Item, Kaisha, Kaiwa, Kiroku, img*)
 	public partial class MyFormBase : FormBase
 	{
-		public const int HUMAN_SIZE = 8;			// 事務所の人（アーティスト）の枠。販売枠も人ごとに1つ
+		public const int HUMAN_SIZE = 4;			// 事務所の人（アーティスト）の枠。販売枠も人ごとに1つ。SubForm.UnitCheck_ が UnitZyumin[HumanIndex] を人の数まで読むのでユニット枠（4）を超えない
 		public const int HUMAN_CD_SIZE = 32;		// 過去の作品（グラフは 210 - 6 * i で32本）
 		public const int HUMAN_AVERAGE_SIZE = 4;	// 表示位置の平均をとるフレーム数
 		public const int HANBAI_WEEK_SIZE = 10;		// 週間チャート（15ドット幅で10週）

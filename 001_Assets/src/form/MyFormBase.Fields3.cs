@@ -323,7 +323,7 @@ namespace form
 		public static int[] ThemaHave = new int[THEMA_SIZE];
 
 		// ユニット（人ごと）
-		public static int[][] UnitZyumin = JTool.MakeArray<int[][]>(new int[] { HUMAN_SIZE, UNIT_MEMBER_SIZE });
+		public static int[][] UnitZyumin = System.Array.ConvertAll(new int[HUMAN_SIZE], h => new int[] { -1, -1, -1, -1 });	// -1：空き（AddHuman と同じ）。0 だと最初の週に「组合结成」の速報が出る
 		public static string[] UnitName = new string[HUMAN_SIZE];
 
 		// 住民（アイドル候補）

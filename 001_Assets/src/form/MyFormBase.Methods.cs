@@ -118,5 +118,25 @@ namespace form
 			GameView.AddTouch(g, 1, l + w - 14 + KeyAnimeT / 4 % 3, t + 7, apdat_.resCom_.seb[0], 1, 18);
 			return r;
 		}
+
+		// 設定値を書く（GetTouchValue の 0x60000～0xB0000 と同じ所）。音量は TitleForm.Init と同じく鳴らす側へも
+		public override void SetTouchValue(int type, int value)
+		{
+			switch (type & unchecked((int)0xFFFF0000))
+			{
+				case 0x60000: apdat_.save_.ints[3] = value; break;
+				case 0x70000: apdat_.save_.ints[1] = value; break;
+				case 0x80000:
+				case 0x90000:
+					int t = (type >> 16) - 8;
+					apdat_.sysSave_.ints[2 + t] = value;
+					SoundPlayer.GetInstance().SetVolume(t, value * 0x33);
+					SoundPlayer.GetInstance().SetMute(t, value == 0);
+					break;
+				case 0xA0000: apdat_.sysSave_.ints[NEWS_50MAN] = value; break;
+				case 0xB0000: apdat_.sysSave_.ints[NEWS_RANC5] = value; break;
+				default: base.SetTouchValue(type, value); break;
+			}
+		}
 	}
 }

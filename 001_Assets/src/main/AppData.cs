@@ -99,7 +99,7 @@ namespace main {
 		public static readonly int DEF_COLOR_BLACK = Graphics.GetColorOfRGB(30, 30, 30);
 
 		public static readonly string[] softLabels_ = {
-			"", "确定", "取消", "返回", "是", "否", "下一步", "菜单", "系统", "结束", "关闭", "官网", "更改"
+			"", "确定", "取消", "返回", "是", "否", "下一步", "菜单", "系统", "结束", "关闭", "网站", "更改"
 		};
 
 		// ダウンロードするデータ（[0] はテキスト表のアーカイブ）

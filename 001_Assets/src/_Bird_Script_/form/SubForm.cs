@@ -758,12 +758,13 @@ public partial class SubForm : MyFormBase {
 				canvas_.ClearKeyBuffer();
 			}
 
+			int m = MyFormBase.ModeForm;
 			Update1();
-			Update2();
-			Update3();
-			Update4();
-			Update5();
-			Update6();
+			if (m == MyFormBase.ModeForm) Update2();
+			if (m == MyFormBase.ModeForm) Update3();
+			if (m == MyFormBase.ModeForm) Update4();
+			if (m == MyFormBase.ModeForm) Update5();
+			if (m == MyFormBase.ModeForm) Update6();
 
 			GameForm.SoftKeyChange();
 			SetSoftLabel(SoftLabelTemp1, SoftLabelTemp2, null, null);

@@ -190,9 +190,10 @@ namespace bririlin.unity.ui
 			SetRenderMode(op, src, dst);
 		}
 
+		/// <summary>積んだ描画モードへ戻す。積んでいなければ通常に（ライブの描画は半透明の時だけ積み、毎回戻す）</summary>
 		public void PopRenderMode()
 		{
-			renderMode_ = renderModes_.Pop();
+			renderMode_ = renderModes_.Count > 0 ? renderModes_.Pop() : new int[] { 0, 255, 0 };
 		}
 
 		public int GetRenderModeOperator()

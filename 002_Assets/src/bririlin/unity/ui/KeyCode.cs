@@ -10,9 +10,10 @@ namespace bririlin.unity.ui
 		public const int 左 = Canvas.CK_LEFT;
 		public const int 右 = Canvas.CK_RIGHT;
 		public const int 決定 = Canvas.CK_ENTER;
-		public const int キャンセル = Canvas.CK_DEL;
-		/// <summary>ソフトキー 1</summary>
-		public const int メニュー = 1 << 21;
+		/// <summary>ソフトキー 1（事務所画面のラベル「信息」、メニューでは「保存」）</summary>
+		public const int キャンセル = 1 << 21;
+		/// <summary>ソフトキー 2（ラベル「菜单」、メニューを閉じるのも同じキー。上のバーのタッチ値 22）</summary>
+		public const int メニュー = 1 << 22;
 		/// <summary>* キー</summary>
 		public const int デバッグ = 1 << 10;
 	}
