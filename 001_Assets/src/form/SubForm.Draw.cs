@@ -432,17 +432,24 @@ namespace form
 				else
 				{
 					nextFlag = FormTime2 >= 20;
+					int formX = FormX;
+					FormX = LiveIndex;	// BonusTextSet は会場を FormX で見る（22 の画面と同じ条件文）
 					for (int i = 0; i < LiveBonus[LiveIndex].Length; i++)
 					{
 						if (LiveBonus[LiveIndex][i] == null || LiveBonus[LiveIndex][i].Length == 0) continue;
-						g.SetColor(30, 30, 30);
-						g.DrawString(LiveBonus[LiveIndex][i], 30, 92 + 18 * i);
+						string text = BonusTextSet(g, i, -5);
+						if (text.Length > 0)
+						{
+							TextLayoutSet(159, 112 + 36 * i, 11, 6, 30, 30, 30, text);
+							textLay_.Draw(g, 28f, 42f);
+						}
 						if (LiveBonusClearYear[LiveIndex][i] != 0)
 						{
 							g.SetColor(255, 30, 30);
 							g.DrawString("达成", 212, 92 + 18 * i, 4);
 						}
 					}
+					FormX = formX;
 				}
 				GameView.AddTouch(2);
 			}
@@ -450,6 +457,9 @@ namespace form
 			// 81. 奖励
 			if (ModeForm == 81)
 			{
+				// BonusCheck が今回の達成を記録した後：前の控え（BeforeClearYear）との差が新しい達成
+				int clear = BonusClearCheck(LiveIndex), news = 0, all = LiveBonusClearYear[LiveIndex].Length;
+				for (int i = 0; i < all; i++) if (LiveBonusClearYear[LiveIndex][i] != 0 && BeforeClearYear[i] == 0) news++;
 				DrawWindow(g, 220, 130, 11, "奖励");
 				DrawBox(g, 17, 85, 223, 165);
 				for (int k = 0; k < 2; k++)
@@ -458,8 +468,11 @@ namespace form
 					g.SetColor(60, 100, 200);
 					g.DrawString(k == 0 ? "3个达成" : "全部达成", 30, 96 + 24 * k);
 					g.SetColor(30, 30, 30);
+					if (clear >= (k == 0 ? 3 : all)) g.SetColor(255, 30, 30);
 					g.DrawString(c == 0 ? EigyoName[t] : c == 1 ? ThemaName[t] : c == 2 ? GoodsName[t] : "已获得", 212, 96 + 24 * k, 4);
 				}
+				g.SetColor(30, 30, 30);
+				g.DrawString("达成 " + clear + "/" + all + "（新 " + news + "）", 120, 144, 2);
 				if (FormTime >= 16) GameView.AddTouch(2);
 			}
 		}

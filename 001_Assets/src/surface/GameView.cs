@@ -148,6 +148,10 @@ namespace surface
 				FormBase form = FormManager.GetInstance().GetTopForm();
 				if(t[0] == TouchEvent.TYPE_DOWN){
 					touch_ = Hit(t[1], t[2], form);
+					if(touch_ != null && touch_.id == 31){
+						// 事務所の下のバー：右の売上の枠（x 149～）から触れたら 1。決定でチャート、0 なら艺人へ（GameForm.RunKey）
+						StatusXFlag = t[1] - touch_.x_ >= 149 ? 1 : 0;
+					}
 					lastX_ = t[1];
 					lastY_ = t[2];
 				}
@@ -182,14 +186,14 @@ namespace surface
 
 		/// <summary>
 		/// クリックの処理：種類のない値（0～31）はそのキーを押す。種類のある値はフォームへ SetTouchValue(値, 下位 16 ビット)、
-		/// 続けて ExtendValues も。ボタン（id 2、3）と、既に選ばれていた項目をもう一度押した時は決定キーを押す。
+		/// 続けて ExtendValues も。ボタン（id 2、3）、事務所の下のバー（31）と、既に選ばれていた項目をもう一度押した時は決定キーを押す。
 		/// id 0 はカーソル項目：種類のない値はカーソル（種類 0x30000）の位置
 		/// </summary>
 		private void Click(FormBase form, TouchComponent c)
 		{
 			Canvas canvas = Canvas.GetInstance();
 			int[] ext = c.option_ == null ? null : c.option_.extendValues_;
-			bool enter = c.id == 2 || c.id == 3;
+			bool enter = c.id == 2 || c.id == 3 || c.id == 31;
 			int value = c.id == 0 && c.value >= 0 && c.value < 0x10000 ? 0x30000 | c.value : c.value;
 			if(value >= 0 && (value & unchecked((int)0xFFFF0000)) == 0){
 				canvas.KeyClick(1 << value);

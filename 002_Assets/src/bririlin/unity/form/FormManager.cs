@@ -135,6 +135,8 @@ namespace bririlin.unity.form
 			if(top != null){
 				top.Update();
 			}
+			// the soft labels a form set this frame (a form's ChangeState) are shown with the frame
+			Canvas.GetInstance().UpdateSoftLabel();
 			Graphics.BeginFrame();
 			view.ClearTouchComponent();
 			Paint();

@@ -223,7 +223,7 @@ namespace form
 		internal static int MainFormY = 15;
 		internal static int MainStatusX = 230;
 		internal static int MainStatusY = 360;
-		internal static int UnitStatusX = 227;
+		internal static int UnitStatusX = 0;
 		internal static int UnitStatusFlag = 0;
 		internal static int TalentStatusY = 361;
 		internal static int MainSubY = 0;

@@ -1,0 +1,112 @@
+using bririlin.common.cfg;
+using bririlin.unity.form;
+using bririlin.unity.io;
+using bririlin.unity.native;
+using bririlin.unity.ui;
+using bririlin.unity.util;
+using main;
+using Xunit;
+
+namespace Game.Tests
+{
+	/// <summary>the start (jobs 1 and 2): boot, the game server's registration and data, the title</summary>
+	public class StartTests
+	{
+		/// <summary>the rows of the shipped table zyumin.txt (under its line of column titles)</summary>
+		private static int ZyuminRows()
+		{
+			return System.IO.File.ReadAllLines(System.IO.Path.Combine(Storage.GetDataPath(), "zyumin.txt")).Length - 1;
+		}
+
+		[Fact]
+		public void FirstLaunchCreatesTheStoresFetchesTheDataRegistersLoadsAndReachesTheTitle()
+		{
+			using (Launch run = Launch.ToTitle())
+			{
+				AppData apdat = AppData.GetInstance();
+				// BootForm.InitApp: the system record and two slots of saved and suspended games
+				Assert.Equal(5, RecordStore.OpenRecordStore(0).GetNumRecords());
+				// Download (state 1, its progress screen) put the server's text archive into record store 1, and Load read it
+				Assert.Contains("数据获取中", run.Seen_);
+				Assert.Equal(1, RecordStore.OpenRecordStore(1).GetNumRecords());
+				Assert.Equal(ZyuminRows(), AppData.zyuminTexts_.Length);
+				Assert.Equal(AppData.zyuminTexts_.Length, form.MyFormBase.ZyuminMax);
+				// data fetched, data version set, registered (the countdown starts again from 8)
+				Assert.Equal((true, 0x65, 8), (BitUtil.Check(apdat.sysSave_.ints[1], 1), apdat.sysSave_.ints[0], apdat.sysSave_.ints[4]));
+			}
+		}
+
+		[Fact]
+		public void WithTheServerUnreachableTheBootEndsInTheErrorDialogWhoseYesOpensTheSite()
+		{
+			int shown = BririlinPlugin.Shown_.Count, opened = Browser.Opened_.Count;
+			using (Launch run = new Launch(serverDown: true))
+			{
+				run.Until(() => FormManager.GetInstance().GetFormsNum() == 0);
+				Assert.Equal(shown + 1, BririlinPlugin.Shown_.Count);
+				Assert.Equal(new[] { "3", "错误", "无法连接服务器。\n请确认通信环境后重试。" }, BririlinPlugin.Shown_[shown][..3]);
+				Assert.Equal(Config.URL_SITE, Browser.Opened_[opened]);
+			}
+		}
+
+		[Fact]
+		public void ANewerVersionOnTheServerShowsTheUpgradeNoticeThenOpensTheUpdatePage()
+		{
+			int opened = Browser.Opened_.Count;
+			server.GameServer.LatestVersion_ = 102;
+			try
+			{
+				using (Launch run = new Launch())
+				{
+					run.Until(() => run.Top() is system.form.FriendForm);
+					kfw.panel.MainPanel.Answers_.Enqueue("小明");
+					run.Tap(100, 195);
+					run.Tap(110, 250);
+					run.Until(() => run.Top() is form.SubForm && Launch.Texts().Contains("进行APP版本升级"));
+					Assert.Equal(1, AppData.GetInstance().sysSave_.ints[4]); // asks the server again on the next launch
+					run.Key(Canvas.CK_ENTER);
+					run.Until(() => FormManager.GetInstance().GetFormsNum() == 0);
+					Assert.Equal(Config.URL_VERSIONUP, Browser.Opened_[opened]);
+				}
+			}
+			finally
+			{
+				server.GameServer.LatestVersion_ = 101;
+			}
+		}
+
+		[Fact]
+		public void NextLaunchCountsDownToTheNextRegistrationAndNeedsNoServer()
+		{
+			string folder;
+			using (Launch first = Launch.ToTitle())
+			{
+				folder = first.Folder_;
+			}
+			using (Launch next = new Launch(folder, serverDown: true))
+			{
+				next.Until(() => next.Top() == AppData.GetInstance().frmTitle_);
+				Assert.Equal(7, AppData.GetInstance().sysSave_.ints[4]);
+			}
+		}
+
+		[Fact]
+		public void AnArchiveThatFailsToLoadEndsInTheErrorDialogAndIsFetchedAgainForTheNextLaunch()
+		{
+			string folder;
+			using (Launch first = Launch.ToTitle())
+			{
+				folder = first.Folder_;
+			}
+			RecordStore.Folder_ = folder;
+			RecordStore.WriteRecord(1, 0, new byte[] { 1, 2, 3 });
+			int shown = BririlinPlugin.Shown_.Count;
+			using (Launch next = new Launch(folder))
+			{
+				next.Until(() => FormManager.GetInstance().GetFormsNum() == 0);
+				Assert.Equal(new[] { "0", "错误", "读取失败。" }, BririlinPlugin.Shown_[shown][..3]);
+				Assert.Equal(ZyuminRows(), StringUtil.LoadStringArray(new JarInflater(RecordStore.ReadRecord(1, 0)), "zyumin.txt", true).Length);
+			}
+		}
+	}
+}
