@@ -49,7 +49,7 @@ namespace Game.Tests
 			game_.Start();
 		}
 
-		/// <summary>the first launch up to the title: the nickname asked on the way is given as the host script gives it</summary>
+		/// <summary>a launch up to the title; the nickname a first launch asks is given as the host script gives it</summary>
 		public static Launch ToTitle(string folder = null)
 		{
 			Launch run = new Launch(folder);
