@@ -25,6 +25,7 @@ namespace Game.Tests
 			}
 			Assert.Contains("举办演唱会1/", Key(Canvas.CK_ENTER));
 			int live = MyFormBase.List[MyFormBase.FormX], hiyou = MyFormBase.LiveHiyou_;
+			int[] service = (int[]) MyFormBase.ZyuminService[0].Clone(), reward = (int[]) MyFormBase.LiveBonusRewardCategory[live].Clone();
 			Assert.Contains("的演唱会服务|选曲名|星之歌", Key(Canvas.CK_ENTER));
 			Key(Canvas.CK_DOWN);
 			Key(Canvas.CK_ENTER); // the first service (透明偶像) on
@@ -50,6 +51,8 @@ namespace Game.Tests
 			Assert.Equal((MyFormBase.TimeDay, MyFormBase.LiveInHumanMax), (MyFormBase.HumanZenkaiLive[h], MyFormBase.HumanLiveMax[h][live]));
 			System.Array.Clear(MyFormBase.LiveBonusClearYear[live]);
 			System.Array.Clear(MyFormBase.HumanDexTime); // the crowd's arrays are the title's too
+			service.CopyTo(MyFormBase.ZyuminService[0], 0);
+			reward.CopyTo(MyFormBase.LiveBonusRewardCategory[live], 0);
 			MyFormBase.HumanLiveMax[h][live] = MyFormBase.LiveKankyakuMax[live] = 0;
 			ScoutingTests.Unsign(h, z, enabled);
 			MyFormBase.Shikin = shikin;

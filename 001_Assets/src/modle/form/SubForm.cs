@@ -64,8 +64,7 @@ namespace form
 							}
 							break;
 						case "商品":
-							ModeMenu = 0;
-							StartGoodsForm();
+							ModeForm = 17;
 							break;
 						case "信息":
 							ModeForm = 8;

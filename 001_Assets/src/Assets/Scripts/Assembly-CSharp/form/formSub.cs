@@ -732,8 +732,7 @@ namespace form
 						else if (MyFormBase.GoodsExp[goodsId] >= MyFormBase.nextExpTable_[(int)MyFormBase.GoodsLevel[goodsId]] && MyFormBase.Shikin >= goodsLvUpCost)
 						{
 							MyFormBase.SaveForm((int)MyFormBase.ModeForm);
-							MyFormBase.GotoForm(MyFormBase.ModeForm = 67);
-							MyFormBase.Shikin -= goodsLvUpCost;
+							MyFormBase.GotoForm(MyFormBase.ModeForm = 68);
 						}
 						else if (MyFormBase.GoodsExp[goodsId] < MyFormBase.nextExpTable_[(int)MyFormBase.GoodsLevel[goodsId]])
 						{
