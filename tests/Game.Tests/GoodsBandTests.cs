@@ -138,7 +138,8 @@ namespace Game.Tests
 			Assert.Contains("库存已达上限", TapArea(2));
 			Assert.Equal((100, 0), (MyFormBase.GoodsZaiko[0], MyFormBase.Shikin));
 			Assert.Contains("库存已达到上限。", ScoutingTests.Talk(TapArea(2)));
-			Assert.Equal(45, MyFormBase.ModeForm);
+			Assert.Equal((45, 1), (MyFormBase.ModeForm, MyFormBase.selectFlag)); // (the order button leaves it set: the live hall list's next enter is skipped)
+			MyFormBase.selectFlag = 0;
 			Key(SOFT2);
 			ScoutingTests.Unsign(h, z, MyFormBase.ZyuminEnabled[z]);
 		}
