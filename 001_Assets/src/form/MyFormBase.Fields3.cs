@@ -44,7 +44,7 @@ namespace form
 		// 時間: TimeDay は週（48 週で 1 年）, TimeHour は週の中の刻み
 		public static int TimeDay = 0;
 		public static int TimeHour = 0;
-		public static int TimeDayWidth = 70;		// 1 週の刻み（7 日 x 10）
+		public static int TimeDayWidth = 140;		// 1 週の刻み（7 日 x 20）：人の行動の HumanTime は 120 まで数え、週の初めに戻る
 		public static int TimeWeekHanbai = 7;		// 1 週の販売回数（毎日）
 		public static int LessonKousinDay = 12;		// レッスン契約更新（4 月）
 		public static int OngakusyoDay = 47;		// 音楽賞（12 月 4 週）
