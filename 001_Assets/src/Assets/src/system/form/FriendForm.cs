@@ -269,7 +269,6 @@ namespace system.form
 				{
 					base.SetSoftLabel(main.AppData.softLabels_[FriendForm.softLabels_[this.type_][0]], main.AppData.softLabels_[FriendForm.softLabels_[this.type_][1]], null, null);
 				}
-				this.canvas_.UpdateSoftLabel();
 			}
 			return result;
 		}
