@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using bririlin.unity.form;
 using bririlin.unity.surface;
@@ -19,6 +20,9 @@ namespace surface
 		/// <summary>今触れている領域（最初に触れたもの）</summary>
 		private TouchComponent touch_;
 		private int lastX_, lastY_;
+		/// <summary>下のバーのドラッグ：スクロール中か、最後に送った位置（y）</summary>
+		private bool scroll_;
+		private int scrollY_;
 
 		public static GameView GetInstance()
 		{
@@ -162,13 +166,41 @@ namespace surface
 				TouchEvent e = new TouchEvent(t[0], t[1], t[2], t[1] - lastX_, t[2] - lastY_, c);
 				lastX_ = t[1];
 				lastY_ = t[2];
-				form.OnTouchEvent(e);
+				if(form.OnTouchEvent(e) && c.id == 31 && c.option_ != null && c.option_.drag_ != null){
+					ScrollBar(form, c, t[0], t[2]);
+				}
 				if(t[0] == TouchEvent.TYPE_UP){
 					touch_ = null;
-					if(c.Contains(t[1], t[2]) && form.OnTouchEvent(new TouchEvent(TouchEvent.TYPE_CLICK, t[1], t[2], e.dx, e.dy, c))){
+					bool scrolled = scroll_;
+					scroll_ = false;
+					if(!scrolled && c.Contains(t[1], t[2]) && form.OnTouchEvent(new TouchEvent(TouchEvent.TYPE_CLICK, t[1], t[2], e.dx, e.dy, c))){
 						Click(form, c);
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// 事務所の下のバー（31、TouchOption.Drag(0, 10, 4)）を縦にドラッグ：drag_[1] 動いたらスクロール（GameForm の値 0x120000 が 1 の間は
+		/// 押した表示なし、離してもクリックにしない）、drag_[1] * drag_[2]（バーの 1 項目ほど）動くごとに上下キーで項目を送る（指を上げると次へ）
+		/// </summary>
+		private void ScrollBar(FormBase form, TouchComponent c, int type, int y)
+		{
+			if(type == TouchEvent.TYPE_DOWN){
+				scroll_ = false;
+				scrollY_ = y;
+			}else if(type == TouchEvent.TYPE_UP){
+				if(scroll_){
+					form.SetTouchValue(0x120000, 0);
+				}
+			}else if(!scroll_ && Math.Abs(y - scrollY_) >= c.option_.drag_[1]){
+				scroll_ = true;
+				form.SetTouchValue(0x120001, 1);
+			}
+			int step = c.option_.drag_[1] * c.option_.drag_[2];
+			if(scroll_ && type == TouchEvent.TYPE_GRID_DRAG && Math.Abs(y - scrollY_) >= step){
+				Canvas.GetInstance().KeyClick(y < scrollY_ ? Canvas.CK_DOWN : Canvas.CK_UP);
+				scrollY_ += y < scrollY_ ? -step : step;
 			}
 		}
 
