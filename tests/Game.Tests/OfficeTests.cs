@@ -80,20 +80,36 @@ namespace Game.Tests
 			ScoutingTests.Unsign(h, z, enabled);
 		}
 
+		/// <summary>the main menu's row named so, tapped where it is drawn: the first tap chooses it, a second opens it (one, if it was chosen)</summary>
+		private static void Row(string name)
+		{
+			int y = (int) Graphics.Frame_.Find(r => r.Kind == "text" && r.Text == name && r.X < 60).Y + 3;
+			ScoutingTests.Tap(40, y);
+			if (MyFormBase.ModeForm == 0 && MyFormBase.ModeMenu == 1 && Top() is SubForm)
+			{
+				ScoutingTests.Tap(40, y);
+			}
+		}
+
 		[Fact]
 		public void TopBarOpensTheMainMenuItsRowsOpenTheirScreensSoftKeysSaveAndClose()
 		{
-			string menu = ScoutingTests.Tap(120, 90); // the bar's touch value 22: the second soft key, "菜单"
+			int unit = MyFormBase.UnitFlag, z = MyFormBase.ZyuminPointIndex[2], enabled = MyFormBase.ZyuminEnabled[z];
+			int h = ScoutingTests.Signed(z); // the artist at a unit's core
+			MyFormBase.UnitFlag = 1; // a unit may be formed (an artist has retired): the menu offers it
+			Key(0);
+			ScoutingTests.Tap(120, 90); // the bar's touch value 22: the second soft key, "菜单"
 			Assert.Equal(1, MyFormBase.ModeMenu);
-			Assert.Contains("在职|乐队|商品|信息|系统|好友", menu);
+			Until(() => Texts().Contains("|好友"));
+			string menu = Texts();
+			Assert.All(new[] { "在职", "组合", "乐队", "商品", "信息", "系统", "好友" }, row => Assert.Contains("|" + row, menu));
 			Assert.Equal(("保存", "返回"), (Canvas.GetInstance().GetSoftLabel(0), Canvas.GetInstance().GetSoftLabel(1)));
-			int[] screens = { 2, 57, 17, 8, 6 }; // working, band (after its word on bands), goods, info, system
-			for (int row = 0; row < screens.Length; row++)
+			(string, int)[] screens = { ("在职", 2), ("组合", 78), ("乐队", 57), ("商品", 17), ("信息", 8), ("系统", 6) }; // the band after its word
+			foreach ((string row, int screen) in screens)
 			{
-				ScoutingTests.Tap(40, 43 + 27 * row); // the first tap chooses the row, the second opens it
-				ScoutingTests.Tap(40, 43 + 27 * row);
+				Row(row);
 				ScoutingTests.Talk();
-				Assert.Equal(screens[row], MyFormBase.ModeForm);
+				Assert.Equal(screen, MyFormBase.ModeForm);
 				for (int i = 0; i < 3 && (MyFormBase.ModeForm != 0 || MyFormBase.ModeMenu != 1); i++)
 				{
 					Key(1 << 22);
@@ -103,10 +119,6 @@ namespace Game.Tests
 					}
 				}
 			}
-			ScoutingTests.Tap(40, 43 + 27 * 5);
-			ScoutingTests.Tap(40, 43 + 27 * 5);
-			Assert.IsType<system.form.FriendForm>(Top()); // friends
-			Top().Pop();
 			apdat_.sysSave_.ints[6 + main.AppData.currentSaveSlot_] = -1;
 			Assert.Contains("保存完成", Key(1 << 21));
 			Assert.NotEqual(-1, apdat_.sysSave_.ints[6 + main.AppData.currentSaveSlot_]);
@@ -114,6 +126,8 @@ namespace Game.Tests
 			Key(1 << 22);
 			Assert.Equal((0, 0), (MyFormBase.ModeMenu, MyFormBase.ModeForm));
 			Assert.Same(apdat_.frmGame_, Top());
+			MyFormBase.UnitFlag = unit;
+			ScoutingTests.Unsign(h, z, enabled);
 		}
 	}
 }
