@@ -23,7 +23,8 @@ namespace Game.Tests
 			MyFormBase.MenuSubY = 0;
 			MyFormBase.MenuZenkaiY[0] = 0;
 			Key(SOFT2);
-			Assert.Equal((1, 2), (MyFormBase.ModeMenu, Key(ENTER) != null ? MyFormBase.ModeForm : -1));
+			Key(ENTER);
+			Assert.Equal((1, 2), (MyFormBase.ModeMenu, MyFormBase.ModeForm));
 			string info = Key(ENTER);
 			Assert.Equal(3, MyFormBase.ModeForm);
 			for (int i = 0; i < page; i++)
@@ -62,15 +63,19 @@ namespace Game.Tests
 			}
 			Assert.True(MyFormBase.ParaUp[0] > 0); // the first lesson trains the voice
 			Key(SOFT2);
-			Key(Canvas.CK_DOWN);
-			Assert.Contains("经营1/", Key(ENTER)); // the jobs offered
+			Key(SOFT2);
+			int offer = MyFormBase.EigyoPointIndex[1];
+			MyFormBase.AddEvent(5, h, offer); // a client's offer, as the week's code queues it (商场活动)
+			Assert.Contains(MyFormBase.EigyoClient[offer], ScoutingTests.Talk(Key(0)));
+			Assert.Equal(1, MyFormBase.HumanEigyoMax[h][offer]);
+			Info(0, 1);
+			Assert.Contains("经营1/1|", Key(ENTER)); // the jobs offered
 			int money = MyFormBase.Shikin;
 			Assert.Contains("经营中", Key(ENTER));
-			Assert.Equal(18, MyFormBase.ModeForm);
-			int job = MyFormBase.EigyoIndex;
+			Assert.Equal((18, offer), (MyFormBase.ModeForm, MyFormBase.EigyoIndex));
 			Assert.Contains(MyFormBase.ZyuminName[z] + "的粉丝变化", Scene()); // the pay, then the fans it brought
 			Assert.Equal(money + MyFormBase.SceneHousyu + MyFormBase.SceneBonusHousyu, MyFormBase.Shikin);
-			Assert.True(MyFormBase.SceneHousyu > 0, MyFormBase.EigyoName[job]);
+			Assert.True(MyFormBase.SceneHousyu > 0);
 			Scene();
 			Assert.Equal(39, MyFormBase.ModeForm);
 			Key(SOFT2);
@@ -95,6 +100,10 @@ namespace Game.Tests
 			Until(() => MyFormBase.FormUnload == 1 || MyFormBase.ModeForm != 40);
 			ScoutingTests.Talk(Key(ENTER));
 			Assert.Equal(0, MyFormBase.ModeForm);
+			MyFormBase.AddEvent(7, h, 0); // the road's level rises (the week's code queues it when the songs fit the road)
+			Assert.Contains("演艺道路升级", Key(0));
+			ScoutingTests.Play(() => MyFormBase.ModeForm == 0 && MyFormBase.ModeMenu == 0);
+			Assert.Equal(2, MyFormBase.ZyuminSyogoLevel[z][1]);
 			Array.Fill(MyFormBase.ZyuminParaNow[z], 200, 0, 6); // strong enough for the first label
 			MyFormBase.Shikin = 1000;
 			Info(1, 1);
@@ -108,6 +117,26 @@ namespace Game.Tests
 			MyFormBase.ZyuminParaNow[z] = para;
 			ScoutingTests.Unsign(h, z, enabled);
 			MyFormBase.Shikin = shikin;
+		}
+
+		[Fact]
+		public void YearlyLessonRenewalKeepsTheChosenLessonsAndPaysForThemFromTheSecondYear()
+		{
+			int shikin = MyFormBase.Shikin, day = MyFormBase.TimeDay, fees = 0;
+			MyFormBase.TimeDay = 48 + 12; // the second year's renewal
+			MyFormBase.Shikin = 1000;
+			MyFormBase.AddEvent(10, 0, 0);
+			Assert.Contains("课程的更新时间已经出来了", ScoutingTests.Talk(Key(0)));
+			Assert.Contains("课程更新 ", Texts());
+			for (int i = 0; i < MyFormBase.LessonMax; i++)
+			{
+				fees += MyFormBase.LessonKeiyaku[i] == 1 ? MyFormBase.CallLessonKousin(i) : 0;
+			}
+			Assert.True(fees > 0);
+			Assert.Contains("是", Key(SOFT2)); // 确定, then yes
+			Assert.Contains("课程更新完成了", ScoutingTests.Talk(Key(ENTER)));
+			Assert.Equal((0, 1000 - fees), (MyFormBase.ModeForm, MyFormBase.Shikin));
+			(MyFormBase.Shikin, MyFormBase.TimeDay) = (shikin, day);
 		}
 
 		/// <summary>the audition's points for the stats (all at para) against a label's bar (point: the label's number), and what passes</summary>
@@ -125,7 +154,7 @@ namespace Game.Tests
 			(MyFormBase.HumanIndex, MyFormBase.ZyuminIndex, MyFormBase.RecordIndex) = (h, z, MyFormBase.RecordPointIndex[point]);
 			MyFormBase.StartAudition();
 			Assert.Equal((score, trophies, 0), (MyFormBase.AudiPointMax, MyFormBase.RecordToroHituyo, MyFormBase.AudiPointNow));
-			ScoutingTests.Talk(Key(0));
+			(MyFormBase.ModeForm, MyFormBase.KaiwaNextAction) = (0, 0); // the audition itself is not played
 			MyFormBase.ZyuminParaNow[z] = kept;
 			ScoutingTests.Unsign(h, z, enabled);
 			MyFormBase.Shikin = shikin;

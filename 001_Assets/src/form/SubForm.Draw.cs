@@ -340,6 +340,7 @@ namespace form
 					g.SetColor(255, 30, 30);
 					g.DrawString("Lv." + lv + "「" + SyogoName[s][lv - 1] + "」", 120, 176, 2);
 				}
+				if (FormX == 2 && FormTime >= 30) FormUnload = 1; // the cheer after the first enter (MainProcess readies only FormX 1)
 				if (FormUnload == 1) GameView.AddTouch(2);
 			}
 
