@@ -63,6 +63,19 @@ namespace form
 		}
 
 		// 行の選択色とカーソル
+		/// <summary>5 行のスクロールする一覧の枠：箱、選択位置とスクロール位置の同期、スクロールバーのタッチ</summary>
+		private void DrawScrollBox(Graphics g)
+		{
+			DrawBox(g, 17, 85, 219, 195);
+			if (StatusY != select_ - scrollValue_ || FormY != scrollValue_)
+			{
+				scrollValue_ = FormY;
+				select_ = StatusY + scrollValue_;
+			}
+			GameView.AddTouch(g, (int)_TOUCH.PARTS_SCROLL, 220, 86, 3, 107, 262144,
+				TouchOption.Create(new int[] { ListMax, 5, (int)TOUCH.KOTTEI_BASE }).Flag((int)_TOUCH_OPTION.NO_SROLL));
+		}
+
 		private void DrawRowCursor(Graphics g, int y, int w)
 		{
 			g.SetColor(255, 179, 207);
@@ -206,14 +219,7 @@ namespace form
 			if (ModeForm == 28)
 			{
 				DrawWindow(g, 220, 170, 11, ZyuminName[ZyuminIndex] + "的演艺道路");
-				DrawBox(g, 17, 85, 219, 195);
-				if (StatusY != select_ - scrollValue_ || FormY != scrollValue_)
-				{
-					scrollValue_ = FormY;
-					select_ = StatusY + scrollValue_;
-				}
-				GameView.AddTouch(g, (int)_TOUCH.PARTS_SCROLL, 220, 86, 3, 107, 262144,
-					TouchOption.Create(new int[] { ListMax, 5, (int)TOUCH.KOTTEI_BASE }).Flag((int)_TOUCH_OPTION.NO_SROLL));
+				DrawScrollBox(g);
 				g.SetColor(60, 100, 200);
 				g.DrawString("道路", 28, 70);
 				g.DrawString("等级", 200, 70, 4);
@@ -350,14 +356,7 @@ namespace form
 				int n = 0;
 				for (int i = 0; i < LessonMax; i++) n += LessonKeiyaku[i];
 				DrawWindow(g, 220, 170, 11, "课程更新 " + n + "/" + LessonKeiyakuMax);
-				DrawBox(g, 17, 85, 219, 195);
-				if (StatusY != select_ - scrollValue_ || FormY != scrollValue_)
-				{
-					scrollValue_ = FormY;
-					select_ = StatusY + scrollValue_;
-				}
-				GameView.AddTouch(g, (int)_TOUCH.PARTS_SCROLL, 220, 86, 3, 107, 262144,
-					TouchOption.Create(new int[] { ListMax, 5, (int)TOUCH.KOTTEI_BASE }).Flag((int)_TOUCH_OPTION.NO_SROLL));
+				DrawScrollBox(g);
 				g.SetColor(60, 100, 200);
 				g.DrawString("课程", 48, 70);
 				g.DrawString("更新费", 210, 70, 4);

@@ -33,11 +33,6 @@ namespace bririlin.unity.ui
 			mute_[type] = mute;
 		}
 
-		public bool IsMute(int type)
-		{
-			return mute_[type];
-		}
-
 		/// <summary>the sound playing on a type (null: none)</summary>
 		public Sound GetPlaying(int type)
 		{
