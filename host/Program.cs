@@ -18,13 +18,14 @@ public static class Program
 		{ "enter", Canvas.CK_ENTER }, { "soft1", 1 << 21 }, { "soft2", 1 << 22 }, { "back", Canvas.CK_DEL },
 	};
 	private static main.GameMain game_;
-	private static int dialogs_, opened_, shared_;
+	private static int dialogs_, opened_, shared_, calls_;
 
 	public static int Main(string[] args)
 	{
 		string home = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "..", ".."));
 		RecordStore.Folder_ = Environment.GetEnvironmentVariable("GAME_SAVE_DIR") ?? Path.Combine(home, "saves");
 		int port = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "0");
+		GameServer.LatestVersion_ = int.Parse(Environment.GetEnvironmentVariable("GAME_SERVER_VERSION") ?? "101");
 		GameServer server = new GameServer().Start(port);
 		Http.BaseUrl_ = server.Url;
 		game_ = new main.GameMain();
@@ -67,6 +68,9 @@ public static class Program
 				case "type":
 					MainPanel.Answers_.Enqueue(arg);
 					break;
+				case "cancel":
+					MainPanel.Answers_.Enqueue(null);
+					break;
 				case "show":
 					Show();
 					break;
@@ -83,7 +87,7 @@ public static class Program
 				default:
 					if (a[0].Length > 0 && !a[0].StartsWith("#"))
 					{
-						Console.WriteLine("? commands: tap X Y | drag X1 Y1 X2 Y2 | key NAME | wait N | answer N | type TEXT | show | friend CALL | quit");
+						Console.WriteLine("? commands: tap X Y | drag X1 Y1 X2 Y2 | key NAME | wait N | answer N | type TEXT | cancel | show | friend CALL | quit");
 					}
 					break;
 			}
@@ -112,9 +116,19 @@ public static class Program
 				string[] sh = bririlin.unity.util.SocialConnector.Shared_[shared_++];
 				Console.WriteLine("[share] " + sh[0] + " " + sh[1]);
 			}
-			if (bririlin.unity.form.FormManager.GetInstance().GetFormsNum() == 0)
+			bool finished = false;
+			lock (UnityEngine.AndroidJavaClass.Calls_)
 			{
-				// the game removed all its forms (quit, or a failed boot): the app ends, as Unity's would
+				while (calls_ < UnityEngine.AndroidJavaClass.Calls_.Count)
+				{
+					object[] c = UnityEngine.AndroidJavaClass.Calls_[calls_++];
+					finished |= (string)c[1] == "finish";
+					Console.WriteLine("[android] " + c[0] + "." + c[1] + " " + string.Join(" ", (object[])c[2]).Replace("\n", " / "));
+				}
+			}
+			if (finished)
+			{
+				// the game finished the app (quit, or a failed boot), as Unity's would end
 				Console.WriteLine("[game ended]");
 				Environment.Exit(0);
 			}

@@ -5,6 +5,8 @@ using bririlin.unity.native;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using main;
+using System.Linq;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -37,15 +39,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void WithTheServerUnreachableTheBootEndsInTheErrorDialogWhoseYesOpensTheSite()
+		public void WithTheServerUnreachableTheBootEndsInTheErrorDialogWhoseYesOpensTheSiteAndTheAppFinishes()
 		{
-			int shown = BririlinPlugin.Shown_.Count, opened = Browser.Opened_.Count;
+			int shown = BririlinPlugin.Shown_.Count, opened = Browser.Opened_.Count, calls = AndroidJavaClass.Calls_.Count;
 			using (Launch run = new Launch(serverDown: true))
 			{
+				// the start initialises the Android plugin (no licence key is made)
+				Assert.Equal(new object[] { "plugin.Config", "init", new object[] { 0, Config.PRINT, "" } }, AndroidJavaClass.Calls_[calls]);
 				run.Until(() => FormManager.GetInstance().GetFormsNum() == 0);
 				Assert.Equal(shown + 1, BririlinPlugin.Shown_.Count);
 				Assert.Equal(new[] { "3", "错误", "无法连接服务器。\n请确认通信环境后重试。" }, BririlinPlugin.Shown_[shown][..3]);
 				Assert.Equal(Config.URL_SITE, Browser.Opened_[opened]);
+				// with no form left the start finishes the app, once
+				run.Frame();
+				Assert.Equal(new[] { "init", "finish" }, AndroidJavaClass.Calls_.Skip(calls).Select(c => (string)c[1]));
 			}
 		}
 
