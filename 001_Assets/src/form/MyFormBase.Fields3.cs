@@ -30,7 +30,6 @@ namespace form
 		public const int MESSAGE_SIZE = 5;
 		public const int SYUSI_SIZE = 7;			// 収支: 课程 营业 发售CD 演唱会 周边 乐队 其他
 		public const int TARGET_SIZE = 16;			// AddTarget(0..12, ...)
-		public const int UNIT_MEMBER_SIZE = 4;
 		public const int ZYUSYO_KOUHO_SIZE = 16;	// AddZyusyoKoho の 13 人
 		public const int LIST_SIZE = 256;
 		public const int TLIST_SIZE = 2048;			// 観客の場所の抽選: 14 人 x (6+5+..+1) 列 x 6

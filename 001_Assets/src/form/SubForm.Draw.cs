@@ -62,8 +62,7 @@ namespace form
 			GameView.AddTouch(g, 1, 216 + KeyAnimeT / 4 % 3, y, apdat_.resCom_.seb[0], 1, 18);
 		}
 
-		// 行の選択色とカーソル
-		/// <summary>5 行のスクロールする一覧の枠：箱、選択位置とスクロール位置の同期、スクロールバーのタッチ</summary>
+		// 5 行のスクロールする一覧の枠：箱、選択位置とスクロール位置の同期、スクロールバーのタッチ
 		private void DrawScrollBox(Graphics g)
 		{
 			DrawBox(g, 17, 85, 219, 195);
@@ -76,6 +75,7 @@ namespace form
 				TouchOption.Create(new int[] { ListMax, 5, (int)TOUCH.KOTTEI_BASE }).Flag((int)_TOUCH_OPTION.NO_SROLL));
 		}
 
+		// 行の選択色とカーソル
 		private void DrawRowCursor(Graphics g, int y, int w)
 		{
 			g.SetColor(255, 179, 207);

@@ -1,6 +1,6 @@
 namespace form
 {
-	// The game's second name for the framework's form manager (joins global::form.FormManager to bririlin.unity.form.FormManager).
+	// フレームワークのフォームマネージャのゲーム側の名前（global::form.FormManager を bririlin.unity.form.FormManager につなぐ）
 	public class FormManager : bririlin.unity.form.FormManager
 	{
 		public static new FormManager GetInstance()

@@ -2,7 +2,7 @@ using System.IO;
 
 namespace java.io
 {
-	/// <summary>java.io.InputStream: a byte stream over a byte array</summary>
+	/// <summary>java.io.InputStream 相当：バイト配列を読むバイトストリーム</summary>
 	public class InputStream
 	{
 		private readonly Stream stream_;
@@ -12,7 +12,7 @@ namespace java.io
 			stream_ = new MemoryStream(data, false);
 		}
 
-		/// <summary>next byte 0..255, -1 at the end</summary>
+		/// <summary>次のバイト 0～255、終わりなら -1</summary>
 		public int Read()
 		{
 			return stream_.ReadByte();

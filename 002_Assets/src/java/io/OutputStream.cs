@@ -2,7 +2,7 @@ using System.IO;
 
 namespace java.io
 {
-	/// <summary>java.io.OutputStream (ByteArrayOutputStream): bytes written into a growable buffer</summary>
+	/// <summary>java.io.OutputStream（ByteArrayOutputStream）相当：伸びるバッファにバイトを書く</summary>
 	public class OutputStream
 	{
 		private readonly MemoryStream stream_ = new MemoryStream();

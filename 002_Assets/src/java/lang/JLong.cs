@@ -1,6 +1,6 @@
 namespace java.lang
 {
-	/// <summary>java.lang.Long</summary>
+	/// <summary>java.lang.Long 相当</summary>
 	public class JLong
 	{
 		public static long ParseLong(string s)

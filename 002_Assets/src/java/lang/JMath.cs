@@ -1,6 +1,6 @@
 namespace java.lang
 {
-	/// <summary>java.lang.Math</summary>
+	/// <summary>java.lang.Math 相当</summary>
 	public class JMath
 	{
 		public static int Abs(int v)

@@ -1,6 +1,6 @@
 namespace java.lang
 {
-	/// <summary>java.lang.Runnable</summary>
+	/// <summary>java.lang.Runnable 相当</summary>
 	public interface JRunnable
 	{
 		void Run();

@@ -2,7 +2,7 @@ using System;
 
 namespace java.lang
 {
-	/// <summary>java.lang.Runtime (memory figures: the process's memory, and what the managed heap does not use of it)</summary>
+	/// <summary>java.lang.Runtime 相当（メモリの数字：プロセスのメモリと、そのうちマネージヒープが使っていない分）</summary>
 	public class JRuntime
 	{
 		private static readonly JRuntime instance_ = new JRuntime();

@@ -2,7 +2,7 @@ using System;
 
 namespace java.lang
 {
-	/// <summary>java.lang.System</summary>
+	/// <summary>java.lang.System 相当</summary>
 	public class JSystem
 	{
 		public static long CurrentTimeMillis()

@@ -3,7 +3,7 @@ using System.Threading;
 
 namespace java.lang
 {
-	/// <summary>java.lang.Thread: runs a JRunnable or a delegate on its own thread</summary>
+	/// <summary>java.lang.Thread 相当：JRunnable かデリゲートを自分のスレッドで走らせる</summary>
 	public class JThread
 	{
 		private readonly Action run_;

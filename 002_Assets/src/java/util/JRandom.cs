@@ -2,7 +2,7 @@ using System;
 
 namespace java.util
 {
-	/// <summary>java.util.Random</summary>
+	/// <summary>java.util.Random 相当</summary>
 	public class JRandom
 	{
 		private readonly Random rnd_ = new Random();

@@ -2,7 +2,7 @@ using System;
 
 namespace java.util
 {
-	/// <summary>Java-style multi-dimensional (jagged) array creation</summary>
+	/// <summary>Java 風の多次元（ジャグ）配列を作る</summary>
 	public class JTool
 	{
 		public static T MakeArray<T>(int[] dims)

@@ -2,10 +2,10 @@ using System.Collections.Generic;
 
 namespace java.util
 {
-	/// <summary>java.util.Vector</summary>
+	/// <summary>java.util.Vector 相当</summary>
 	public class Vector
 	{
-		private readonly List<object> list_ = new List<object>();
+		protected readonly List<object> list_ = new List<object>();
 
 		public void AddElement(object o)
 		{

@@ -5,10 +5,10 @@ using System.Text;
 
 namespace bririlin.unity.io
 {
-	/// <summary>HTTP client of the game server (synchronous, called from worker threads)</summary>
+	/// <summary>ゲームサーバーの HTTP クライアント（同期。ワーカースレッドから呼ぶ）</summary>
 	public class Http
 	{
-		/// <summary>base address of the game server (setting)</summary>
+		/// <summary>ゲームサーバーのアドレス（設定）</summary>
 		public static string BaseUrl_ = "http://127.0.0.1:8765/";
 
 		private static readonly HttpClient client_ = new HttpClient();
@@ -18,13 +18,6 @@ namespace bririlin.unity.io
 		public static byte[] Get(string path)
 		{
 			return Send(new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(BaseUrl_), path)));
-		}
-
-		public static byte[] Post(string path, byte[] body)
-		{
-			HttpRequestMessage req = new HttpRequestMessage(HttpMethod.Post, new Uri(new Uri(BaseUrl_), path));
-			req.Content = new ByteArrayContent(body);
-			return Send(req);
 		}
 
 		private static byte[] Send(HttpRequestMessage req)
@@ -56,13 +49,13 @@ namespace bririlin.unity.io
 			return data;
 		}
 
-		/// <summary>-1: no connection; else the HTTP status of the last failed call (0 after a success)</summary>
+		/// <summary>-1：つながらない。それ以外は最後に失敗した呼び出しの HTTP ステータス（成功の後は 0）</summary>
 		public static int GetErrorCode()
 		{
 			return errorCode_;
 		}
 
-		/// <summary>the server's text of the last failed call, then forgets it</summary>
+		/// <summary>最後に失敗した呼び出しでサーバーが返した文字列（返したら忘れる）</summary>
 		public static string PopErrorText()
 		{
 			string s = errorText_;

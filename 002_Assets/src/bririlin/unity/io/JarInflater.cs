@@ -4,7 +4,7 @@ using java.io;
 
 namespace bririlin.unity.io
 {
-	/// <summary>Reads the entries of a zip (jar) archive held in memory</summary>
+	/// <summary>メモリ上の zip（jar）アーカイブのエントリを読む</summary>
 	public class JarInflater
 	{
 		private readonly ZipArchive zip_;

@@ -3,10 +3,10 @@ using System.IO;
 
 namespace bririlin.unity.io
 {
-	/// <summary>Record stores (J2ME style): store N is the file rsN.dat under Folder_, records numbered from 0</summary>
+	/// <summary>レコードストア（J2ME 風）：ストア N は Folder_ の下のファイル rsN.dat、レコードの番号は 0 から</summary>
 	public class RecordStore
 	{
-		/// <summary>folder of the save files (setting)</summary>
+		/// <summary>セーブファイルのフォルダ（設定）</summary>
 		public static string Folder_ = "saves";
 
 		private static readonly object lock_ = new object();
@@ -23,7 +23,7 @@ namespace bririlin.unity.io
 			return Path.Combine(Folder_, "rs" + id + ".dat");
 		}
 
-		/// <summary>makes a new, empty storage (every store removed)</summary>
+		/// <summary>新しい空のストレージを作る（ストアは全部消す）</summary>
 		public static void CreateRecordStore()
 		{
 			lock (lock_)
@@ -78,7 +78,7 @@ namespace bririlin.unity.io
 			return records_[record];
 		}
 
-		/// <summary>adds a record of size zero bytes; returns its number</summary>
+		/// <summary>0 で埋めた size バイトのレコードを足し、その番号を返す</summary>
 		public int AddRecord(int size)
 		{
 			return AddRecord(new byte[size]);

@@ -6,9 +6,9 @@ using bririlin.unity.ui;
 namespace bririlin.unity.io
 {
 	/// <summary>
-	/// A resource pack: images, sprites (Seb) and sounds. The pack is UTF-8 text, one entry a line
-	/// (blank and # lines ignored, a trailing "xN" repeats the entry N times):
-	/// "img W H" a blank W x H image; "seb FRAMES W H IMG" a sprite of FRAMES frames of W x H drawing img[IMG]; "snd NAME" a sound.
+	/// リソースパック：画像、スプライト（Seb）、サウンド。パックは UTF-8 のテキストで 1 行 1 項目
+	/// （空行と # の行は飛ばす。末尾の "xN" でその項目を N 回繰り返す）：
+	/// "img W H" W x H の空の画像、"seb FRAMES W H IMG" img[IMG] を描く W x H のコマ FRAMES 枚のスプライト、"snd NAME" サウンド
 	/// </summary>
 	public class ResourceManager
 	{
@@ -17,7 +17,7 @@ namespace bririlin.unity.io
 		public Sound[] sound = new Sound[0];
 		private int recordNameBits_;
 
-		/// <summary>the arguments name the engine objects the pack is built on; every caller here passes null</summary>
+		/// <summary>引数はパックの元になるエンジンのオブジェクト。ここではどの呼び出しも null を渡す</summary>
 		public ResourceManager(object a1, object a2, object a3, object a4, object a5, object a6, object a7)
 		{
 		}

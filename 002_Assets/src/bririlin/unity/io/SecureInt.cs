@@ -1,6 +1,6 @@
 namespace bririlin.unity.io
 {
-	/// <summary>An int kept in memory in a form that a memory scanner does not find (held xor a random key)</summary>
+	/// <summary>メモリスキャナに見つからない形でメモリに置く int（乱数のキーと xor して持つ）</summary>
 	public class SecureInt
 	{
 		private static readonly int key_ = new System.Random().Next();

@@ -1,6 +1,6 @@
 namespace bririlin.unity.io
 {
-	/// <summary>A string kept in memory as masked characters (xor a random key)</summary>
+	/// <summary>文字を隠してメモリに置く文字列（乱数のキーと xor して持つ）</summary>
 	public class SecureString
 	{
 		private static readonly char key_ = (char) new System.Random().Next(1, 0xffff);
@@ -20,7 +20,7 @@ namespace bririlin.unity.io
 			return value == null ? null : new SecureString(value);
 		}
 
-		/// <summary>the held string (null for null)</summary>
+		/// <summary>持っている文字列（null なら null）</summary>
 		public static string ToString(SecureString s)
 		{
 			return s == null ? null : s.ToString();

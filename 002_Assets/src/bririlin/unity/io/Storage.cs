@@ -3,10 +3,10 @@ using System.IO;
 
 namespace bririlin.unity.io
 {
-	/// <summary>Files that ship with the app (area 3: StreamingAssets)</summary>
+	/// <summary>アプリに同梱のファイル（area 3：StreamingAssets）</summary>
 	public class Storage
 	{
-		/// <summary>folder of the shipped data (setting); null: found from the current folder or the program's</summary>
+		/// <summary>同梱データのフォルダ（設定）。null なら今のフォルダかプログラムのフォルダから探す</summary>
 		public static string DataPath_;
 
 		public static byte[] Read(int area, bool cache, string name)

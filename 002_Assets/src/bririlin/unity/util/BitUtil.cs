@@ -1,6 +1,6 @@
 namespace bririlin.unity.util
 {
-	/// <summary>Bit flags in an int: bit n is (1 &lt;&lt; n)</summary>
+	/// <summary>int のビットフラグ：ビット n は (1 &lt;&lt; n)</summary>
 	public class BitUtil
 	{
 		public static int On(int value, int bit)

@@ -2,7 +2,7 @@ using System;
 
 namespace bririlin.unity.util
 {
-	/// <summary>Debug log (Unity's console): written to standard error</summary>
+	/// <summary>デバッグログ（Unity のコンソール）：標準エラーに書く</summary>
 	public class Log
 	{
 		public static void Info(object msg, object detail = null)

@@ -4,7 +4,7 @@ using java.io;
 
 namespace bririlin.unity.util
 {
-	/// <summary>Reading and writing values over java.io streams, big-endian like Java's DataInput/DataOutputStream</summary>
+	/// <summary>java.io のストリームで値を読み書きする（Java の DataInput/DataOutputStream と同じビッグエンディアン）</summary>
 	public class StreamUtil
 	{
 		private static long ReadBytes(InputStream var_is, int count)
@@ -55,7 +55,7 @@ namespace bririlin.unity.util
 			return ReadBytes(var_is, 1) != 0;
 		}
 
-		/// <summary>a string: its UTF-8 byte count (int, -1 for null), then the bytes</summary>
+		/// <summary>文字列：UTF-8 のバイト数（int、null なら -1）、続けてそのバイト</summary>
 		public static string ReadString(InputStream var_is)
 		{
 			int len = ReadInt(var_is);
@@ -71,7 +71,7 @@ namespace bririlin.unity.util
 			return Encoding.UTF8.GetString(b);
 		}
 
-		/// <summary>all the bytes left in the stream</summary>
+		/// <summary>ストリームに残った全バイト</summary>
 		public static byte[] Read(InputStream var_is)
 		{
 			MemoryStream ms = new MemoryStream();
