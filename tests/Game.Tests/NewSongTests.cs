@@ -74,8 +74,12 @@ namespace Game.Tests
 			Assert.Contains("作词完成", made);
 			Assert.Contains("作曲完成", made);
 			Assert.Contains("录制完成", made);
-			MainPanel.Answers_.Enqueue("星之歌");
+			MyFormBase.ZyuminCDMax[z] = 1; // a former song's name is refused (变更主题)
+			MyFormBase.HumanCDName[h][0] = "旧歌";
+			MainPanel.Answers_.Enqueue("旧歌");
 			Key(Canvas.CK_LEFT);
+			Assert.Contains("似乎和以前的主题重复了", ScoutingTests.Talk(Key(Canvas.CK_ENTER)));
+			MainPanel.Answers_.Enqueue("星之歌");
 			Key(Canvas.CK_ENTER);
 			Assert.Contains("『星之歌』", Key(0));
 			Key(Canvas.CK_RIGHT);

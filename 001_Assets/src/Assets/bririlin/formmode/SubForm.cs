@@ -87,7 +87,7 @@ namespace form
 									{
 										break;
 									}
-									if (string.CompareOrdinal(HumanCDName[HumanIndex][i] + "\b", name) == 0)
+									if (string.CompareOrdinal(HumanCDName[HumanIndex][i], name) == 0)
 									{
 										flag = 1;
 									}
