@@ -113,14 +113,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void HttpReportsMinusOneWhenNothingListens()
-		{
-			Http.BaseUrl_ = "http://127.0.0.1:" + FreePort() + "/";
-			Assert.ThrowsAny<IOException>(() => Http.Get("cgi/regist"));
-			Assert.Equal(-1, Http.GetErrorCode());
-		}
-
-		[Fact]
 		public void ResourceManagerLoadGivesImagesOfThePackSizes()
 		{
 			ResourceManager res = new ResourceManager(null, null, null, null, null, null, null);

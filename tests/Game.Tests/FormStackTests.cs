@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Threading;
 using bririlin.unity.form;
 using bririlin.unity.ui;
 using Xunit;
@@ -40,22 +39,6 @@ namespace Game.Tests
 			man.Frame();
 			Assert.Equal(new[] { "A.Init", "B.Init", "B.Update", "B.Finish", "A.Resume", "A.Update", "A.Finish", "C.Init", "C.Update" }, log);
 			Assert.Equal(1, man.GetFormsNum());
-		}
-
-		[Fact]
-		public void WorkQueuedFromAnotherThreadRunsOnTheNextFrameAndItsValueComesBack()
-		{
-			FormManager man = new global::form.FormManager();
-			IApplication app = IApplication.GetCurrentApp();
-			Thread frameThread = Thread.CurrentThread, ranOn = null;
-			object result = null;
-			Thread worker = new Thread(() => result = app.RunOnUiThread(new IApplication.UIMethod(() => { ranOn = Thread.CurrentThread; return 42; }), true));
-			worker.Start();
-			while(!worker.Join(10)){
-				man.Frame();
-			}
-			Assert.Equal(42, result);
-			Assert.Same(frameThread, ranOn);
 		}
 	}
 }

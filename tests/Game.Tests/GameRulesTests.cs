@@ -16,42 +16,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void BootsNewGameParaFillsEveryTableFromTheShippedRows()
-		{
-			using Launch run = new Launch(); // a first launch: BootForm.Load reads the shipped tables and runs NewGamePara
-			run.Until(() => run.Top() is system.form.FriendForm);
-			Assert.Equal((AppData.zyuminTexts_.Length, AppData.lessonTexts_.Length, AppData.recordTexts_.Length),
-				(MyFormBase.ZyuminMax, MyFormBase.LessonMax, MyFormBase.RecordMax));
-			foreach (string row in AppData.zyuminTexts_)
-			{
-				string[] c = Cols(row);
-				int z = MyFormBase.ZyuminPointIndex[int.Parse(c[0])];
-				Assert.Equal((c[5], int.Parse(c[7]), int.Parse(c[15]), int.Parse(c[25]), c[40]),
-					(MyFormBase.ZyuminName[z], MyFormBase.ZyuminKeiyaku[z], MyFormBase.ZyuminParaNow[z][0], MyFormBase.ZyuminParaMax[z][0], MyFormBase.ZyuminMemo[z]));
-			}
-			foreach (string row in AppData.lessonTexts_)
-			{
-				string[] c = Cols(row);
-				int l = MyFormBase.LessonPointIndex[int.Parse(c[0])];
-				Assert.Equal((c[2], int.Parse(c[6]), int.Parse(c[10])), (MyFormBase.LessonName[l], MyFormBase.LessonHiyou[l], MyFormBase.LessonParaUp[l][0]));
-			}
-			foreach (string row in AppData.recordTexts_)
-			{
-				string[] c = Cols(row);
-				int r = MyFormBase.RecordPointIndex[int.Parse(c[0])];
-				Assert.Equal((c[2], int.Parse(c[11]), c[17]), (MyFormBase.RecordName[r], MyFormBase.RecordGokakuPara[r], MyFormBase.RecordMemo[r]));
-			}
-			foreach (string row in AppData.syogosubTexts_)
-			{
-				string[] c = Cols(row);
-				Assert.Equal((c[2], int.Parse(c[16])), (MyFormBase.SyogoName[int.Parse(c[0])][int.Parse(c[1])], MyFormBase.SyogoPower[int.Parse(c[0])][int.Parse(c[1])][5]));
-			}
-			// the rows NewGamePara writes itself, and what it sets up for a new office
-			Assert.Equal(("三鹰周边", 400), (MyFormBase.BosyuName[0], MyFormBase.BosyuHiyou[0]));
-			Assert.Equal(1, MyFormBase.LessonKeiyaku[MyFormBase.LessonPointIndex[0]]);
-		}
-
-		[Fact]
 		public void CalcuBooksIncomeAndSpendingInTheirColumnsAndMovesTheFunds()
 		{
 			int shikin = MyFormBase.Shikin;

@@ -4,6 +4,7 @@ using bririlin.unity.io;
 using bririlin.unity.native;
 using bririlin.unity.ui;
 using bririlin.unity.util;
+using MyFormBase = form.MyFormBase;
 using main;
 using System.Linq;
 using UnityEngine;
@@ -32,7 +33,36 @@ namespace Game.Tests
 				Assert.Contains("数据获取中", run.Seen_);
 				Assert.Equal(1, RecordStore.OpenRecordStore(1).GetNumRecords());
 				Assert.Equal(ZyuminRows(), AppData.zyuminTexts_.Length);
-				Assert.Equal(AppData.zyuminTexts_.Length, form.MyFormBase.ZyuminMax);
+				// NewGamePara: every table from the shipped rows, in the columns it reads
+				Assert.Equal((AppData.zyuminTexts_.Length, AppData.lessonTexts_.Length, AppData.recordTexts_.Length),
+					(MyFormBase.ZyuminMax, MyFormBase.LessonMax, MyFormBase.RecordMax));
+				foreach (string row in AppData.zyuminTexts_)
+				{
+					string[] c = StringUtil.Split(row, "\t");
+					int z = MyFormBase.ZyuminPointIndex[int.Parse(c[0])];
+					Assert.Equal((c[5], int.Parse(c[7]), int.Parse(c[15]), int.Parse(c[25]), c[40]),
+						(MyFormBase.ZyuminName[z], MyFormBase.ZyuminKeiyaku[z], MyFormBase.ZyuminParaNow[z][0], MyFormBase.ZyuminParaMax[z][0], MyFormBase.ZyuminMemo[z]));
+				}
+				foreach (string row in AppData.lessonTexts_)
+				{
+					string[] c = StringUtil.Split(row, "\t");
+					int l = MyFormBase.LessonPointIndex[int.Parse(c[0])];
+					Assert.Equal((c[2], int.Parse(c[6]), int.Parse(c[10])), (MyFormBase.LessonName[l], MyFormBase.LessonHiyou[l], MyFormBase.LessonParaUp[l][0]));
+				}
+				foreach (string row in AppData.recordTexts_)
+				{
+					string[] c = StringUtil.Split(row, "\t");
+					int r = MyFormBase.RecordPointIndex[int.Parse(c[0])];
+					Assert.Equal((c[2], int.Parse(c[11]), c[17]), (MyFormBase.RecordName[r], MyFormBase.RecordGokakuPara[r], MyFormBase.RecordMemo[r]));
+				}
+				foreach (string row in AppData.syogosubTexts_)
+				{
+					string[] c = StringUtil.Split(row, "\t");
+					Assert.Equal((c[2], int.Parse(c[16])), (MyFormBase.SyogoName[int.Parse(c[0])][int.Parse(c[1])], MyFormBase.SyogoPower[int.Parse(c[0])][int.Parse(c[1])][5]));
+				}
+				// the rows NewGamePara writes itself, and what it sets up for a new office
+				Assert.Equal(("三鹰周边", 400), (MyFormBase.BosyuName[0], MyFormBase.BosyuHiyou[0]));
+				Assert.Equal(1, MyFormBase.LessonKeiyaku[MyFormBase.LessonPointIndex[0]]);
 				// data fetched, data version set, registered (the countdown starts again from 8)
 				Assert.Equal((true, 0x65, 8), (BitUtil.Check(apdat.sysSave_.ints[1], 1), apdat.sysSave_.ints[0], apdat.sysSave_.ints[4]));
 			}
