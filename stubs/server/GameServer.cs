@@ -1,6 +1,7 @@
 // Stand-in for the game's server (registration, scores, data downloads, friends): a small HTTP server on
-// 127.0.0.1, port from a setting, keeping its state in memory. The text archive it serves is packed
-// on the fly from the text tables shipped in 001_Assets/StreamingAssets.
+// 127.0.0.1, port from a setting, keeping its state in server.json in the save folder (RecordStore.Folder_ when it starts):
+// written after each call, read back at the start. The text archive it serves is packed on the fly from the text tables
+// shipped in 001_Assets/StreamingAssets.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -8,6 +9,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Text;
+using System.Text.Json;
 using System.Threading;
 using bririlin.unity.io;
 
@@ -19,14 +21,17 @@ namespace server
 		public static int LatestVersion_ = 101;
 
 		private readonly HttpListener listener_ = new HttpListener();
-		private readonly Dictionary<string, long> scores_ = new Dictionary<string, long>();
+		private Dictionary<string, long> scores_ = new Dictionary<string, long>();
 		private Thread thread_;
 		/// <summary>friends: the most a player may have; players by ID; applications "FROM\tTO";
-		/// friendships "A\tB" -> B's play minutes when A last listed them (-1: A has not listed them yet)</summary>
+		/// friendships "A\tB" -> B's play minutes when A last listed them (or when they became friends);
+		/// new friendships "A\tB" that A's launch has not listed yet</summary>
 		public static int FriendMax_ = 10;
-		private readonly Dictionary<string, string[]> players_ = new Dictionary<string, string[]>();
-		private readonly HashSet<string> applies_ = new HashSet<string>();
-		private readonly Dictionary<string, int> friends_ = new Dictionary<string, int>();
+		private Dictionary<string, string[]> players_ = new Dictionary<string, string[]>();
+		private HashSet<string> applies_ = new HashSet<string>();
+		private Dictionary<string, int> friends_ = new Dictionary<string, int>();
+		private HashSet<string> fresh_ = new HashSet<string>();
+		private string file_;
 
 		public int Port { get; private set; }
 
@@ -43,6 +48,16 @@ namespace server
 				probe.Stop();
 			}
 			Port = port;
+			file_ = Path.Combine(RecordStore.Folder_, "server.json");
+			if (File.Exists(file_))
+			{
+				JsonElement[] s = JsonSerializer.Deserialize<JsonElement[]>(File.ReadAllText(file_));
+				scores_ = s[0].Deserialize<Dictionary<string, long>>();
+				players_ = s[1].Deserialize<Dictionary<string, string[]>>();
+				applies_ = s[2].Deserialize<HashSet<string>>();
+				friends_ = s[3].Deserialize<Dictionary<string, int>>();
+				fresh_ = s[4].Deserialize<HashSet<string>>();
+			}
 			listener_.Prefixes.Add(Url);
 			listener_.Start();
 			thread_ = new Thread(Serve) { IsBackground = true };
@@ -73,6 +88,7 @@ namespace server
 				try
 				{
 					body = Answer(ctx.Request.Url.AbsolutePath.Trim('/'), ctx.Request.QueryString);
+					File.WriteAllText(file_, JsonSerializer.Serialize(new object[] { scores_, players_, applies_, friends_, fresh_ }));
 					if (body == null)
 					{
 						status = 404;
@@ -116,9 +132,10 @@ namespace server
 
 		/// <summary>
 		/// friend/regist?id=&amp;name=&amp;minute= -> "OK\nID" (an unknown ID: a new player, who needs a name); search?id= -> "OK\nID\tNAME\tMINUTES";
-		/// apply, approve, refuse ?id=ME&amp;to=ID -> "OK" (refuse also ends a friendship); list?id=ME -> "OK" then one line a player:
-		/// "STATE\tID\tNAME\tMINUTES\tGAINED" (STATE 3 friend, GAINED: minutes played since ME last listed, -1 new friend;
-		/// 1 application to ME; 0 one other player to apply to). A refusal: an error whose text the game shows
+		/// apply, approve, refuse ?id=ME&amp;to=ID -> "OK" (refuse also ends a friendship); list?id=ME[&amp;launch=1] -> "OK" then one line a player:
+		/// "STATE\tID\tNAME\tMINUTES\tGAINED\tNEW" (STATE 3 friend, GAINED: minutes played since ME last listed or since they became
+		/// friends, NEW 1: a new friend, told once, by the list of ME's launch; 1 application to ME; 0 one other player to apply to).
+		/// A refusal: an error whose text the game shows
 		/// ('&amp;' starts its second part, &lt;0&gt; is the other's name, &lt;friend_max&gt; the most friends)
 		/// </summary>
 		private string Friend(string cmd, string id, string to, NameValueCollection q)
@@ -173,8 +190,10 @@ namespace server
 					friends_.Remove(to + "\t" + id);
 					if (cmd == "approve")
 					{
-						friends_[id + "\t" + to] = -1;
-						friends_[to + "\t" + id] = -1;
+						friends_[id + "\t" + to] = int.Parse(players_[to][1]);
+						friends_[to + "\t" + id] = int.Parse(players_[id][1]);
+						fresh_.Add(id + "\t" + to);
+						fresh_.Add(to + "\t" + id);
 					}
 					break;
 				case "list":
@@ -185,7 +204,7 @@ namespace server
 						int minute = int.Parse(players_[other][1]);
 						if (friends_.TryGetValue(id + "\t" + other, out seen))
 						{
-							sb.Append("3\t" + other + "\t" + players_[other][0] + "\t" + minute + "\t" + (seen < 0 ? -1 : System.Math.Max(0, minute - seen)) + "\n");
+							sb.Append("3\t" + other + "\t" + players_[other][0] + "\t" + minute + "\t" + System.Math.Max(0, minute - seen) + "\t" + (q["launch"] != null && fresh_.Remove(id + "\t" + other) ? 1 : 0) + "\n");
 							friends_[id + "\t" + other] = minute;
 						}
 						else if (applies_.Contains(other + "\t" + id))

@@ -125,6 +125,71 @@ namespace Game.Tests
 			Assert.False(Lists(me, bob) || Lists(bob, me));
 		}
 
+		/// <summary>in a launch: once the FriendForm of type is on top and has shown for a while, the keys</summary>
+		private static void Answer(Launch run, int type, params int[] keys)
+		{
+			run.Until(() => IsFriendForm(type));
+			for (int i = 0; i < 60; i++)
+			{
+				run.Frame();
+			}
+			Array.ForEach(keys, run.Key);
+		}
+
+		[Fact]
+		public void ALaunchOffersTheMinutesFriendsPlayedAndTheNewFriendsAsBonusesOnce()
+		{
+			string folder;
+			FriendData bob = new MyFriend();
+			using (Launch run = Launch.ToTitle())
+			{
+				folder = run.Folder_;
+				FriendData me = FriendData.GetInstance();
+				bob.CgiRegistFriend("Bob", 0);
+				bob.CgiApplyFriend(me.GetFriendID());
+				me.CgiApproveFriend(bob.GetFriendID());
+				me.RefreshFriendList(); // the friend screen lists after an approval
+				bob.CgiRegistFriend("Bob", 200);
+			}
+			using (Launch run = new Launch(folder))
+			{
+				// 接受 on the play-time bonus (200 minutes: 3 tickets), on its report, on the new-friend bonus, on Bob's report
+				Answer(run, FriendForm.TYPE_PLAY_BONUS1, Canvas.CK_ENTER);
+				Answer(run, FriendForm.TYPE_PLAY_BONUS2, Canvas.CK_ENTER);
+				Answer(run, FriendForm.TYPE_NEW_FRIEND_BONUS1, Canvas.CK_ENTER);
+				Answer(run, FriendForm.TYPE_NEW_FRIEND_BONUS2, Canvas.CK_ENTER);
+				run.Until(() => Top() == main.AppData.GetInstance().frmTitle_);
+				Assert.True(run.Seen_.IsSupersetOf(new[] { "3张票", "Bob", "成为了好友!" }));
+				Assert.Equal(3 + 3, MyFriend.GetInstance().friSave_.ints[4].Get());
+				bob.CgiRegistFriend("Bob", 260);
+			}
+			using (Launch run = new Launch(folder))
+			{
+				// Bob played on: the play-time bonus again, 下次 closes it; Bob is no new friend any more
+				Answer(run, FriendForm.TYPE_PLAY_BONUS1, Canvas.CK_RIGHT, Canvas.CK_ENTER);
+				run.Until(() => Top() == main.AppData.GetInstance().frmTitle_);
+				Assert.DoesNotContain("好友增加了", run.Seen_);
+				Assert.Equal(6, MyFriend.GetInstance().friSave_.ints[4].Get());
+			}
+		}
+
+		[Fact]
+		public void TheServerKeepsItsPlayersInTheSaveFolderAcrossARestartOfTheHost()
+		{
+			string folder;
+			using (Launch run = Launch.ToTitle())
+			{
+				folder = run.Folder_;
+			}
+			using (Launch run = Launch.ToTitle(folder))
+			{
+				FriendData me = FriendData.GetInstance(), bob = new MyFriend();
+				bob.CgiRegistFriend("Bob", 0);
+				Assert.Equal("小明", me.CgiSearchFriend(me.GetFriendID()).name_.ToString());
+				Assert.NotEqual(me.GetFriendID(), bob.GetFriendID());
+			}
+		}
+
 		[Fact]
 		public void WithTheServerStoppedAFriendCallShowsTheErrorDialog()
 		{

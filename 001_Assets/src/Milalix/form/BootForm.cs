@@ -40,6 +40,7 @@ namespace form {
 		private int state_;
 		internal int NowLoadBarFrame;
 		private bool friendAsked_;
+		private bool friendListed_;
 
 		public static int errorFunc_ = 0;
 
@@ -114,6 +115,14 @@ namespace form {
 				{
 					this.friendAsked_ = true;
 					return this.formMan_.Push(new system.form.FriendForm(system.form.FriendForm.TYPE_INPUT_NAME));
+				}
+				if (this.friendListed_ && !system.friend.MyFriend.GetInstance().alreadyCheckPlayTimeBonus_ && system.friend.MyFriend.GetInstance().GetPlayBonus() > 0)
+				{
+					return this.formMan_.Push(new system.form.FriendForm(system.form.FriendForm.TYPE_PLAY_BONUS1));
+				}
+				if (this.friendListed_ && !system.friend.MyFriend.GetInstance().alreadyCheckNewFriendBonus_ && system.friend.MyFriend.GetInstance().newFriendList_.Size() > 0)
+				{
+					return this.formMan_.Push(new system.form.FriendForm(system.form.FriendForm.TYPE_NEW_FRIEND_BONUS1));
 				}
 				if (this.regist_ == null)
 				{
@@ -355,6 +364,10 @@ namespace form {
 					}
 					catch (Exception obj)
 					{
+						if (Config.PRINT)
+						{
+							Log.Info(obj);
+						}
 						this.e_ = obj;
 						this.error_ = this.apdat_.GetHttpErrorText();
 						this.ChangeState(4);
@@ -392,6 +405,21 @@ namespace form {
 						}
 						this.ChangeState(4);
 						return;
+					}
+				}
+				if (SecureString.ToString(system.friend.MyFriend.GetInstance().friSave_.strs[0]).Length > 0)
+				{
+					try
+					{
+						system.friend.MyFriend.GetInstance().RefreshFriendList(true);
+						this.friendListed_ = true;
+					}
+					catch (Exception obj)
+					{
+						if (Config.PRINT)
+						{
+							Log.Info(obj);
+						}
 					}
 				}
 				this.ChangeState(5);

@@ -177,12 +177,12 @@ namespace system.friend.ui
 		}
 
 		/// <summary>
-		/// friend/list?id=自分 → "OK" に続き 1 行に一人 "&lt;状態&gt;\t&lt;ID&gt;\t&lt;名前&gt;\t&lt;分&gt;\t&lt;前回からの分（-1：新しいフレンド）&gt;"。
-		/// 一覧を取り直し、フレンドが遊んだ分をボーナスの分に足す
+		/// friend/list?id=自分[&amp;launch=1] → "OK" に続き 1 行に一人 "&lt;状態&gt;\t&lt;ID&gt;\t&lt;名前&gt;\t&lt;分&gt;\t&lt;前回からの分&gt;\t&lt;1：新しいフレンド&gt;"。
+		/// 一覧を取り直し、フレンドが遊んだ分をボーナスの分に足す。新しいフレンドは起動時（launch）の一覧でだけ知らされる
 		/// </summary>
-		public void RefreshFriendList()
+		public void RefreshFriendList(bool launch = false)
 		{
-			string[] r = Call("list?id=" + Q(GetFriendID()));
+			string[] r = Call("list?id=" + Q(GetFriendID()) + (launch ? "&launch=1" : string.Empty));
 			Vector friends = new Vector(), applies = new Vector(), others = new Vector();
 			for (int i = 1; i < r.Length; i++)
 			{
@@ -192,15 +192,12 @@ namespace system.friend.ui
 				if (f.state_.Get() == Friend.STATE_FRIEND)
 				{
 					friends.AddElement(f);
-					if (gained < 0)
+					if (c[5] == "1")
 					{
 						newFriendList_.AddElement(f);
 					}
-					else
-					{
-						friSave_.ints[2] = new SecureInt(friSave_.ints[2].Get() + gained);
-						friSave_.ints[3] = new SecureInt(friSave_.ints[3].Get() + gained);
-					}
+					friSave_.ints[2] = new SecureInt(friSave_.ints[2].Get() + gained);
+					friSave_.ints[3] = new SecureInt(friSave_.ints[3].Get() + gained);
 				}
 				else
 				{
