@@ -21,7 +21,8 @@ namespace Game.Tests
 		/// <summary>a tap on the screen, as the host sends it (the areas are the last frame's)</summary>
 		internal static string Tap(int x, int y)
 		{
-			global::surface.GameView.GetInstance().Tap(x, y);
+			global::surface.GameView.GetInstance().Touch(bririlin.unity.surface.TouchEvent.TYPE_DOWN, x, y);
+			global::surface.GameView.GetInstance().Touch(bririlin.unity.surface.TouchEvent.TYPE_UP, x, y);
 			return Key(0);
 		}
 

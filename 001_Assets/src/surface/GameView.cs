@@ -20,7 +20,7 @@ namespace surface
 		/// <summary>今触れている領域（最初に触れたもの）</summary>
 		private TouchComponent touch_;
 		private int lastX_, lastY_;
-		/// <summary>下のバーのドラッグ：スクロール中か、最後に送った位置（y）</summary>
+		/// <summary>下のバー、スクロールバー、スライダーのドラッグ：スクロール中か（離してもクリックにしない）、最後に送った位置（y）</summary>
 		private bool scroll_;
 		private int scrollY_;
 
@@ -135,12 +135,6 @@ namespace surface
 			input_.Enqueue(new int[] { type, x, y });
 		}
 
-		public void Tap(int x, int y)
-		{
-			Touch(TouchEvent.TYPE_DOWN, x, y);
-			Touch(TouchEvent.TYPE_UP, x, y);
-		}
-
 		/// <summary>
 		/// フレームの始めに、来たタッチを前のフレームの領域に当てて一番上のフォームの OnTouchEvent へ送る。
 		/// 触れた領域の中で離すとクリックになり、OnTouchEvent が true なら Click の処理をする
@@ -166,8 +160,11 @@ namespace surface
 				TouchEvent e = new TouchEvent(t[0], t[1], t[2], t[1] - lastX_, t[2] - lastY_, c);
 				lastX_ = t[1];
 				lastY_ = t[2];
-				if(form.OnTouchEvent(e) && c.id == 31 && c.option_ != null && c.option_.drag_ != null){
+				bool on = form.OnTouchEvent(e);
+				if(on && c.id == 31 && c.option_ != null && c.option_.drag_ != null){
 					ScrollBar(form, c, t[0], t[2]);
+				}else if(on && (c.id == 12 || c.id == 19)){
+					Slide(form, c, t[1], t[2]);
 				}
 				if(t[0] == TouchEvent.TYPE_UP){
 					touch_ = null;
@@ -202,6 +199,35 @@ namespace surface
 				Canvas.GetInstance().KeyClick(y < scrollY_ ? Canvas.CK_DOWN : Canvas.CK_UP);
 				scrollY_ += y < scrollY_ ? -step : step;
 			}
+		}
+
+		/// <summary>
+		/// スクロールバー（12、TouchOption.Create(件数, 表示行数, 選択の種類)）と横のスライダー（19、TouchOption.Drag(x, y, 幅, 0, 段数, 0)）：
+		/// 触れている間（押す、動かす、離す）指の位置の値をフォームへ送り、離してもクリックにしない。バーは先頭の行（値の種類 0x40000）を
+		/// 0～件数-表示行数 で決め、その前に選択を表示する行の中へ寄せる。スライダーは段を決め、続けて ExtendValues も送る
+		/// </summary>
+		private void Slide(FormBase form, TouchComponent c, int x, int y)
+		{
+			scroll_ = true;
+			int[] v = c.option_.values_, d = c.option_.drag_;
+			if(c.id == 12){
+				int first = Step(y, c.y_, c.h_, v[0] - v[1] + 1);
+				int row = Math.Max(first, Math.Min(form.GetTouchValue(v[2], 0), first + v[1] - 1));
+				form.SetTouchValue(v[2] | row, row);
+				form.SetTouchValue(c.value | first, first);
+				return;
+			}
+			int step = Step(x, d[0], d[2], d[4]);
+			form.SetTouchValue(c.value | step, step);
+			foreach(int e in c.option_.extendValues_){
+				form.SetTouchValue(e, e & 0xFFFF);
+			}
+		}
+
+		/// <summary>長さ length の始め start から pos の位置が n 等分のどこか（0～n-1）</summary>
+		private static int Step(int pos, int start, int length, int n)
+		{
+			return Math.Max(0, Math.Min(n - 1, (pos - start) * n / length));
 		}
 
 		/// <summary>点を含む、一番上のフォームの領域（後に登録したものが優先）</summary>

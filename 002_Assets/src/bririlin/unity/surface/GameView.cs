@@ -1,7 +1,7 @@
 namespace bririlin.unity.surface
 {
-	// The framework's name for the game view (csharp/form/GameForm.cs calls bririlin.unity.surface.GameView): the same
-	// class as global::surface.GameView, whose static members it shares.
+	// フレームワークでのゲーム画面の名前（csharp/form/GameForm.cs が bririlin.unity.surface.GameView を呼ぶ）：
+	// global::surface.GameView と同じクラスで、その static メンバーを共有する
 	public class GameView : global::surface.GameView
 	{
 	}
