@@ -22,8 +22,8 @@ namespace Game.Tests
 		{
 			if (server_ == null)
 			{
-				GameBoot.Once(); // one boot a process, shared with the other classes that need one
-				server_ = GameBoot.Server_;
+				Launch.Once(); // one boot a process, shared with the other classes that need one
+				server_ = Launch.Boot_.Server_;
 			}
 			Http.BaseUrl_ = server_.Url;
 		}

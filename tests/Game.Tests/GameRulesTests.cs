@@ -53,7 +53,7 @@ namespace Game.Tests
 		[Fact]
 		public void StatNowIsTheRoadsPowerAtItsLevelPlusTheBonusWithinOneTo999()
 		{
-			GameBoot.Once();
+			Launch.Once();
 			string[] c = Cols(AppData.syogosubTexts_[AppData.syogosubTexts_.Length - 1]);
 			int s = int.Parse(c[0]), rank = int.Parse(c[1]), z = 0;
 			int[] para = (int[]) MyFormBase.ZyuminParaNow[z].Clone(), tuika = (int[]) MyFormBase.ZyuminParaTuika[z].Clone();
@@ -84,7 +84,7 @@ namespace Game.Tests
 		[Fact]
 		public void GameStateWrittenBySerializeIsReadBackEqualByDeserialize()
 		{
-			GameBoot.Once();
+			Launch.Once();
 			byte[] before = Write(GameForm.Serialize);
 			int z = MyFormBase.ZyuminPointIndex[2], enabled = MyFormBase.ZyuminEnabled[z];
 			int h = ScoutingTests.Signed(z); // a played office: an artist, a CD on sale, money, the date

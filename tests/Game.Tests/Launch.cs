@@ -49,6 +49,24 @@ namespace Game.Tests
 			game_.Start();
 		}
 
+		/// <summary>
+		/// the game booted once a test process (a first launch, stopped at the nickname asked first), shared by the classes that need a
+		/// booted game: its tables are static and its loaders append. Each call makes its form stack the current one again
+		/// </summary>
+		public static Launch Boot_;
+		private static FormManager bootStack_;
+
+		public static void Once()
+		{
+			if (Boot_ == null)
+			{
+				Boot_ = new Launch();
+				Boot_.Until(() => Boot_.Top() is system.form.FriendForm);
+				bootStack_ = FormManager.GetInstance();
+			}
+			typeof(FormManager).GetField("instance_", STATICS).SetValue(null, bootStack_);
+		}
+
 		/// <summary>a launch up to the title; the nickname a first launch asks is given as the host script gives it</summary>
 		public static Launch ToTitle(string folder = null)
 		{

@@ -22,9 +22,9 @@ namespace Game.Tests
 		/// <summary>the shared boot, then a new game's office on top of what is there</summary>
 		protected OfficeSession()
 		{
-			GameBoot.Once();
-			Http.BaseUrl_ = GameBoot.Server_.Url;
-			RecordStore.Folder_ = GameBoot.Folder_;
+			Launch.Once();
+			Http.BaseUrl_ = Launch.Boot_.Server_.Url;
+			RecordStore.Folder_ = Launch.Boot_.Folder_;
 			title_ = Top() == apdat_.frmTitle_;
 			if (title_)
 			{
@@ -166,7 +166,7 @@ namespace Game.Tests
 			Key(Canvas.CK_LEFT);
 			Key(Canvas.CK_ENTER);
 			Assert.Equal(0, own.GetFormsNum());
-			GameBoot.Once();
+			Launch.Once();
 		}
 	}
 }

@@ -55,7 +55,7 @@ namespace Game.Tests
 			ScoutingTests.Tap(60, 30);
 			Assert.Equal(new[] { 11, 11, 11 }, form.ids_);
 			Assert.Equal(new[] { new[] { 0x20003, 3 } }, form.set_);
-			GameBoot.Once();
+			Launch.Once();
 		}
 
 		[Fact]
