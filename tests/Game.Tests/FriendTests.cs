@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using bririlin.unity.form;
 using bririlin.unity.io;
@@ -10,42 +9,17 @@ using system.form;
 using system.friend;
 using system.friend.ui;
 using Xunit;
+using static Game.Tests.OfficeSession;
 
 namespace Game.Tests
 {
 	public class FriendTests
 	{
-		private static server.GameServer server_;
-
-		/// <summary>the game boots once a process (its tables are static): a first launch, fresh save folder, own friend server</summary>
+		/// <summary>the shared boot (a first launch, fresh save folder, own friend server)</summary>
 		public FriendTests()
 		{
-			if (server_ == null)
-			{
-				Launch.Once(); // one boot a process, shared with the other classes that need one
-				server_ = Launch.Boot_.Server_;
-			}
-			Http.BaseUrl_ = server_.Url;
-		}
-
-		private static string Here([CallerFilePath] string file = "")
-		{
-			return file;
-		}
-
-		private static FormBase Top()
-		{
-			return FormManager.GetInstance().GetTopForm();
-		}
-
-		private static void Until(Func<bool> done)
-		{
-			for (int i = 0; i < 1000 && !done(); i++)
-			{
-				FormManager.GetInstance().Frame();
-				Thread.Sleep(10);
-			}
-			Assert.True(done());
+			Launch.Once();
+			Http.BaseUrl_ = Launch.Boot_.Server_.Url;
 		}
 
 		private static void Key(int key)

@@ -7,14 +7,9 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>rules the form classes carry (issue 5): the tables NewGamePara fills, money and numbers, a stat, the saves</summary>
+	/// <summary>rules the form classes carry (issue 5): money and numbers, a stat, the saves</summary>
 	public class GameRulesTests
 	{
-		private static string[] Cols(string row)
-		{
-			return StringUtil.Split(row, "\t");
-		}
-
 		[Fact]
 		public void CalcuBooksIncomeAndSpendingInTheirColumnsAndMovesTheFunds()
 		{
@@ -54,7 +49,7 @@ namespace Game.Tests
 		public void StatNowIsTheRoadsPowerAtItsLevelPlusTheBonusWithinOneTo999()
 		{
 			Launch.Once();
-			string[] c = Cols(AppData.syogosubTexts_[AppData.syogosubTexts_.Length - 1]);
+			string[] c = StringUtil.Split(AppData.syogosubTexts_[AppData.syogosubTexts_.Length - 1], "\t");
 			int s = int.Parse(c[0]), rank = int.Parse(c[1]), z = 0;
 			int[] para = (int[]) MyFormBase.ZyuminParaNow[z].Clone(), tuika = (int[]) MyFormBase.ZyuminParaTuika[z].Clone();
 			int level = MyFormBase.ZyuminSyogoLevel[z][s], road = MyFormBase.ZyuminSyogoIndex[z];

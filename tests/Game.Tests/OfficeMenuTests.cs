@@ -54,12 +54,12 @@ namespace Game.Tests
 			MyFormBase.ModeForm = MyFormBase.ModeMenu = 0;
 		}
 
-		protected static FormBase Top()
+		internal static FormBase Top()
 		{
 			return FormManager.GetInstance().GetTopForm();
 		}
 
-		protected static void Until(Func<bool> done)
+		internal static void Until(Func<bool> done)
 		{
 			for (int i = 0; i < 1000 && !done(); i++)
 			{
