@@ -40,7 +40,8 @@ namespace main
 			}
 			system.friend.MyFriend.GetInstance().CountPlayTime();
 			bririlin.unity.form.FormManager.GetInstance().Frame();
-			if (!finished_ && bririlin.unity.form.FormManager.GetInstance().GetFormsNum() == 0){
+			if (!finished_ && bririlin.unity.form.FormManager.GetInstance().GetFormsNum() == 0)
+			{
 				finished_ = true;
 				AppPlugin.Finish();
 			}
