@@ -81,9 +81,9 @@ namespace Game.Tests
 			MyFormBase.KaishaStar = 5; // six places: five rows shown
 			Key(0);
 			TouchComponent bar = GameView.GetInstance().components_.Find(c => c.id == 12);
-			ScoutingTests.Tap(bar.x_, bar.y_); // at the top, on the chosen row's page
+			ScoutingTests.Tap(bar.x_ + 1, bar.y_ + 9); // beside the chosen first row, whose margin covers the bar
 			Assert.Equal((12, shikin), (MyFormBase.ModeForm, MyFormBase.Shikin));
-			Drag(bar.x_, bar.y_, bar.x_, bar.y_ + bar.h_ - 1);
+			Drag(bar.x_ + 1, bar.y_ + 9, bar.x_ + 1, bar.y_ + bar.h_ - 1);
 			Assert.Contains("原宿周边|1,000万", Texts());
 			Assert.DoesNotContain("三鹰周边", Texts());
 			Assert.Equal((12, 1, 0), (MyFormBase.ModeForm, MyFormBase.FormY, MyFormBase.StatusY));

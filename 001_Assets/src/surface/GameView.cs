@@ -230,13 +230,15 @@ namespace surface
 			return Math.Max(0, Math.Min(n - 1, (pos - start) * n / length));
 		}
 
-		/// <summary>点を含む、一番上のフォームの領域（後に登録したものが優先）</summary>
+		/// <summary>点を含む、一番上のフォームの領域（後に登録したものが優先）。余白は他の領域のない所だけ広げる</summary>
 		private TouchComponent Hit(int x, int y, FormBase form)
 		{
-			for(int i = components_.Count - 1; i >= 0; i--){
-				TouchComponent c = components_[i];
-				if((c.form_ == null || c.form_ == form) && c.Contains(x, y)){
-					return c;
+			for(int pass = 0; pass < 2; pass++){
+				for(int i = components_.Count - 1; i >= 0; i--){
+					TouchComponent c = components_[i];
+					if((c.form_ == null || c.form_ == form) && c.Contains(x, y, pass == 1)){
+						return c;
+					}
 				}
 			}
 			return null;

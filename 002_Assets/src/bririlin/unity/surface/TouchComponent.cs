@@ -29,10 +29,10 @@ namespace bririlin.unity.surface
 			form_ = form;
 		}
 
-		/// <summary>点が当たり矩形（オプションの余白を含む）の中か</summary>
-		public bool Contains(int x, int y)
+		/// <summary>点が当たり矩形（margin の時はオプションの余白を含む）の中か</summary>
+		public bool Contains(int x, int y, bool margin = true)
 		{
-			int[] m = option_ == null ? new int[4] : option_.margin_;
+			int[] m = option_ == null || !margin ? new int[4] : option_.margin_;
 			return x >= x_ - m[0] && x < x_ + w_ + m[1] && y >= y_ - m[2] && y < y_ + h_ + m[3];
 		}
 	}
