@@ -123,7 +123,7 @@ public static class Program
 				{
 					object[] c = UnityEngine.AndroidJavaClass.Calls_[calls_++];
 					finished |= (string)c[1] == "finish";
-					Console.WriteLine("[android] " + c[0] + "." + c[1] + " " + string.Join(" ", (object[])c[2]).Replace("\n", " / "));
+					Console.WriteLine(("[android] " + c[0] + "." + c[1] + " " + string.Join(" ", (object[])c[2]).Replace("\n", " / ")).TrimEnd());
 				}
 			}
 			if (finished)

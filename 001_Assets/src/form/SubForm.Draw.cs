@@ -346,7 +346,7 @@ namespace form
 					g.SetColor(255, 30, 30);
 					g.DrawString("Lv." + lv + "「" + SyogoName[s][lv - 1] + "」", 120, 176, 2);
 				}
-				if (FormX == 2 && FormTime >= 30) FormUnload = 1; // the cheer after the first enter (MainProcess readies only FormX 1)
+				if (FormX == 2 && FormTime >= 30) FormUnload = 1; // 最初の決定の後の声援（MainProcess が準備するのは FormX 1 だけ）
 				if (FormUnload == 1) GameView.AddTouch(2);
 			}
 

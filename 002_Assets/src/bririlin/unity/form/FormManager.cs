@@ -135,7 +135,7 @@ namespace bririlin.unity.form
 			if(top != null){
 				top.Update();
 			}
-			// the soft labels a form set this frame (a form's ChangeState) are shown with the frame
+			// このフレームでフォームが設定したソフトラベル（フォームの ChangeState）をこのフレームと一緒に表示する
 			Canvas.GetInstance().UpdateSoftLabel();
 			Graphics.BeginFrame();
 			view.ClearTouchComponent();
