@@ -666,7 +666,6 @@ namespace form
                         if (NewsType[EventSuzi] == 1) {
                             HumanIndex = EventSuzi2;
                             ZyuminIndex = HumanZyumin[HumanIndex];
-                            ZyuminIndex = HumanZyumin[ArtistHuman[ArtistIndex]];
                             FanLetterNinkiSet(EventSuzi);
                         }
                         AddKaiwa(z, 0, 0, 13, 6);
