@@ -468,7 +468,7 @@ namespace form
                     for (int j = 0; j < HumanAverageX[0].Length; j++)
                     {
                         HumanAverageX[i][j] = StreamUtil.ReadInt(var_is);
-                        HumanAverageX[i][j] = StreamUtil.ReadInt(var_is);
+                        HumanAverageY[i][j] = StreamUtil.ReadInt(var_is);
                     }
 
                     HumanZyumin[i] = StreamUtil.ReadByte(var_is);

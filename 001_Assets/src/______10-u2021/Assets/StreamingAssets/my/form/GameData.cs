@@ -396,7 +396,7 @@ namespace form
                     for (int i_ = 0; i_ < HumanAverageX[0].Length; i_++)
                     {
                         StreamUtil.WriteInt(os, HumanAverageX[i][i_]);
-                        StreamUtil.WriteInt(os, HumanAverageX[i][i_]);
+                        StreamUtil.WriteInt(os, HumanAverageY[i][i_]);
                     }
                     StreamUtil.WriteByte(os, HumanZyumin[i]);
                     StreamUtil.WriteByte(os, HumanGraph[i]);
