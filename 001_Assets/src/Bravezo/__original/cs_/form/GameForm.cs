@@ -239,7 +239,10 @@ namespace form
 							MyFormBase.ZaikogireTime = 10;
 						}
 					}
-					g.PopRenderMode();
+					if (alpha[i] < 255)
+					{
+						g.PopRenderMode();
+					}
 				}
 				else if (anime[TUpDown[i]] == 12 || anime[TUpDown[i]] == 13)
 				{
