@@ -47,7 +47,7 @@ namespace form
 			
 			if (ZyuminEnabled[TZyumin] == 3)
 			{
-				int human = ZyuminEnabled[TZyumin];
+				int human = ZyuminHuman[TZyumin];
 				if (TMode == 0)
 				{
 					g.SetColor(FALL_TIME, 100, 200);
