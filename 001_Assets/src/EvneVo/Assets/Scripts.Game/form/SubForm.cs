@@ -854,9 +854,9 @@ namespace form {
 					}
 					case 2:
 						if (LiveBonusVal1[LiveIndex][i] <= LiveManzoku) {
-							if (LiveBonusStr[FormX][i] != string.Empty && ((SyogoName[ZyuminSyogoIndex[ZyuminIndex]][(ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] - 1)])) == LiveBonusStr[LiveIndex][i]) {
+							if (LiveBonusStr[LiveIndex][i] != string.Empty && ((SyogoName[ZyuminSyogoIndex[ZyuminIndex]][(ZyuminSyogoLevel[ZyuminIndex][ZyuminSyogoIndex[ZyuminIndex]] - 1)])) == LiveBonusStr[LiveIndex][i]) {
 								flag = true;
-							} else if (LiveBonusStr[FormX][i] == string.Empty) {
+							} else if (LiveBonusStr[LiveIndex][i] == string.Empty) {
 								flag = true;
 							}
 						}
