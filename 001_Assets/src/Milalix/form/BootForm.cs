@@ -74,6 +74,8 @@ namespace form {
 			MyFormBase.imgBririlin = this.resLoad_.img[0];
 			this.loop_ = 0;
 			this.bowWait_ = 0;
+			this.loadMax_ = 1;
+			this.loadCnt_ = 0;
 			this.ChangeState(0);
 			this.error_ = null;
 			this.regist_ = null;
