@@ -1,3 +1,4 @@
+using System.Linq;
 using form;
 using Xunit;
 
@@ -25,6 +26,30 @@ namespace Game.Tests
 			Assert.Contains("音乐通信最新号|已经发行了", dialog);
 			Assert.Contains(MyFormBase.NewsTitle[0] + " 1/", paper);
 			Assert.Equal(0, MyFormBase.ModeForm);
+		}
+
+		[Fact]
+		public void FanLetterNewsMovesTheFansOfTheArtistItWasWrittenToNotOfTheLastOneCalled()
+		{
+			int za = MyFormBase.ZyuminPointIndex[2], zb = 0, enabledA = MyFormBase.ZyuminEnabled[za], enabledB = MyFormBase.ZyuminEnabled[zb];
+			short[][][] ninki = { MyFormBase.ZyuminNinki[za].Select(r => (short[]) r.Clone()).ToArray(), MyFormBase.ZyuminNinki[zb].Select(r => (short[]) r.Clone()).ToArray() };
+			int ha = ScoutingTests.Signed(za), hb = MyFormBase.AddHuman(zb, 0);
+			MyFormBase.ArtistHuman[1] = (sbyte) hb;
+			MyFormBase.ArtistIndex = 0;
+			string seen = Event(21, 1, hb); // the second artist's new song is three quarters done
+			for (int i = 0; i < 200 && MyFormBase.ModeForm != 0; i++)
+			{
+				seen += Key(bririlin.unity.ui.Canvas.CK_ENTER);
+			}
+			Assert.Contains("各地" + MyFormBase.ZyuminName[zb] + "的粉丝", seen);
+			Assert.DoesNotContain("各地" + MyFormBase.ZyuminName[za] + "的粉丝", seen);
+			MyFormBase.ArtistHuman[1] = -1;
+			MyFormBase.HumanEnabled[hb] = 0;
+			MyFormBase.ObjecEnabled[MyFormBase.HumanObjec[hb]] = 0;
+			MyFormBase.ZyuminEnabled[zb] = (sbyte) enabledB;
+			ScoutingTests.Unsign(ha, za, enabledA);
+			ninki[0].CopyTo(MyFormBase.ZyuminNinki[za], 0);
+			ninki[1].CopyTo(MyFormBase.ZyuminNinki[zb], 0);
 		}
 
 		[Fact]
