@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using bririlin;
 using UnityEngine;
 
-using int32 = System.Int32;
-using SmallString = System.String;
 
 namespace form {
 public partial class SubForm : MyFormBase {
@@ -197,7 +195,7 @@ public partial class SubForm : MyFormBase {
                     }
                 }
                 if (DebugStatusY == 5) {
-                    int32 JUMAX; JUMAX = 25;
+                    int JUMAX; JUMAX = 25;
                     if (canvas_.CheckKeyRepeat(262144) ) {
                         DebugZougakuX++;
                         if (DebugZougakuX > JUMAX - 1) {
@@ -226,7 +224,7 @@ public partial class SubForm : MyFormBase {
                     }
                 }
                 if (DebugStatusY == 6) {
-                    int32 EVMAX; EVMAX = 17;
+                    int EVMAX; EVMAX = 17;
 
                     if (canvas_.CheckKeyRepeat(262144) ) {
                         DebugEventX++;
@@ -244,21 +242,21 @@ public partial class SubForm : MyFormBase {
 
                 if (canvas_.CheckKeyPulse(1048576) ) {
                     if (DebugStatusY == 3) {
-                        if (SoundVolume[(int32) SoundType.BGM] == 0) {
-                            SoundVolume[(int32) SoundType.BGM] = 3;
+                        if (SoundVolume[(int) SoundType.BGM] == 0) {
+                            SoundVolume[(int) SoundType.BGM] = 3;
                         }
                         if (DM_On[DebugStatusY] == 0) {
-                            SoundVolume[(int32) SoundType.BGM] = 0;
+                            SoundVolume[(int) SoundType.BGM] = 0;
                         }
                         SoundBGM = DM_On[DebugStatusY] - 1;
                         SoundPlay((int) SoundType.BGM, DM_On[DebugStatusY] - 1);
                     }
                     if (DebugStatusY == 4) {
-                        if (SoundVolume[(int32) SoundType.SE] == 0) {
-                            SoundVolume[(int32) SoundType.SE] = 4;
+                        if (SoundVolume[(int) SoundType.SE] == 0) {
+                            SoundVolume[(int) SoundType.SE] = 4;
                         }
                         if (DM_On[4] == 0) {
-                            SoundVolume[(int32) SoundType.SE] = 0;
+                            SoundVolume[(int) SoundType.SE] = 0;
                         }
                         SoundPlay((int) SoundType.SE, DM_On[4] - 1);
                     }
@@ -268,17 +266,17 @@ public partial class SubForm : MyFormBase {
                         } else if (DebugZougakuX >= 1 && DebugZougakuX <= 3) {
                             AddEvent(9, DebugZougakuX - 1, 0);
                         } else if (DebugZougakuX == 4) {
-                            for (int32 l = 0; l < RecordMax; l++) {
+                            for (int l = 0; l < RecordMax; l++) {
                                 RecordEnabled[l] = 3;
                             }
                         } else if (DebugZougakuX == 5) {
-                            for (int32 l = 0; l < LiveMax; l++) {
+                            for (int l = 0; l < LiveMax; l++) {
                                 LiveEnabled[l] = 3;
                             }
                         } else if (DebugZougakuX == 6) {
-                            for (int32 l = 0; l < ArtistHuman.Length; l++) {
+                            for (int l = 0; l < ArtistHuman.Length; l++) {
                                 if (ArtistHuman[l] >= 0) {
-                                    for (int32 e = 0; e < EigyoMax; e++) {
+                                    for (int e = 0; e < EigyoMax; e++) {
                                         if (HumanEigyoMax[ArtistHuman[l]][e] >= 0) {
                                             HumanEigyoMax[ArtistHuman[l]][e] = 5;
                                         }
@@ -288,11 +286,11 @@ public partial class SubForm : MyFormBase {
                         } else if (DebugZougakuX == 7) {
                             KaishaData = 99;
                         } else if (DebugZougakuX == 8) {
-                            for (int32 t = 0; t < SendenMax; t++) {
+                            for (int t = 0; t < SendenMax; t++) {
                                 SendenEnabled[t] = 3;
                             }
                         } else if (DebugZougakuX == 9) {
-                            for (int32 l = 0; l < ArtistMax; l++) {
+                            for (int l = 0; l < ArtistMax; l++) {
                                 if (ArtistHuman[l] >= 0) {
                                     AddEvent(7, ArtistHuman[l], 0);
                                 }
@@ -300,19 +298,19 @@ public partial class SubForm : MyFormBase {
                         } else if (DebugZougakuX == 10) {
                             AddEvent(4, 0, 0);
                         } else if (DebugZougakuX == 11) {
-                            for (int32 r = 0; r < ThemaMax; r++) {
+                            for (int r = 0; r < ThemaMax; r++) {
                                 if (ThemaLevel[r] == 0) {
                                     ThemaLevel[r] = 1;
                                 }
                             }
                         } else if (DebugZougakuX == 12) {
-                            for (int32 r = 0; r < ThemaMax; r++) {
+                            for (int r = 0; r < ThemaMax; r++) {
                                 ThemaLevel[r] = 50;
                             }
                         } else if (DebugZougakuX == 13) {
                             AddEvent(10, 0, 0);
                         } else if (DebugZougakuX == 14) {
-                            for (int32 l = 0; l < GoodsMax; l++) {
+                            for (int l = 0; l < GoodsMax; l++) {
                                 GoodsEnabled[l] = 4;
                             }
                         } else if (DebugZougakuX == 15) {
@@ -320,24 +318,24 @@ public partial class SubForm : MyFormBase {
                         } else if (DebugZougakuX == 16) {
                             AddEvent(15, 0, 0);
                         } else if (DebugZougakuX == 17) {
-                            for (int32 r = 0; r < SyogoMax; r++) {
+                            for (int r = 0; r < SyogoMax; r++) {
                                 if (SyogoEnabled[r] == 1) {
                                     SyogoEnabled[r] = 2;
                                 }
                             }
-                            for (int32 l = 0; l < SyogoMax; l++) {
+                            for (int l = 0; l < SyogoMax; l++) {
                                 LogD(SyogoPoint[l] + SyogoName[l][5] + " ");
-                                for (int32 r = 0; r < SyogoMax; r++) {
+                                for (int r = 0; r < SyogoMax; r++) {
                                     if (SyogoNewSyogoP[l][SyogoPointIndex[r]] == 1) {
                                         LogD("\t" + SyogoPoint[r] + SyogoName[r][5] + "需要此道具");
                                     }
                                 }
                             }
                         } else if (DebugZougakuX == 18) {
-                            for (int32 l = 0; l < RecordMax; l++) {
+                            for (int l = 0; l < RecordMax; l++) {
                                 if (RecordEnabled[l] > 0) {
-                                    int32 g; g = 0;
-                                    for (int32 r = 0; r < HumanMax; r++) {
+                                    int g; g = 0;
+                                    for (int r = 0; r < HumanMax; r++) {
                                         if (HumanEnabled[r] > 0 && HumanRecord[r] == l) {
                                             g++;
                                         }
@@ -349,24 +347,24 @@ public partial class SubForm : MyFormBase {
                             }
                         } else if (DebugZougakuX == 19) {
                             if (KaishaOffice >= 0) {
-                                for (int32 r = 0; r < HumanMax; r++) {
+                                for (int r = 0; r < HumanMax; r++) {
                                     if (HumanEnabled[r] > 0) {
                                         AddEvent(16, RecordPointIndex[10], 0);
                                     }
                                 }
                             }
                         } else if (DebugZougakuX == 20) {
-                            for (int32 l = 0; l < BosyuMax; l++) {
+                            for (int l = 0; l < BosyuMax; l++) {
                                 BosyuEnabled[l] = 3;
                             }
                         } else if (DebugZougakuX == 21) {
-                            for (int32 l = 0; l < SyogoMax; l++) {
-                                for (int32 r = 0; r < ThemaMax; r++) {
+                            for (int l = 0; l < SyogoMax; l++) {
+                                for (int r = 0; r < ThemaMax; r++) {
                                     KumiSyogoThemaKako[l][r] = 1;
                                 }
                             }
                         } else if (DebugZougakuX == 22) {
-                            for (int32 r = 0; r < HumanMax; r++) {
+                            for (int r = 0; r < HumanMax; r++) {
                                 if (HumanEnabled[r] > 0) {
                                     AddEvent(22, r, 0);
                                 }
@@ -377,14 +375,14 @@ public partial class SubForm : MyFormBase {
                     }
                     if (DebugStatusY == 6) {
                         if (DebugEventX == 0) {
-                            SoundPlay((int32) SoundType.SE, 1);
+                            SoundPlay((int) SoundType.SE, 1);
                             AddKaiwa("喜びイベントの表示テストです!!/２ページ目", 0, 0, 14, 3);
                             EventGraphic = 0;
                             EventGChange(2, EventGraphic);
                             EventModoriForm = 0;
                             ModeForm = 25;
                         } else if (DebugEventX == 1) {
-                            SoundPlay((int32) SoundType.SE, 2);
+                            SoundPlay((int) SoundType.SE, 2);
                             AddKaiwa("悲しみイベントの表示テストです…/２ページ目", 0, 0, 14, 3);
                             EventGraphic = 1;
                             EventGChange(2, EventGraphic);
@@ -398,7 +396,7 @@ public partial class SubForm : MyFormBase {
                         return true;
                     }
                     if (DebugStatusY == 8) {
-                        for (int32 l = 0; l < HumanMax; l++) {
+                        for (int l = 0; l < HumanMax; l++) {
                             CallHumanFireOn((int) l, 4);
                         }
                     }
@@ -406,7 +404,7 @@ public partial class SubForm : MyFormBase {
                         AddEvent(5, HumanIndex, EigyoPointIndex[DebugAddEigyoPoint]);
                     }
                     if (DebugStatusY == 10) {
-                        int32 t;
+                        int t;
                         ZyuminListMax = 0;
                         for (t = 0; t < ZyuminMax; t++) {
                             ZyuminList[ZyuminListMax++] = t;
@@ -418,7 +416,7 @@ public partial class SubForm : MyFormBase {
                         ModeForm = 43;
                     }
                     if (DebugStatusY == 11) {
-                        int32 q;
+                        int q;
                         StatusX = 0;
                         StatusY = 0;
                         FormX = 0;
@@ -430,7 +428,7 @@ public partial class SubForm : MyFormBase {
                         ModeForm = 97;
                     }
                     if (DebugStatusY == 12) {
-                        int32 t;
+                        int t;
                         StatusX = 0;
                         StatusY = 0;
                         FormX = 0;
@@ -451,7 +449,7 @@ public partial class SubForm : MyFormBase {
                     }
                 }
             } else if (DebugFormY == 1) {
-                int32 NEMAX; NEMAX = 28;
+                int NEMAX; NEMAX = 28;
 
                 if (canvas_.CheckKeyRepeat(262144) ) {
                     if (DebugStatusY == 0) {
