@@ -337,11 +337,11 @@ namespace form
                     }
                     if (num12 >= 0)
                     {
-                        SoundPlay(1, '\0');
+                        SoundPlay(1, 0);
                     }
                     else
                     {
-                        SoundPlay(1, '\x0006');
+                        SoundPlay(1, 6);
                     }
                 }
                 if ((18 - (FormTime - 40)) < 0)
@@ -351,31 +351,31 @@ namespace form
             }
             if (ModeForm == 0x21)
             {
-                TAnime = '\x0003';
-                TSmile = '\0';
+                TAnime = 3;
+                TSmile = 0;
                 if (FormX == 0)
                 {
                     if ((FormTime >= 60) && (FormTime < 0x5f))
                     {
-                        TAnime = '\x0016';
-                        TSmile = '\x0002';
+                        TAnime = 22;
+                        TSmile = 2;
                     }
                     if ((FormTime >= 0x5f) && (FormTime < 160))
                     {
                         if (((FormTime / 5) % 2) == 0)
                         {
-                            TAnime = '\x0016';
+                            TAnime = 22;
                         }
                         else
                         {
-                            TAnime = '\x0017';
+                            TAnime = 23;
                         }
-                        TSmile = '\x0002';
+                        TSmile = 2;
                     }
                     if ((FormTime >= 160) && (FormTime < 180))
                     {
-                        TAnime = '\x0016';
-                        TSmile = '\x0002';
+                        TAnime = 22;
+                        TSmile = 2;
                     }
                     if ((FormTime >= 190) && (FormTime <= 230))
                     {
@@ -393,14 +393,14 @@ namespace form
                 {
                     if (FormTime < 10)
                     {
-                        TAnime = '\x0003';
+                        TAnime = 3;
                     }
                     else
                     {
-                        TSmile = '\x0002';
+                        TSmile = 2;
                         if (((FormTime / 10) % 2) == 0)
                         {
-                            TAnime = '\x0016';
+                            TAnime = 22;
                         }
                     }
                     if (FormTime >= 70)
@@ -410,10 +410,10 @@ namespace form
                 }
                 else if (FormX == 2)
                 {
-                    TSmile = '\x0002';
+                    TSmile = 2;
                     if (((FormTime / 10) % 2) == 0)
                     {
-                        TAnime = '\x0018';
+                        TAnime = 24;
                     }
                 }
             }
@@ -521,11 +521,11 @@ namespace form
                     }
                     if (num20 >= 0)
                     {
-                        SoundPlay(1, '\0');
+                        SoundPlay(1, 0);
                     }
                     else
                     {
-                        SoundPlay(1, '\f');
+                        SoundPlay(1, 12);
                     }
                 }
                 if ((18 - (FormTime - 40)) < 0)
@@ -540,7 +540,7 @@ namespace form
                     if ((FormTime == 0) && (HumanFire[HumanIndex] > 0))
                     {
                         SceneFukiTime = 20;
-                        SceneFukiIndex = '\r';
+                        SceneFukiIndex = 13;
                     }
                     if (FormTime == 20)
                     {
@@ -607,7 +607,7 @@ namespace form
                         if (num22 == 1)
                         {
                             AudiPointNow++;
-                            SoundPlay(1, '\x0003');
+                            SoundPlay(1, 3);
                             AudiPointZenkaiTime = FormTime;
                             if (AudiPointNow == 10)
                             {
@@ -622,11 +622,11 @@ namespace form
                         FormX = 3;
                         if (AudiPointNow >= 11)
                         {
-                            SoundPlay(1, '\x0001');
+                            SoundPlay(1, 1);
                         }
                         else
                         {
-                            SoundPlay(1, '\x0002');
+                            SoundPlay(1, 2);
                         }
                     }
                 }
