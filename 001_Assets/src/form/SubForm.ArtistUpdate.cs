@@ -169,22 +169,22 @@ namespace form
 				}
 				
 				if(ModeForm == 3) {
-					int home = 0;
+					int artistCount = 0;
 					for(int n = 0; n < ArtistMax; n++) {
 						if(ArtistHuman[n] >= 0) {
-							home ++;
+							artistCount ++;
 						}
 					}
 					if(canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT)) {
 						FormX_++;
-						if(FormX_ >= home * 2) {
+						if(FormX_ >= artistCount * 2) {
 							FormX_ = 0;
 						}
 					}
 					if(canvas_.CheckKeyPulse(INPUT_DPAD_LEFT)) {
 						FormX_--;
 						if(FormX_<0) {
-							FormX_ = home * 2 - 1;
+							FormX_ = artistCount * 2 - 1;
 						}
 					}
 					if(canvas_.CheckKeyRepeat(INPUT_DPAD_UP)) {
@@ -209,12 +209,12 @@ namespace form
 						FormX_ = 0;
 					}
 					if(canvas_.CheckKeyPulse(INPUT_BUTTON2)) {
-						int home_ = 0;
-						home_ = FormX_ % 2;
-						if(home_ == 0) {
+						int page = 0;
+						page = FormX_ % 2;
+						if(page == 0) {
 							if(StatusY == 0) {
 								SaveForm(ModeForm);
-								home_ = 0;
+								page = 0;
 								FormX = 0;
 								FormXBack = 0;
 								FormY = 0;
@@ -314,7 +314,7 @@ namespace form
 									AddKaiwa("可以在该画面中更改演唱会要发售的商品。/调整好的商品会在演唱会中发售，销量也会大幅提升。/艺人和商品的契合度也会影响到销售情况，请确认后再进行设置！！", ModeForm);
 								}
 							}
-						} else if(home_ == 1) {
+						} else if(page == 1) {
 							if(StatusY == 0) {
 								SaveForm(ModeForm);
 								FormPageNow = 0;
@@ -343,24 +343,24 @@ namespace form
 								YesNoX = 1;
 								ModeFormBack = ModeForm;
 								ModeCaption = 256;
-								string home__ = string.Empty;
+								string message = string.Empty;
 								if(ZyuminCDMax[ZyuminIndex] == 0) {
-									home__ = "出道后改名的话，可能粉丝量会减少，所以现在赶紧改名吧。";
+									message = "出道后改名的话，可能粉丝量会减少，所以现在赶紧改名吧。";
 								} else {
-									home__ = "现在的名字已经积累了一定的粉丝改名后可能粉丝量会减少。";
+									message = "现在的名字已经积累了一定的粉丝改名后可能粉丝量会减少。";
 								}
-								AddKaiwa(home__, 15);
+								AddKaiwa(message, 15);
 							} else if(StatusY == 4) {
 								YesNoX = 1;
 								ModeFormBack = ModeForm;
 								ModeCaption = 250;
-								string home__ = string.Empty;
+								string message = string.Empty;
 								if(ZyuminCDMax[ZyuminIndex] == 0) {
-									home__ = "CD还没有上市就要退职，请好好考虑一下啊！！";
+									message = "CD还没有上市就要退职，请好好考虑一下啊！！";
 								} else {
-									home__ = "还是再努力一下吧";
+									message = "还是再努力一下吧";
 								}
-								AddKaiwa(home__, 15, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
+								AddKaiwa(message, 15, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 							}
 						}
 					}
@@ -393,17 +393,17 @@ namespace form
 						}
 						ItemStatusY = StatusY;
 						GoodsList();
-						int home_ = 0;
-						for(home_ = 0; home_ < List.Length; home_++) {
+						int position = 0;
+						for(position = 0; position < List.Length; position++) {
 							if(ZyuminGoods[ZyuminIndex][StatusY]  == -1) {
 								break;
 							}
-							if(List[home_] == ZyuminGoods[ZyuminIndex][StatusY]) {
+							if(List[position] == ZyuminGoods[ZyuminIndex][StatusY]) {
 								break;
 							}
 						}
-						FormX = home_ / 6;
-						StatusY = home_ % 6;
+						FormX = position / 6;
+						StatusY = position % 6;
 						ModeForm = 66;
 					}
 					return true;
@@ -429,7 +429,7 @@ namespace form
 						LiveListSet();
 					}
 					if(canvas_.CheckKeyPulse(INPUT_BUTTON2)) {
-						var home = StatusY*2+StatusX-2;
+						var service = StatusY*2+StatusX-2;
 						if(StatusY==0){
 							ModeForm = 84;
 							ListMax = 0;
@@ -440,8 +440,8 @@ namespace form
 									List[ListMax++] = n;
 								}
 							}
-						}else if(ServiceEnabled[home]==0){
-							ZyuminService[ArtistIndex][home] = (ZyuminService[ArtistIndex][home] + 1) % 2;
+						}else if(ServiceEnabled[service]==0){
+							ZyuminService[ArtistIndex][service] = (ZyuminService[ArtistIndex][service] + 1) % 2;
 						}
 					}
 					return true;
