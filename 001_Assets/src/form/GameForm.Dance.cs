@@ -246,7 +246,7 @@ namespace form
 				if (humanTime[j] == 223)
 				{
 					LiveHumanAnime[j] = 23;
-					HumanFire[(int)ZyuminHuman[LiveHumanZyumin[j]]] = 0;
+					HumanFire[ZyuminHuman[LiveHumanZyumin[j]]] = 0;
 				}
 				if (humanTime[j] == 236)
 				{

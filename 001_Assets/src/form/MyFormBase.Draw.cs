@@ -852,7 +852,7 @@ public partial class MyFormBase : bririlin.unity.form.FormBase{
 			{
 				i8 = 3;
 			}
-			DrawHuman(g, 72, 112, (int)ZyuminGraph[ZyuminIndex], i7, (int)HumanFire[HumanIndex], i8);
+			DrawHuman(g, 72, 112, ZyuminGraph[ZyuminIndex], i7, HumanFire[HumanIndex], i8);
 		}
 		else if (TGraph == 10)
 		{
@@ -862,7 +862,7 @@ public partial class MyFormBase : bririlin.unity.form.FormBase{
 			{
 				if (ArtistHuman[i2] >= 0)
 				{
-					int i10 = ZyuminGraph[(int)HumanZyumin[ArtistHuman[i2]]];
+					int i10 = ZyuminGraph[HumanZyumin[ArtistHuman[i2]]];
 					int i7 = 0;
 					i7 = 3 + NEWS_TROPHY5 * (FormTime / NEWS_RANC5 % 2);
 					int i8 = 0;
@@ -870,7 +870,7 @@ public partial class MyFormBase : bririlin.unity.form.FormBase{
 					{
 						i8 = 3;
 					}
-					DrawHuman(g, 110 - NEWS_SERVICE * i9, 102 + i9 * 2, i10, i7, (int)HumanFire[ArtistHuman[i2]], i8);
+					DrawHuman(g, 110 - NEWS_SERVICE * i9, 102 + i9 * 2, i10, i7, HumanFire[ArtistHuman[i2]], i8);
 					i9++;
 				}
 			}

@@ -427,7 +427,7 @@ namespace form {
 			Calcu(RecordHiyou[RecordIndex] * -1, 6);
 
 			// セリフ
-			AddKaiwa("虽然很累，但是想到每天的课程就充满了干劲！！", 0, 1, NEWS_100MAN, 4, ZyuminName[ZyuminIndex], (int) ZyuminGraph[ZyuminIndex]);
+			AddKaiwa("虽然很累，但是想到每天的课程就充满了干劲！！", 0, 1, NEWS_100MAN, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 			KaiwaNextAction = 5;
 		}
 
@@ -883,7 +883,7 @@ namespace form {
 					HelpTalk[7] = 1;
 					AddEvent(NEWS_100MAN, 7, ZyuminIndex);
 				}
-				AddMessage(ZyuminName[ZyuminIndex] + "退职", (int) ZyuminGraph[ZyuminIndex]);
+				AddMessage(ZyuminName[ZyuminIndex] + "退职", ZyuminGraph[ZyuminIndex]);
 
 				// りゅうみんから逃がして
 				ZyuminEnabled[HumanZyumin[THuman]] = 5;

@@ -24,7 +24,7 @@ namespace form
                 {
                     if (ArtistHuman[idx] >= 0)
                     {
-                        names[idx] = ZyuminName[(int)HumanZyumin[ArtistHuman[idx]]];
+                        names[idx] = ZyuminName[HumanZyumin[ArtistHuman[idx]]];
                     }
                     else
                     {
@@ -51,13 +51,13 @@ namespace form
                 {
                     if (ArtistHuman[idx] == -1 && artistCount >= 1)
                     {
-                        memberNames[idx] = ZyuminName[(int)HumanZyumin[ArtistHuman[idx + 1]]];
+                        memberNames[idx] = ZyuminName[HumanZyumin[ArtistHuman[idx + 1]]];
                         TalentStatusY = artistCount;
                         StatusY = 0;
                     }
                     else if (ArtistHuman[idx] >= 0)
                     {
-                        memberNames[idx] = ZyuminName[(int)HumanZyumin[ArtistHuman[idx]]];
+                        memberNames[idx] = ZyuminName[HumanZyumin[ArtistHuman[idx]]];
                         TalentStatusY = 0;
                     }
                     idx++;
@@ -94,7 +94,7 @@ namespace form
                 idx = 0;
                 while (idx < 8)
                 {
-                    ninkiSum += ZyuminNinki[(int)HumanZyumin[HumanIndex]][idx % 4][idx / 4];
+                    ninkiSum += ZyuminNinki[HumanZyumin[HumanIndex]][idx % 4][idx / 4];
                     idx++;
                 }
                 g.SetColor(60, 100, 200);
@@ -119,7 +119,7 @@ namespace form
                     DrawFuki2(g, 48, 106, 2);
                     pose = 25;
                 }
-                DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], blink);
+                DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], blink);
                 count = 0;
                 idx = 0;
                 while (idx < EigyoMax)
@@ -250,7 +250,7 @@ namespace form
                 idx = 0;
                 while (idx < 8)
                 {
-                    ninkiSum += ZyuminNinki[(int)HumanZyumin[HumanIndex]][idx % 4][idx / 4];
+                    ninkiSum += ZyuminNinki[HumanZyumin[HumanIndex]][idx % 4][idx / 4];
                     idx++;
                 }
                 g.SetOrigin(0, view_.GetGameHeight() / 2 - 105);
@@ -284,7 +284,7 @@ namespace form
                     DrawFuki2(g, 48, 106 + offsetY, 2);
                     pose = 25;
                 }
-                DrawHuman(g, 40, 130 + offsetY, (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], blink);
+                DrawHuman(g, 40, 130 + offsetY, ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], blink);
                 count = 0;
                 idx = 0;
                 while (idx < EigyoMax)
@@ -386,7 +386,7 @@ namespace form
                 idx = 0;
                 while (idx < 8)
                 {
-                    ninkiSum += ZyuminNinki[(int)HumanZyumin[HumanIndex]][idx % 4][idx / 4];
+                    ninkiSum += ZyuminNinki[HumanZyumin[HumanIndex]][idx % 4][idx / 4];
                     idx++;
                 }
                 int baseY = 18 + offsetY;
@@ -921,7 +921,7 @@ namespace form
                 {
                     blink = 3;
                 }
-                DrawHuman(g, 41, 134, (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], blink);
+                DrawHuman(g, 41, 134, ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], blink);
                 index = List[FormX * 6 + GoodsIndex];
                 unitLvUpCost = LevelUp[CallZyuminParaNow(ZyuminIndex, 8)];
                 g.SetColor(30, 30, 30);
@@ -952,7 +952,7 @@ namespace form
                 {
                     blink = 3;
                 }
-                DrawHuman(g, 40, 138, (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], blink);
+                DrawHuman(g, 40, 138, ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], blink);
                 g.SetColor(30, 30, 30);
                 if (ZyuminCDMax[ZyuminIndex] == 0)
                 {
@@ -1001,7 +1001,7 @@ namespace form
                     else
                     {
                         g.SetColor(30, 30, 30);
-                        g.DrawString(ThemaName[(int)HumanNewCDThemaIndex[HumanIndex]], 162f, 126f, 2);
+                        g.DrawString(ThemaName[HumanNewCDThemaIndex[HumanIndex]], 162f, 126f, 2);
                         if (HumanNewCDThemaLevel[HumanIndex] < 10)
                         {
                             g.SetColor(255, 30, 30);
@@ -1018,10 +1018,10 @@ namespace form
                     for (idx = 0; idx < 2; idx++)
                     {
                         g.SetClip(108f, 150 + 20 * idx - 17 + 8, 16f, 18f);
-                        DrawHuman(g, 110, 150 + 20 * idx - 18 + 8, (int)ZyuminGraph[(int)HumanNewCDZyumin[HumanIndex][idx]], 3);
+                        DrawHuman(g, 110, 150 + 20 * idx - 18 + 8, ZyuminGraph[HumanNewCDZyumin[HumanIndex][idx]], 3);
                         g.SetClip(0f, 0f, 240f, 240f);
                         g.SetColor(30, 30, 30);
-                        g.DrawString(ZyuminName[(int)HumanNewCDZyumin[HumanIndex][idx]] + string.Empty, 138f, (float)(150 + 20 * idx + 8 - 12));
+                        g.DrawString(ZyuminName[HumanNewCDZyumin[HumanIndex][idx]] + string.Empty, 138f, (float)(150 + 20 * idx + 8 - 12));
                     }
                 }
                 g.SetColor(30, 30, 30);
@@ -1035,12 +1035,12 @@ namespace form
                 {
                     blink = 3;
                 }
-                DrawHuman(g, 28, 29, (int)ZyuminGraph[ZyuminIndex], 3, 0, blink);
+                DrawHuman(g, 28, 29, ZyuminGraph[ZyuminIndex], 3, 0, blink);
                 DrawBox(g, 17, 49, 224, 209);
                 g.SetColor(216, 255, 216);
                 g.FillRect(140f, 33f, 76f, 14f);
                 g.SetColor(30, 30, 30);
-                g.DrawString(ThemaName[(int)HumanNewCDThemaIndex[HumanIndex]], 178f, 34f, 2);
+                g.DrawString(ThemaName[HumanNewCDThemaIndex[HumanIndex]], 178f, 34f, 2);
                 g.SetColor(60, 100, 200);
                 g.DrawString("歌曲主题", 70f, 34f);
                 g.DrawImage(imgMain, 29f, 188f, 80, 68, 16, 16);

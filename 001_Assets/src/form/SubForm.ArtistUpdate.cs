@@ -331,7 +331,7 @@ namespace form
 									}
 								}
 								if(ListMax == 0) {
-									AddKaiwa(" " + ZyuminName[(int)HumanZyumin[HumanIndex]] + "还未发售一首歌曲。", ModeForm);
+									AddKaiwa(" " + ZyuminName[HumanZyumin[HumanIndex]] + "还未发售一首歌曲。", ModeForm);
 								} else {
 									StatusX = 0;
 									StatusY = 0;

@@ -138,7 +138,7 @@ namespace form
 				{
 					if(MyFormBase.FormTime / 15 % 2 == 0)
 					{
-						MyFormBase.DrawHuman(g,40,130,(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],3,0,face,0,jump);
+						MyFormBase.DrawHuman(g,40,130,MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],3,0,face,0,jump);
 						if(MyFormBase.lvupFlag == 0)
 						{
 							g.DrawImage(MyFormBase.imgMain,38,(145 - jump),131,196,23,10);
@@ -146,7 +146,7 @@ namespace form
 					}
 					else
 					{
-						MyFormBase.DrawHuman(g,40,130,(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],28,0,face,0,jump);
+						MyFormBase.DrawHuman(g,40,130,MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],28,0,face,0,jump);
 						if(MyFormBase.lvupFlag == 0)
 						{
 							g.DrawImage(MyFormBase.imgMain,38,(146 - jump),131,206,23,10);
@@ -155,7 +155,7 @@ namespace form
 				}
 				else if(MyFormBase.BandIndex == 1)
 				{
-					MyFormBase.DrawHuman(g,40,(130 - MyFormBase.FormTime / 5 % 2),(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],3,0,face,0,jump);
+					MyFormBase.DrawHuman(g,40,(130 - MyFormBase.FormTime / 5 % 2),MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],3,0,face,0,jump);
 					if(MyFormBase.lvupFlag == 0)
 					{
 						g.DrawImage(MyFormBase.imgMain,26,138,197,101 + 27 * (MyFormBase.FormTime / 5 % 2),43,27);
@@ -165,7 +165,7 @@ namespace form
 				{
 					if(MyFormBase.FormTime / 15 % 2 == 0)
 					{
-						MyFormBase.DrawHuman(g,40,130,(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],3,0,face,0,jump);
+						MyFormBase.DrawHuman(g,40,130,MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],3,0,face,0,jump);
 						if(MyFormBase.lvupFlag == 0)
 						{
 							g.DrawImage(MyFormBase.imgMain,38,(145 - jump),131,216,23,10);
@@ -173,7 +173,7 @@ namespace form
 					}
 					else
 					{
-						MyFormBase.DrawHuman(g,40,130,(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],28,0,face,0,jump);
+						MyFormBase.DrawHuman(g,40,130,MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],28,0,face,0,jump);
 						if(MyFormBase.lvupFlag == 0)
 						{
 							g.DrawImage(MyFormBase.imgMain,38,(146 - jump),131,226,23,10);
@@ -259,19 +259,19 @@ namespace form
 				}
 				if(MyFormBase.FormTime / 15 % 2 == 0)
 				{
-					MyFormBase.DrawHuman(g,50,90,(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[0]],3);
+					MyFormBase.DrawHuman(g,50,90,MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[0]],3);
 					g.DrawImage(MyFormBase.imgMain,48,105,131,196,23,10);
 				}
 				else
 				{
-					MyFormBase.DrawHuman(g,50,90,(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[0]],28);
+					MyFormBase.DrawHuman(g,50,90,MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[0]],28);
 					g.DrawImage(MyFormBase.imgMain,48,106,131,206,23,10);
 				}
 				if(MyFormBase.StatusY == 1)
 				{
 					MyFormBase.DrawFuki2(g,118,59,37);
 				}
-				MyFormBase.DrawHuman(g,110,96 - MyFormBase.FormTime / 5 % 2 - 16,(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[1]],3);
+				MyFormBase.DrawHuman(g,110,96 - MyFormBase.FormTime / 5 % 2 - 16,MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[1]],3);
 				g.DrawImage(MyFormBase.imgMain,96,88,197,101 + 27 * (MyFormBase.FormTime / 5 % 2),43,27);
 				if(MyFormBase.StatusY == 2)
 				{
@@ -279,12 +279,12 @@ namespace form
 				}
 				if(MyFormBase.FormTime / 15 % 2 == 0)
 				{
-					MyFormBase.DrawHuman(g,170,90,(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[2]],3);
+					MyFormBase.DrawHuman(g,170,90,MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[2]],3);
 					g.DrawImage(MyFormBase.imgMain,168,105,131,216,23,10);
 				}
 				else
 				{
-					MyFormBase.DrawHuman(g,170,90,(int)MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[2]],28);
+					MyFormBase.DrawHuman(g,170,90,MyFormBase.ZyuminGraph[MyFormBase.BandZyumin[2]],28);
 					g.DrawImage(MyFormBase.imgMain,168,106,131,226,23,10);
 				}
 			}
@@ -343,7 +343,7 @@ namespace form
 					{
 						if(j == 2 && MyFormBase.HumanZyumin[MyFormBase.HumanIndex] != -1)
 						{
-							MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),(int)MyFormBase.ZyuminGraph[(int)MyFormBase.HumanZyumin[MyFormBase.HumanIndex]],3);
+							MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),MyFormBase.ZyuminGraph[MyFormBase.HumanZyumin[MyFormBase.HumanIndex]],3);
 						}
 						else if(MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1] == -1 || j == 2 && MyFormBase.HumanZyumin[0] == -1)
 						{
@@ -351,16 +351,16 @@ namespace form
 						}
 						else if(j == 0 || j == 4)
 						{
-							MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),(int)MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],3);
+							MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],3);
 						}
 						else
 						{
-							MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),(int)MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],3);
+							MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],3);
 						}
 					}
 					else if(j == 2 && MyFormBase.HumanZyumin[MyFormBase.HumanIndex] != -1)
 					{
-						MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),(int)MyFormBase.ZyuminGraph[(int)MyFormBase.HumanZyumin[MyFormBase.HumanIndex]],24);
+						MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),MyFormBase.ZyuminGraph[MyFormBase.HumanZyumin[MyFormBase.HumanIndex]],24);
 					}
 					else if(MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1] == -1 || j == 2 && MyFormBase.HumanZyumin[0] == -1)
 					{
@@ -368,11 +368,11 @@ namespace form
 					}
 					else if(j == 0 || j == 4)
 					{
-						MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),(int)MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],27);
+						MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],27);
 					}
 					else
 					{
-						MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),(int)MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],23);
+						MyFormBase.DrawHuman(g,baseX + stepX * j,(baseY[j] + offset),MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][j < 2 ? j : j - 1]],23);
 					}
 					if(j != 2)
 					{
@@ -424,11 +424,11 @@ namespace form
 						int lift = 0;
 						if(UnitCheck(zyumin) != -1)
 						{
-							MyFormBase.DrawHuman(g,28,94 + 18 * i - 2 - 5 - lift,(int)MyFormBase.ZyuminGraph[zyumin],3);
+							MyFormBase.DrawHuman(g,28,94 + 18 * i - 2 - 5 - lift,MyFormBase.ZyuminGraph[zyumin],3);
 						}
 						else
 						{
-							MyFormBase.DrawHuman(g,26,94 + 18 * i - 2 - 5 - lift,(int)MyFormBase.ZyuminGraph[zyumin],3);
+							MyFormBase.DrawHuman(g,26,94 + 18 * i - 2 - 5 - lift,MyFormBase.ZyuminGraph[zyumin],3);
 						}
 						g.ClearClip();
 						g.SetColor(30,30,30);
@@ -622,7 +622,7 @@ namespace form
 						}
 					}
 				}
-				MyFormBase.DrawHuman(g,40,138,(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],anime,(int)MyFormBase.HumanFire[MyFormBase.HumanIndex],face);
+				MyFormBase.DrawHuman(g,40,138,MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex],anime,MyFormBase.HumanFire[MyFormBase.HumanIndex],face);
 			}
 			if(MyFormBase.ModeForm == 62)
 			{
@@ -853,7 +853,7 @@ namespace form
 				{
 					if(MyFormBase.UnitZyumin[MyFormBase.HumanIndex][i] != -1)
 					{
-						MyFormBase.DrawHuman(g,84 + i * 18,MyFormBase.HumanSceneY[order[0]] / 10 - 33,(int)MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][i]],3);
+						MyFormBase.DrawHuman(g,84 + i * 18,MyFormBase.HumanSceneY[order[0]] / 10 - 33,MyFormBase.ZyuminGraph[MyFormBase.UnitZyumin[MyFormBase.HumanIndex][i]],3);
 					}
 					i++;
 				}
@@ -1050,9 +1050,9 @@ namespace form
 							int fire = 0;
 							if(MyFormBase.ZyuminEnabled[MyFormBase.ZyuminAllList[entry]] == 3)
 							{
-								fire = (int)MyFormBase.HumanFire[(int)MyFormBase.ZyuminHuman[MyFormBase.ZyuminAllList[entry]]];
+								fire = MyFormBase.HumanFire[MyFormBase.ZyuminHuman[MyFormBase.ZyuminAllList[entry]]];
 							}
-							MyFormBase.DrawHuman(g,16 + 106 * (i % 2) + 6,80 + 46 * (i / 2) + 8,(int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminAllList[entry]],anime,fire,face);
+							MyFormBase.DrawHuman(g,16 + 106 * (i % 2) + 6,80 + 46 * (i / 2) + 8,MyFormBase.ZyuminGraph[MyFormBase.ZyuminAllList[entry]],anime,fire,face);
 							font.SetSize(10,true);
 							g.SetFont(font);
 							x = 16 + 106 * (i % 2) + 2;
@@ -1159,7 +1159,7 @@ namespace form
 				j = 0;
 				while(j < MyFormBase.SyogoMax)
 				{
-					syogoTotal += MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanZyumin[human]][j];
+					syogoTotal += MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanZyumin[human]][j];
 					j++;
 				}
 				int rank = 0;
@@ -1169,7 +1169,7 @@ namespace form
 				}
 				else
 				{
-					rank = MyFormBase.ZyuminTopRank[(int)MyFormBase.HumanZyumin[human]];
+					rank = MyFormBase.ZyuminTopRank[MyFormBase.HumanZyumin[human]];
 				}
 				i = 0;
 				while(i < 13)
@@ -1201,11 +1201,11 @@ namespace form
 						{
 							flags[1] = 1;
 						}
-						if(MyFormBase.ZyuminNinki[(int)MyFormBase.HumanZyumin[human]][MyFormBase.EigyoZFanIndex[j] % 4][MyFormBase.EigyoZFanIndex[j] / 4] >= MyFormBase.EigyoZFanHuman[j])
+						if(MyFormBase.ZyuminNinki[MyFormBase.HumanZyumin[human]][MyFormBase.EigyoZFanIndex[j] % 4][MyFormBase.EigyoZFanIndex[j] / 4] >= MyFormBase.EigyoZFanHuman[j])
 						{
 							flags[2] = 1;
 						}
-						if(MyFormBase.ZyuminCDMax[(int)MyFormBase.HumanZyumin[human]] >= MyFormBase.EigyoZCDMax[j])
+						if(MyFormBase.ZyuminCDMax[MyFormBase.HumanZyumin[human]] >= MyFormBase.EigyoZCDMax[j])
 						{
 							flags[3] = 1;
 						}
@@ -1217,7 +1217,7 @@ namespace form
 						{
 							flags[5] = 1;
 						}
-						if(MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanZyumin[human]][MyFormBase.EigyoZSyogoIndex[j]] >= MyFormBase.EigyoZSyogoLevel[j])
+						if(MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanZyumin[human]][MyFormBase.EigyoZSyogoIndex[j]] >= MyFormBase.EigyoZSyogoLevel[j])
 						{
 							flags[6] = 1;
 						}
@@ -1326,7 +1326,7 @@ namespace form
 				{
 					g.SetClip(2,93,48,56);
 				}
-				MyFormBase.DrawHuman(g,18,130,(int)MyFormBase.ZyuminGraph[1],anime);
+				MyFormBase.DrawHuman(g,18,130,MyFormBase.ZyuminGraph[1],anime);
 				g.SetClip(0,0,240,240);
 				g.SetColor(30,30,30);
 				g.DrawString(MyFormBase.EigyoName[MyFormBase.List[MyFormBase.StatusX]],120,52,2);

@@ -9,7 +9,7 @@ namespace form
 				if (this.canvas_.CheckKeyRepeat(262144))
 				{
 					MyFormBase.StatusX += 1;
-					if (MyFormBase.StatusX > (sbyte)((int)MyFormBase.ListMax - 1))
+					if (MyFormBase.StatusX > (sbyte)(MyFormBase.ListMax - 1))
 					{
 						MyFormBase.StatusX = 0;
 					}
@@ -19,7 +19,7 @@ namespace form
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
 					{
-						MyFormBase.StatusX = (sbyte)((int)MyFormBase.ListMax - 1);
+						MyFormBase.StatusX = (sbyte)(MyFormBase.ListMax - 1);
 					}
 				}
 				return true;
@@ -55,7 +55,7 @@ namespace form
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
 					{
-						MyFormBase.StatusX = (sbyte)((int)MyFormBase.ZyuminListMax - 1);
+						MyFormBase.StatusX = (sbyte)(MyFormBase.ZyuminListMax - 1);
 					}
 				}
 				if (this.canvas_.CheckKeyPulse(4194304))
@@ -63,7 +63,7 @@ namespace form
 					if (MyFormBase.FormPageNow == 0)
 					{
 						MyFormBase.ModeForm = 64;
-						MyFormBase.LoadForm((int)MyFormBase.ModeForm);
+						MyFormBase.LoadForm(MyFormBase.ModeForm);
 					}
 					else if (MyFormBase.FormPageNow == 1)
 					{
@@ -71,15 +71,15 @@ namespace form
 				}
 				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormPageNow == 1)
 				{
-					MyFormBase.ZyuminIndex = (int)MyFormBase.HumanZyumin[(int)MyFormBase.ArtistHuman[(int)MyFormBase.ArtistIndex]];
-					MyFormBase.HumanIndex = (int)MyFormBase.ZyuminHuman[(int)MyFormBase.ZyuminIndex];
+					MyFormBase.ZyuminIndex = MyFormBase.HumanZyumin[MyFormBase.ArtistHuman[MyFormBase.ArtistIndex]];
+					MyFormBase.HumanIndex = MyFormBase.ZyuminHuman[MyFormBase.ZyuminIndex];
 					MyFormBase.HumanDexX[0] = 60;
 					MyFormBase.HumanDexY[0] = 118;
 					MyFormBase.HumanDexZyumin[0] = (byte)MyFormBase.ZyuminIndex;
 					MyFormBase.HumanDexSmile[0] = 0;
 					MyFormBase.HumanDexX[1] = 160;
 					MyFormBase.HumanDexY[1] = 118;
-					MyFormBase.HumanDexZyumin[1] = MyFormBase.ZyuminList[(int)MyFormBase.StatusX];
+					MyFormBase.HumanDexZyumin[1] = MyFormBase.ZyuminList[MyFormBase.StatusX];
 					MyFormBase.HumanDexSmile[1] = 0;
 					MyFormBase.FormX = 0;
 					MyFormBase.FormTime = 0;
@@ -87,7 +87,7 @@ namespace form
 					MyFormBase.TListMax = 0;
 					for (int i = 0; i < MyFormBase.SyogoMax; i++)
 					{
-						if (MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanDexZyumin[1]][i] >= 6)
+						if (MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanDexZyumin[1]][i] >= 6)
 						{
 							MyFormBase.TList[MyFormBase.TListMax++] = i;
 						}
@@ -100,7 +100,7 @@ namespace form
 							int[] candidates = new int[MyFormBase.SyogoEnabled.Length];
 							for (int syogo = 0; syogo < MyFormBase.SyogoMax; syogo++)
 							{
-								if (inherited[syogo] == 0 && MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanDexZyumin[1]][syogo] >= 6)
+								if (inherited[syogo] == 0 && MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanDexZyumin[1]][syogo] >= 6)
 								{
 									candidates[candidateCount++] = syogo;
 								}
@@ -113,21 +113,21 @@ namespace form
 					}
 					for (int i = 0; i < MyFormBase.SyogoMax; i++)
 					{
-						if (MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanDexZyumin[1]][i] > 2)
+						if (MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanDexZyumin[1]][i] > 2)
 						{
 							if (inherited[i] == 1)
 							{
-								MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanDexZyumin[0]][i] = MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanDexZyumin[1]][i];
+								MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanDexZyumin[0]][i] = MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanDexZyumin[1]][i];
 							}
 							else
 							{
-								MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanDexZyumin[0]][i] = MyFormBase.ZyuminSyogoLevel[(int)MyFormBase.HumanDexZyumin[1]][i] - 1;
+								MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanDexZyumin[0]][i] = MyFormBase.ZyuminSyogoLevel[MyFormBase.HumanDexZyumin[1]][i] - 1;
 							}
 						}
 					}
 					for (int i = 0; i < 8; i++)
 					{
-						MyFormBase.ZyuminNinki[(int)MyFormBase.HumanDexZyumin[0]][i % 4][i / 4] = (short)((int)MyFormBase.ZyuminNinki[(int)MyFormBase.HumanDexZyumin[1]][i % 4][i / 4] * 7 / 10);
+						MyFormBase.ZyuminNinki[MyFormBase.HumanDexZyumin[0]][i % 4][i / 4] = (short)(MyFormBase.ZyuminNinki[MyFormBase.HumanDexZyumin[1]][i % 4][i / 4] * 7 / 10);
 					}
 					MyFormBase.ModeForm = 36;
 				}
@@ -170,14 +170,14 @@ namespace form
 				if (this.canvas_.CheckKeyPulse(4194304))
 				{
 					MyFormBase.ModeForm = 3;
-					MyFormBase.LoadForm((int)MyFormBase.ModeForm);
+					MyFormBase.LoadForm(MyFormBase.ModeForm);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && (int)MyFormBase.FormX * 6 + (int)MyFormBase.StatusY < (int)MyFormBase.ListMax)
+				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax)
 				{
-					MyFormBase.EigyoIndex = (int)MyFormBase.List[(int)MyFormBase.FormX * 6 + (int)MyFormBase.StatusY];
+					MyFormBase.EigyoIndex = MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY];
 					if (MyFormBase.HumanKiryokuNow[MyFormBase.HumanIndex] < MyFormBase.EigyoKiryoku[MyFormBase.EigyoIndex])
 					{
-						MyFormBase.AddKaiwa("气力不足请稍作休息。", MyFormBase.ModeForm, 1, 14, 4, MyFormBase.ZyuminName[MyFormBase.ZyuminIndex], (int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex]);
+						MyFormBase.AddKaiwa("气力不足请稍作休息。", MyFormBase.ModeForm, 1, 14, 4, MyFormBase.ZyuminName[MyFormBase.ZyuminIndex], MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex]);
 					}
 					else
 					{
@@ -206,7 +206,7 @@ namespace form
 								}
 							}
 						}
-						MyFormBase.SaveForm((int)MyFormBase.ModeForm);
+						MyFormBase.SaveForm(MyFormBase.ModeForm);
 						MyFormBase.HumanKiryokuNow[MyFormBase.HumanIndex] -= MyFormBase.EigyoKiryoku[MyFormBase.EigyoIndex];
 						if (MyFormBase.HumanKiryokuNow[MyFormBase.HumanIndex] < 1)
 						{
@@ -217,7 +217,7 @@ namespace form
 						MyFormBase.TListMax = 0;
 						for (int i = 0; i < MyFormBase.ThemaMax; i++)
 						{
-							if (MyFormBase.EigyoHakkenCate[MyFormBase.EigyoIndex] == MyFormBase.ThemaCate[i] && MyFormBase.ThemaLevel[i] == 0 && MyFormBase.ThemaEnabled[i] == 2 && MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ThemaSyogoIndex[i]] >= MyFormBase.ThemaSyogoLv[i])
+							if (MyFormBase.EigyoHakkenCate[MyFormBase.EigyoIndex] == MyFormBase.ThemaCate[i] && MyFormBase.ThemaLevel[i] == 0 && MyFormBase.ThemaEnabled[i] == 2 && MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ThemaSyogoIndex[i]] >= MyFormBase.ThemaSyogoLv[i])
 							{
 								MyFormBase.TList[MyFormBase.TListMax++] = i;
 							}
@@ -229,7 +229,7 @@ namespace form
 							MyFormBase.LogD("发现主题" + MyFormBase.ThemaName[MyFormBase.SceneThemaIndex]);
 						}
 						MyFormBase.SceneHakkenConcept = 0;
-						if (MyFormBase.SceneThemaIndex == -1 && MyFormBase.KaishaData <= 30 + (int)MyFormBase.HumanFire[MyFormBase.HumanIndex] * 4 && (MyFormBase.Rndm(10) <= 3 || MyFormBase.HumanFire[MyFormBase.HumanIndex] > 0))
+						if (MyFormBase.SceneThemaIndex == -1 && MyFormBase.KaishaData <= 30 + MyFormBase.HumanFire[MyFormBase.HumanIndex] * 4 && (MyFormBase.Rndm(10) <= 3 || MyFormBase.HumanFire[MyFormBase.HumanIndex] > 0))
 						{
 							MyFormBase.SceneHakkenConcept = 2 + MyFormBase.Rndm(3);
 							if (MyFormBase.HumanFire[MyFormBase.HumanIndex] == 1)
@@ -303,19 +303,19 @@ namespace form
 				{
 					MyFormBase.FormUnload = 0;
 					string message = string.Empty;
-					if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 1)
+					if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 1)
 					{
-						message = "决定贯彻『" + MyFormBase.SyogoName[(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][5] + "』的演艺道路了。";
+						message = "决定贯彻『" + MyFormBase.SyogoName[MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][5] + "』的演艺道路了。";
 					}
 					else
 					{
-						message = "更改为『" + MyFormBase.SyogoName[(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][5] + "』的演艺道路了。";
+						message = "更改为『" + MyFormBase.SyogoName[MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][5] + "』的演艺道路了。";
 					}
-					if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 1)
+					if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 1)
 					{
-						message = message + "/首先从|Lv.1「" + MyFormBase.SyogoName[(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] - 1] + "」开始吧。努力贯彻这条演艺道路吧!!";
+						message = message + "/首先从|Lv.1「" + MyFormBase.SyogoName[MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] - 1] + "」开始吧。努力贯彻这条演艺道路吧!!";
 					}
-					else if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 6)
+					else if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 6)
 					{
 						message += "/虽然已经贯彻了这条演艺道路了，但还是要更加努力才行啊。";
 					}
@@ -326,12 +326,12 @@ namespace form
 						{
 							prefix,
 							"/现在是Lv.",
-							MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]],
+							MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]],
 							"「",
-							MyFormBase.SyogoName[(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] - 1],
+							MyFormBase.SyogoName[MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]][MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] - 1],
 							"」。"
 						});
-						if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][(int)MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 5)
+						if (MyFormBase.ZyuminSyogoLevel[MyFormBase.ZyuminIndex][MyFormBase.ZyuminSyogoIndex[MyFormBase.ZyuminIndex]] == 5)
 						{
 							message += "还剩一步就能成功了！";
 						}
@@ -367,7 +367,7 @@ namespace form
 				{
 					if (MyFormBase.FormY == 2)
 					{
-						MyFormBase.SaveForm((int)MyFormBase.ModeForm);
+						MyFormBase.SaveForm(MyFormBase.ModeForm);
 						MyFormBase.ListMax = 0;
 						for (int i = 0; i < MyFormBase.HumanCDDay[MyFormBase.HumanIndex].Length; i++)
 						{
@@ -378,11 +378,11 @@ namespace form
 						}
 						if (MyFormBase.ListMax == 0)
 						{
-							MyFormBase.AddKaiwa(" " + MyFormBase.ZyuminName[(int)MyFormBase.HumanZyumin[MyFormBase.HumanIndex]] + "还有一首歌曲没有发售。", (int)MyFormBase.ModeForm);
+							MyFormBase.AddKaiwa(" " + MyFormBase.ZyuminName[MyFormBase.HumanZyumin[MyFormBase.HumanIndex]] + "还有一首歌曲没有发售。", MyFormBase.ModeForm);
 						}
 						else
 						{
-							MyFormBase.SaveForm((int)MyFormBase.ModeForm);
+							MyFormBase.SaveForm(MyFormBase.ModeForm);
 							MyFormBase.FormX = 1;
 							MyFormBase.ModeForm = 47;
 						}
@@ -431,7 +431,7 @@ namespace form
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
 					{
-						MyFormBase.StatusX = (sbyte)((int)MyFormBase.ZyuminListMax - 1);
+						MyFormBase.StatusX = (sbyte)(MyFormBase.ZyuminListMax - 1);
 					}
 				}
 				if (this.canvas_.CheckKeyPulse(4194304))
@@ -481,7 +481,7 @@ namespace form
 							message = "啊，真是太开心了。我觉得唯美的歌声可以治愈人心呢。";
 						}
 					}
-					MyFormBase.AddKaiwa(message, 0, 1, 14, 4, MyFormBase.ZyuminName[MyFormBase.ZyuminIndex], (int)MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex]);
+					MyFormBase.AddKaiwa(message, 0, 1, 14, 4, MyFormBase.ZyuminName[MyFormBase.ZyuminIndex], MyFormBase.ZyuminGraph[MyFormBase.ZyuminIndex]);
 					MyFormBase.KaiwaNextAction = 6;
 				}
 				return true;
@@ -513,10 +513,10 @@ namespace form
 				{
 					MyFormBase.StatusY = (MyFormBase.StatusY + 1) % rowCount;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && (int)MyFormBase.StatusY + (int)MyFormBase.FormX * 6 < (int)MyFormBase.ListMax)
+				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.StatusY + MyFormBase.FormX * 6 < MyFormBase.ListMax)
 				{
-					MyFormBase.GoodsIndex = (int)MyFormBase.StatusY + (int)MyFormBase.FormX * 6;
-					MyFormBase.SaveForm((int)MyFormBase.ModeForm);
+					MyFormBase.GoodsIndex = MyFormBase.StatusY + MyFormBase.FormX * 6;
+					MyFormBase.SaveForm(MyFormBase.ModeForm);
 					MyFormBase.GotoForm(MyFormBase.ModeForm = 49);
 					MyFormBase.StatusX = 1;
 				}
@@ -540,7 +540,7 @@ namespace form
 						MyFormBase.FormX = (MyFormBase.ListMax - 1) / 6;
 					}
 				}
-				int pageRows = StatusMax((int)MyFormBase.ListMax, 6, (int)MyFormBase.FormX);
+				int pageRows = StatusMax(MyFormBase.ListMax, 6, MyFormBase.FormX);
 				if (this.canvas_.CheckKeyRepeat(131072))
 				{
 					MyFormBase.StatusY = (MyFormBase.StatusY - 1 + pageRows) % pageRows;
@@ -552,15 +552,15 @@ namespace form
 				if (this.canvas_.CheckKeyPulse(4194304))
 				{
 					MyFormBase.ModeForm = 4;
-					MyFormBase.LoadForm((int)MyFormBase.ModeForm);
+					MyFormBase.LoadForm(MyFormBase.ModeForm);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && (int)MyFormBase.FormX * 6 + (int)MyFormBase.StatusY < (int)MyFormBase.ListMax)
+				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax)
 				{
-					MyFormBase.SaveForm((int)MyFormBase.ModeForm);
-					MyFormBase.HumanNewCDThemaIndex[MyFormBase.HumanIndex] = (short)MyFormBase.List[(int)MyFormBase.FormX * 6 + (int)MyFormBase.StatusY];
-					MyFormBase.HumanNewCDThemaLevel[MyFormBase.HumanIndex] = (short)MyFormBase.ThemaLevel[MyFormBase.List[(int)MyFormBase.FormX * 6 + (int)MyFormBase.StatusY]];
+					MyFormBase.SaveForm(MyFormBase.ModeForm);
+					MyFormBase.HumanNewCDThemaIndex[MyFormBase.HumanIndex] = (short)MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY];
+					MyFormBase.HumanNewCDThemaLevel[MyFormBase.HumanIndex] = (short)MyFormBase.ThemaLevel[MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY]];
 					MyFormBase.ModeForm = 4;
-					MyFormBase.LoadForm((int)MyFormBase.ModeForm);
+					MyFormBase.LoadForm(MyFormBase.ModeForm);
 				}
 				return true;
 			}
@@ -592,7 +592,7 @@ namespace form
 					{
 						MyFormBase.ModeForm = 41;
 					}
-					MyFormBase.LoadForm((int)MyFormBase.ModeForm);
+					MyFormBase.LoadForm(MyFormBase.ModeForm);
 				}
 			}
 			if (MyFormBase.ModeForm == 48)
@@ -646,7 +646,7 @@ namespace form
 				}
 				if (this.canvas_.CheckKeyPulse(1048576))
 				{
-					MyFormBase.ItemIndex = (int)MyFormBase.List[MyFormBase.StatusX];
+					MyFormBase.ItemIndex = MyFormBase.List[MyFormBase.StatusX];
 					if (MyFormBase.FormPageNow == 0)
 					{
 						if (MyFormBase.ItemHeruka[MyFormBase.ItemIndex] == 1)
@@ -659,11 +659,11 @@ namespace form
 						}
 						else if (MyFormBase.ItemPoint[MyFormBase.ItemIndex] == 6)
 						{
-							for (int i = 0; i < (int)MyFormBase.ArtistMax; i++)
+							for (int i = 0; i < MyFormBase.ArtistMax; i++)
 							{
 								if (MyFormBase.ArtistHuman[i] >= 0)
 								{
-									MyFormBase.HumanKiryokuNow[(int)MyFormBase.ArtistHuman[i]] = MyFormBase.HumanKiryokuMax[(int)MyFormBase.ArtistHuman[i]];
+									MyFormBase.HumanKiryokuNow[MyFormBase.ArtistHuman[i]] = MyFormBase.HumanKiryokuMax[MyFormBase.ArtistHuman[i]];
 								}
 							}
 							MyFormBase.KaiwaNextAction = 14;
@@ -716,25 +716,25 @@ namespace form
 				{
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex + 1) % (int)MyFormBase.ListMax;
+						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex + 1) % MyFormBase.ListMax;
 					}
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex - 1 + (int)MyFormBase.ListMax) % (int)MyFormBase.ListMax;
+						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex - 1 + MyFormBase.ListMax) % MyFormBase.ListMax;
 					}
 					if (this.canvas_.CheckKeyPulse(1048576))
 					{
-						int goodsId = (int)MyFormBase.List[(int)MyFormBase.FormX * 6 + MyFormBase.GoodsIndex];
+						int goodsId = MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.GoodsIndex];
 						if (MyFormBase.GoodsLevel[goodsId] >= 10)
 						{
 							MyFormBase.AddKaiwa("等级无法再继续提升了。", 49);
 						}
-						else if (MyFormBase.GoodsExp[goodsId] >= MyFormBase.nextExpTable_[(int)MyFormBase.GoodsLevel[goodsId]] && MyFormBase.Shikin >= goodsLvUpCost)
+						else if (MyFormBase.GoodsExp[goodsId] >= MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goodsId]] && MyFormBase.Shikin >= goodsLvUpCost)
 						{
-							MyFormBase.SaveForm((int)MyFormBase.ModeForm);
+							MyFormBase.SaveForm(MyFormBase.ModeForm);
 							MyFormBase.GotoForm(MyFormBase.ModeForm = 68);
 						}
-						else if (MyFormBase.GoodsExp[goodsId] < MyFormBase.nextExpTable_[(int)MyFormBase.GoodsLevel[goodsId]])
+						else if (MyFormBase.GoodsExp[goodsId] < MyFormBase.nextExpTable_[MyFormBase.GoodsLevel[goodsId]])
 						{
 							MyFormBase.AddKaiwa("发售数量不足，等级无法提升", 49);
 						}
@@ -748,18 +748,18 @@ namespace form
 				{
 					if (this.canvas_.CheckKeyRepeat(262144))
 					{
-						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex + 1) % (int)MyFormBase.ListMax;
+						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex + 1) % MyFormBase.ListMax;
 					}
 					if (this.canvas_.CheckKeyRepeat(65536))
 					{
-						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex - 1 + (int)MyFormBase.ListMax) % (int)MyFormBase.ListMax;
+						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex - 1 + MyFormBase.ListMax) % MyFormBase.ListMax;
 					}
 				}
 				if (this.canvas_.CheckKeyPulse(4194304))
 				{
 					int modeForm = (MyFormBase.GoodsInfoFlag == 0) ? 45 : 66;
 					MyFormBase.GotoForm(MyFormBase.ModeForm = modeForm);
-					MyFormBase.LoadForm((int)MyFormBase.ModeForm);
+					MyFormBase.LoadForm(MyFormBase.ModeForm);
 					this.scrollValue_ = 0;
 					MyFormBase.StatusX = MyFormBase.GoodsIndex / 6;
 					MyFormBase.StatusY = MyFormBase.GoodsIndex % 6;
@@ -796,9 +796,9 @@ namespace form
 				}
 				if (this.canvas_.CheckKeyPulse(1048576))
 				{
-					MyFormBase.SaveForm((int)MyFormBase.ModeForm);
-					MyFormBase.BandIndex = (int)MyFormBase.StatusX;
-					MyFormBase.ZyuminIndex = (int)MyFormBase.BandZyumin[MyFormBase.BandIndex];
+					MyFormBase.SaveForm(MyFormBase.ModeForm);
+					MyFormBase.BandIndex = MyFormBase.StatusX;
+					MyFormBase.ZyuminIndex = MyFormBase.BandZyumin[MyFormBase.BandIndex];
 					if (MyFormBase.StatusY == 0)
 					{
 						MyFormBase.lvupFlag = 0;
@@ -811,7 +811,7 @@ namespace form
 						MyFormBase.FormX = 0;
 						MyFormBase.FormY = 0;
 						MyFormBase.ZyuminListMax = 0;
-						MyFormBase.ZyuminList[MyFormBase.ZyuminListMax++] = (int)MyFormBase.BandZyumin[MyFormBase.BandIndex];
+						MyFormBase.ZyuminList[MyFormBase.ZyuminListMax++] = MyFormBase.BandZyumin[MyFormBase.BandIndex];
 						for (int i = 0; i < MyFormBase.ZyuminMax; i++)
 						{
 							if ((MyFormBase.ZyuminEnabled[i] == 2 && (MyFormBase.ZyuminSyurui[i] == 1 || MyFormBase.ZyuminSyurui[i] == 2) && MyFormBase.ZyuminRank[i] <= MyFormBase.KaishaStar) || MyFormBase.ZyuminEnabled[i] == 5)
@@ -881,16 +881,16 @@ namespace form
 				if (this.canvas_.CheckKeyPulse(4194304))
 				{
 					MyFormBase.ModeForm = 51;
-					MyFormBase.LoadForm((int)MyFormBase.ModeForm);
+					MyFormBase.LoadForm(MyFormBase.ModeForm);
 					this.scrollValue_ = 0;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormY + (int)MyFormBase.StatusY < (int)MyFormBase.ZyuminListMax)
+				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormY + MyFormBase.StatusY < MyFormBase.ZyuminListMax)
 				{
-					if (MyFormBase.ZyuminList[MyFormBase.FormY + (int)MyFormBase.StatusY] == (int)MyFormBase.BandZyumin[MyFormBase.BandIndex])
+					if (MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY] == MyFormBase.BandZyumin[MyFormBase.BandIndex])
 					{
-						MyFormBase.AddKaiwa("现在已经和" + MyFormBase.ZyuminName[MyFormBase.ZyuminList[MyFormBase.FormY + (int)MyFormBase.StatusY]] + "签约中。", (int)MyFormBase.ModeForm);
+						MyFormBase.AddKaiwa("现在已经和" + MyFormBase.ZyuminName[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]] + "签约中。", MyFormBase.ModeForm);
 					}
-					else if (MyFormBase.Shikin < MyFormBase.ZyuminKeiyaku[MyFormBase.ZyuminList[MyFormBase.FormY + (int)MyFormBase.StatusY]])
+					else if (MyFormBase.Shikin < MyFormBase.ZyuminKeiyaku[MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY]])
 					{
 						MyFormBase.ModeFormBack = MyFormBase.ModeForm;
 						MyFormBase.ModeForm = 15;

@@ -69,7 +69,7 @@ namespace form
 				{
 					text = "终于销售一空！！/灵感方面也发现了" + LiveHakkenConcept + "大量的点数。/今后请为100%达成奖励而努力！！";
 				}
-				AddKaiwa(text, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+				AddKaiwa(text, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 			}
 			else
 			{
@@ -192,7 +192,7 @@ namespace form
 				{
 					text += "下一场演唱会也要加油。";
 				}
-				AddKaiwa(text, 0, 1, 14, 4, ZyuminName[ZyuminIndex], (int)ZyuminGraph[ZyuminIndex]);
+				AddKaiwa(text, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 			}
 			if (LiveDoubt >= 5)
 			{

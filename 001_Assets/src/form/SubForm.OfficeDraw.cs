@@ -140,7 +140,7 @@ namespace form
                     DrawFuki2(g, 48, 106, 2);
                     face = 25;
                 }
-                DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], face, (int)HumanFire[HumanIndex], eye);
+                DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], face, HumanFire[HumanIndex], eye);
                 DrawProcess(g, 32, 173, 30, HumanKiryokuNow[HumanIndex], HumanKiryokuMax[HumanIndex], 0);
                 g.SetColor(255, 179, 207);
                 g.FillRect(76f, (float)((106 + (16 * StatusY)) - 13), 138f, 14f);
@@ -308,7 +308,7 @@ namespace form
                     {
                         if (ArtistHuman[artist] >= 0)
                         {
-                            DrawHuman(g, 24 + (drawn * 19), 56, (int)ZyuminGraph[(int)HumanZyumin[ArtistHuman[artist]]], 3);
+                            DrawHuman(g, 24 + (drawn * 19), 56, ZyuminGraph[HumanZyumin[ArtistHuman[artist]]], 3);
                             drawn++;
                         }
                     }
@@ -754,7 +754,7 @@ namespace form
                         }
                     }
                 }
-                DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], effect, 0, mouth);
+                DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], effect, 0, mouth);
                 int progress = FormTime;
                 if (progress > SceneTimeMax - 20)
                 {
@@ -930,7 +930,7 @@ namespace form
                     {
                         g.DrawImage(imgMain, 53f, 128f, 141, 15, 6, 5);
                     }
-                    DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), (int)ZyuminGraph[ZyuminIndex], ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 2), (int)HumanFire[HumanIndex], 0, 0, ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 3));
+                    DrawHuman(g, 40 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 0), 130 + ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 1), ZyuminGraph[ZyuminIndex], ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 2), HumanFire[HumanIndex], 0, 0, ActionPlay(HumanPlayNow[HumanIndex], HumanPlayTime[HumanIndex], 3));
                     g.SetClip(0f, 0f, 240f, 240f);
                 }
                 else
@@ -1014,7 +1014,7 @@ namespace form
                     {
                         pose = 3;
                     }
-                    DrawHuman(g, 40, 130, (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], effect);
+                    DrawHuman(g, 40, 130, ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], effect);
                     g.SetClip(0f, 0f, 240f, 240f);
                 }
                 if (SceneFukiTime > 0)

@@ -488,9 +488,9 @@ namespace form
 								}
 
 								if (flag_1 == 16) {
-									MyFormBase.AddMessage(MyFormBase.ZyuminName[(int) MyFormBase.HumanZyumin[MyFormBase.EventSuzi]] + " "
+									MyFormBase.AddMessage(MyFormBase.ZyuminName[MyFormBase.HumanZyumin[MyFormBase.EventSuzi]] + " "
 											+ MyFormBase.EigyoName[MyFormBase.EventSuzi2] + "委托",
-											MyFormBase.ZyuminGraph[(int) MyFormBase.HumanZyumin[MyFormBase.EventSuzi]]);
+											MyFormBase.ZyuminGraph[MyFormBase.HumanZyumin[MyFormBase.EventSuzi]]);
 								}
 							}
 							MyFormBase.KaiwaNextNews = -1;

@@ -17,7 +17,7 @@ namespace form
 				g.DrawString(HumanCDName[HumanIndex][0], 46f, 70f);
 				g.SetColor(30, 30, 30);
 				g.DrawString(Unit(HumanCDUriage[HumanIndex][0]) + "枚", 218f, 70f, 4);
-				DrawHuman(g, 24, 65, (int)ZyuminGraph[ZyuminIndex], 3, (int)HumanFire[HumanIndex]);
+				DrawHuman(g, 24, 65, ZyuminGraph[ZyuminIndex], 3, HumanFire[HumanIndex]);
 				DrawBox(g, 17, 85, 223, 195);
 				g.SetColor(180, 255, 180);
 				g.FillRect((49 + 15 * StatusX - 2), 100f, 13f, 80f);
@@ -141,12 +141,12 @@ namespace form
 				{
 					blink = 3;
 				}
-				DrawHuman(g, 40, 138, (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], blink);
+				DrawHuman(g, 40, 138, ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], blink);
 				DrawFuki2(g, 48, 114, 7);
 				g.SetColor(216, 255, 216);
 				g.FillRect(135f, 107f, 76f, 14f);
 				g.SetColor(30, 30, 30);
-				g.DrawString(ThemaName[(int)HumanNewCDThemaIndex[HumanIndex]], 161f, 108f, 2);
+				g.DrawString(ThemaName[HumanNewCDThemaIndex[HumanIndex]], 161f, 108f, 2);
 				if (HumanNewCDThemaLevel[HumanIndex] < 10)
 				{
 					g.SetColor(255, 30, 30);
@@ -209,7 +209,7 @@ namespace form
 					{
 						blink = 3;
 					}
-					DrawHuman(g, 30, 118, (int)ZyuminGraph[ZyuminIndex], pose, (int)HumanFire[HumanIndex], blink);
+					DrawHuman(g, 30, 118, ZyuminGraph[ZyuminIndex], pose, HumanFire[HumanIndex], blink);
 					int offsetY = -2;
 					g.SetColor(255, 179, 207);
 					if (StatusY == 0)
@@ -316,7 +316,7 @@ namespace form
 							g.SetClip(2f, 95 + n * 18, 240f, 16f);
 							if (LiveBonusClearYear[FormX][n] != 0)
 							{
-								DrawHuman(g, 170, 94 + 18 * n, (int)ZyuminGraph[LiveBonusClearHuman[FormX][n]], 6);
+								DrawHuman(g, 170, 94 + 18 * n, ZyuminGraph[LiveBonusClearHuman[FormX][n]], 6);
 								g.DrawString(LiveBonusClearYear[FormX][n] + "年", 210f, (98 + 18 * n), 4);
 							}
 							else
@@ -441,9 +441,9 @@ namespace form
 				int fire = 0;
 				if (ZyuminEnabled[candidate] == 3)
 				{
-					fire = HumanFire[(int)ZyuminHuman[candidate]];
+					fire = HumanFire[ZyuminHuman[candidate]];
 				}
-				DrawHuman(g, 40, 130, (int)ZyuminGraph[candidate], pose, fire, blink);
+				DrawHuman(g, 40, 130, ZyuminGraph[candidate], pose, fire, blink);
 				if (ZyuminIndex != candidate)
 				{
                     int row = 0;
@@ -471,11 +471,11 @@ namespace form
 				g.SetColor(60, 100, 200);
 				if (OnpuMakeEnd <= 1)
 				{
-					g.DrawString(ZyuminName[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "　" + CDMakeName[HumanNewCDTime[HumanIndex] - 1] + "中", 120f, 70f, 2);
+					g.DrawString(ZyuminName[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "　" + CDMakeName[HumanNewCDTime[HumanIndex] - 1] + "中", 120f, 70f, 2);
 				}
 				else
 				{
-					g.DrawString(ZyuminName[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "　" + CDMakeName[HumanNewCDTime[HumanIndex] - 1] + "完成", 120f, 70f, 2);
+					g.DrawString(ZyuminName[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] + "　" + CDMakeName[HumanNewCDTime[HumanIndex] - 1] + "完成", 120f, 70f, 2);
 				}
 				DrawBox(g, 17, 85, 225, 195);
 				if (HumanNewCDTime[HumanIndex] == 1)
@@ -629,7 +629,7 @@ namespace form
 				{
 					if (OnpuMakeItemUse == 0)
 					{
-						if (OnpuMakeEnd == 0 && ZyuminEnabled[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3 && HumanFire[(int)ZyuminHuman[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]] > 0)
+						if (OnpuMakeEnd == 0 && ZyuminEnabled[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3 && HumanFire[ZyuminHuman[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]] > 0)
 						{
 							g.SetColor(30, 30, 30);
 							g.DrawString("决定使用灵气", 120f, 198f, 2);
@@ -650,17 +650,17 @@ namespace form
 					blink = 3;
 				}
 				int fire = 0;
-				if (ZyuminEnabled[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3)
+				if (ZyuminEnabled[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]] == 3)
 				{
-					fire = HumanFire[(int)ZyuminHuman[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]];
+					fire = HumanFire[ZyuminHuman[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]]];
 				}
 				if (penOffset == 1)
 				{
-					DrawHuman(g, 40, 138, (int)ZyuminGraph[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], pose, fire, blink, 0, lift);
+					DrawHuman(g, 40, 138, ZyuminGraph[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], pose, fire, blink, 0, lift);
 				}
 				else
 				{
-					DrawHuman(g, 40, 138, (int)ZyuminGraph[(int)HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], pose, fire, blink, 0, lift);
+					DrawHuman(g, 40, 138, ZyuminGraph[HumanNewCDZyumin[HumanIndex][HumanNewCDTime[HumanIndex] - 1]], pose, fire, blink, 0, lift);
 				}
 				g.SetClip(0f, 0f, 240f, 240f);
 				if (HumanNewCDTime[HumanIndex] == 2)
@@ -732,7 +732,7 @@ namespace form
 					}
 					else
 					{
-						g.DrawString("接下来是" + CDMakeName[(int)HumanNewCDTime[HumanIndex]] + "作业", 120f, 198f, 2);
+						g.DrawString("接下来是" + CDMakeName[HumanNewCDTime[HumanIndex]] + "作业", 120f, 198f, 2);
 					}
 					if (KeyAnimeT / 6 % 2 == 0)
 					{
