@@ -11,16 +11,16 @@ public partial class SubForm : MyFormBase {
 
         if (ModeForm == 96) {
 
-            if (canvas_.CheckKeyRepeat(131072) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP) ) {
                 FormY--;
             }
-            if (canvas_.CheckKeyRepeat(524288) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN) ) {
                 FormY++;
             }
-            if (canvas_.CheckKeyRepeat(262144) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                 FormX = (FormX + 1) % ZyuminListMax;
             }
-            if (canvas_.CheckKeyRepeat(65536) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                 FormX = (FormX - 1 + ZyuminListMax) % ZyuminListMax;
             }
 
@@ -28,13 +28,13 @@ public partial class SubForm : MyFormBase {
 
         } else if (ModeForm == 97) {
 
-            if (canvas_.CheckKeyRepeat(262144) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                 StatusX++;
                 if (StatusX > ListMax - 1) {
                     StatusX = 0;
                 }
             }
-            if (canvas_.CheckKeyRepeat(65536) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                 StatusX--;
                 if (StatusX < 0) {
                     StatusX = (sbyte) (ListMax - 1);
@@ -45,26 +45,26 @@ public partial class SubForm : MyFormBase {
 
         } else if (ModeForm == 98) {
 
-            if (canvas_.CheckKeyRepeat(131072) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP) ) {
                 DebugStatusY--;
                 if (DebugStatusY < 0) {
                     DebugStatusY = 5;
                 }
             }
-            if (canvas_.CheckKeyRepeat(524288) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN) ) {
                 DebugStatusY++;
                 if (DebugStatusY > 5) {
                     DebugStatusY = 0;
                 }
             }
             if (DebugStatusY == 0) {
-                if (canvas_.CheckKeyRepeat(262144) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                     DebugGraphIndex++;
                     if (DebugGraphIndex >= DDHumanMax) {
                         DebugGraphIndex = 0;
                     }
                 }
-                if (canvas_.CheckKeyRepeat(65536) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                     DebugGraphIndex--;
                     if (DebugGraphIndex < 0) {
                         DebugGraphIndex = DDHumanMax - 1;
@@ -72,13 +72,13 @@ public partial class SubForm : MyFormBase {
                 }
             }
             if (DebugStatusY == 1) {
-                if (canvas_.CheckKeyRepeat(262144) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                     DebugHumanSmile++;
                     if (DebugHumanSmile >= 5) {
                         DebugHumanSmile = 0;
                     }
                 }
-                if (canvas_.CheckKeyRepeat(65536) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                     DebugHumanSmile--;
                     if (DebugHumanSmile < 0) {
                         DebugHumanSmile = 4;
@@ -86,13 +86,13 @@ public partial class SubForm : MyFormBase {
                 }
             }
             if (DebugStatusY == 2) {
-                if (canvas_.CheckKeyRepeat(262144) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                     DebugHumanMask++;
                     if (DebugHumanMask >= 2) {
                         DebugHumanMask = 0;
                     }
                 }
-                if (canvas_.CheckKeyRepeat(65536) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                     DebugHumanMask--;
                     if (DebugHumanMask < 0) {
                         DebugHumanMask = 1;
@@ -100,13 +100,13 @@ public partial class SubForm : MyFormBase {
                 }
             }
             if (DebugStatusY == 3) {
-                if (canvas_.CheckKeyRepeat(262144) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                     DebugHumanDirec++;
                     if (DebugHumanDirec >= 4) {
                         DebugHumanDirec = 0;
                     }
                 }
-                if (canvas_.CheckKeyRepeat(65536) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                     DebugHumanDirec--;
                     if (DebugHumanDirec < 0) {
                         DebugHumanDirec = 3;
@@ -114,7 +114,7 @@ public partial class SubForm : MyFormBase {
                 }
             }
             if (DebugStatusY == 4) {
-                if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                     DebugVisKage++;
                     if (DebugVisKage >= 2) {
                         DebugVisKage = 0;
@@ -122,7 +122,7 @@ public partial class SubForm : MyFormBase {
                 }
             }
             if (DebugStatusY == 5) {
-                if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                     DebugVisNumber++;
                     if (DebugVisNumber >= 2) {
                         DebugVisNumber = 0;
@@ -136,7 +136,7 @@ public partial class SubForm : MyFormBase {
                 return true;
             }
 
-            if (canvas_.CheckKeyRepeat(131072) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP) ) {
                 DebugStatusY--;
                 if (DebugStatusY < 0) {
                     DebugStatusY = 12;
@@ -147,7 +147,7 @@ public partial class SubForm : MyFormBase {
                     }
                 }
             }
-            if (canvas_.CheckKeyRepeat(524288) ) {
+            if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN) ) {
                 DebugStatusY++;
                 if (DebugStatusY > 12) {
                     DebugStatusY = 0;
@@ -159,7 +159,7 @@ public partial class SubForm : MyFormBase {
             }
             if (DebugFormY == 0) {
                 if (DebugStatusY >= 1 && DebugStatusY <= 2) {
-                    if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT)) {
                         DM_On[DebugStatusY - 1]++;
                         if (DM_On[DebugStatusY - 1] > 1) {
                             DM_On[DebugStatusY - 1] = 0;
@@ -167,13 +167,13 @@ public partial class SubForm : MyFormBase {
                     }
                 }
                 if (DebugStatusY == 3) {
-                    if (canvas_.CheckKeyRepeat(262144) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                         DM_On[DebugStatusY]++;
                         if (DM_On[DebugStatusY] > DDBGM) {
                             DM_On[DebugStatusY] = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                         DM_On[DebugStatusY]--;
                         if (DM_On[DebugStatusY] < 0) {
                             DM_On[DebugStatusY] = DDBGM;
@@ -181,13 +181,13 @@ public partial class SubForm : MyFormBase {
                     }
                 }
                 if (DebugStatusY == 4) {
-                    if (canvas_.CheckKeyRepeat(262144) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                         DM_On[DebugStatusY]++;
                         if (DM_On[DebugStatusY] > DDSE) {
                             DM_On[DebugStatusY] = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                         DM_On[DebugStatusY]--;
                         if (DM_On[DebugStatusY] < 0) {
                             DM_On[DebugStatusY] = DDSE;
@@ -196,13 +196,13 @@ public partial class SubForm : MyFormBase {
                 }
                 if (DebugStatusY == 5) {
                     int JUMAX; JUMAX = 25;
-                    if (canvas_.CheckKeyRepeat(262144) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                         DebugZougakuX++;
                         if (DebugZougakuX > JUMAX - 1) {
                             DebugZougakuX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                         DebugZougakuX--;
                         if (DebugZougakuX < 0) {
                             DebugZougakuX = JUMAX - 1;
@@ -210,13 +210,13 @@ public partial class SubForm : MyFormBase {
                     }
                 }
                 if (DebugStatusY == 9) {
-                    if (canvas_.CheckKeyRepeat(262144) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                         DebugAddEigyoPoint++;
                         if (DebugAddEigyoPoint > EigyoMax - 1) {
                             DebugAddEigyoPoint = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                         DebugAddEigyoPoint--;
                         if (DebugAddEigyoPoint < 0) {
                             DebugAddEigyoPoint = EigyoMax - 1;
@@ -226,13 +226,13 @@ public partial class SubForm : MyFormBase {
                 if (DebugStatusY == 6) {
                     int EVMAX; EVMAX = 17;
 
-                    if (canvas_.CheckKeyRepeat(262144) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                         DebugEventX++;
                         if (DebugEventX > EVMAX - 1) {
                             DebugEventX = 0;
                         }
                     }
-                    if (canvas_.CheckKeyRepeat(65536) ) {
+                    if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                         DebugEventX--;
                         if (DebugEventX < 0) {
                             DebugEventX = EVMAX - 1;
@@ -240,7 +240,7 @@ public partial class SubForm : MyFormBase {
                     }
                 }
 
-                if (canvas_.CheckKeyPulse(1048576) ) {
+                if (canvas_.CheckKeyPulse(INPUT_BUTTON2) ) {
                     if (DebugStatusY == 3) {
                         if (SoundVolume[(int) SoundType.BGM] == 0) {
                             SoundVolume[(int) SoundType.BGM] = 3;
@@ -451,14 +451,14 @@ public partial class SubForm : MyFormBase {
             } else if (DebugFormY == 1) {
                 int NEMAX; NEMAX = 28;
 
-                if (canvas_.CheckKeyRepeat(262144) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) ) {
                     if (DebugStatusY == 0) {
                         DebugNewsX = (DebugNewsX + 1) % NEMAX;
                     } else if (DebugStatusY == 1) {
                         kiryokuDebug = (kiryokuDebug + 1) % 2;
                     }
                 }
-                if (canvas_.CheckKeyRepeat(65536) ) {
+                if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT) ) {
                     if (DebugStatusY == 0) {
                         DebugNewsX = (DebugNewsX - 1 + NEMAX) % NEMAX;
                     } else if (DebugStatusY == 1) {
@@ -466,7 +466,7 @@ public partial class SubForm : MyFormBase {
                     }
                 }
 
-                if (canvas_.CheckKeyPulse(1048576) ) {
+                if (canvas_.CheckKeyPulse(INPUT_BUTTON2) ) {
                     if (DebugStatusY == 0) {
                         DebugModeFlag = 1;
                         AddEvent(21, DebugNewsX, 0);

@@ -465,7 +465,7 @@ public partial class SubForm : MyFormBase
 				ButtonFlag_ = false;
 			}
 
-			if (canvas_.CheckKeyPulse(2097152))
+			if (canvas_.CheckKeyPulse(INPUT_BUTTON3))
 			{
 				YesNoX = 1;
 				ModeFormBack = ModeForm;

@@ -6,7 +6,7 @@ namespace form
 		{
 			if (MyFormBase.ModeForm == 37)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > (sbyte)(MyFormBase.ListMax - 1))
@@ -14,7 +14,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -26,7 +26,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 38)
 			{
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP))
 				{
 					MyFormBase.FormY -= 1;
 					if (MyFormBase.FormY < 0)
@@ -34,7 +34,7 @@ namespace form
 						MyFormBase.FormY = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.FormY += 1;
 					if (MyFormBase.FormY > (int)(2 + MyFormBase.SyogoListMax / 6))
@@ -42,7 +42,7 @@ namespace form
 						MyFormBase.FormY = (int)(2 + MyFormBase.SyogoListMax / 6);
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > (int)(MyFormBase.ZyuminListMax - 1))
@@ -50,7 +50,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -58,7 +58,7 @@ namespace form
 						MyFormBase.StatusX = (sbyte)(MyFormBase.ZyuminListMax - 1);
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					if (MyFormBase.FormPageNow == 0)
 					{
@@ -69,7 +69,7 @@ namespace form
 					{
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormPageNow == 1)
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormPageNow == 1)
 				{
 					MyFormBase.ZyuminIndex = MyFormBase.HumanZyumin[MyFormBase.ArtistHuman[MyFormBase.ArtistIndex]];
 					MyFormBase.HumanIndex = MyFormBase.ZyuminHuman[MyFormBase.ZyuminIndex];
@@ -135,7 +135,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 39)
 			{
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP))
 				{
 					MyFormBase.StatusY -= 1;
 					if (MyFormBase.StatusY < 0)
@@ -143,7 +143,7 @@ namespace form
 						MyFormBase.StatusY = 5;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.StatusY += 1;
 					if (MyFormBase.StatusY > 5)
@@ -151,7 +151,7 @@ namespace form
 						MyFormBase.StatusY = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.FormX += 1;
 					if (MyFormBase.FormX > (MyFormBase.ListMax - 1) / 6)
@@ -159,7 +159,7 @@ namespace form
 						MyFormBase.FormX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.FormX -= 1;
 					if (MyFormBase.FormX < 0)
@@ -167,12 +167,12 @@ namespace form
 						MyFormBase.FormX = (MyFormBase.ListMax - 1) / 6;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					MyFormBase.ModeForm = 3;
 					MyFormBase.LoadForm(MyFormBase.ModeForm);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax)
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax)
 				{
 					MyFormBase.EigyoIndex = MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY];
 					if (MyFormBase.HumanKiryokuNow[MyFormBase.HumanIndex] < MyFormBase.EigyoKiryoku[MyFormBase.EigyoIndex])
@@ -299,7 +299,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 40)
 			{
-				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormUnload == 1)
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormUnload == 1)
 				{
 					MyFormBase.FormUnload = 0;
 					string message = string.Empty;
@@ -351,19 +351,19 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 41)
 			{
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP))
 				{
 					MyFormBase.FormY = (MyFormBase.FormY - 1 + 3) % 3;
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.FormY = (MyFormBase.FormY + 1) % 3;
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					MyFormBase.LoadForm(MyFormBase.ModeForm = 3);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2))
 				{
 					if (MyFormBase.FormY == 2)
 					{
@@ -395,7 +395,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 42)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > 1)
@@ -403,7 +403,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -411,14 +411,14 @@ namespace form
 						MyFormBase.StatusX = 1;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 				}
 				return true;
 			}
 			if (MyFormBase.ModeForm == 43)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > (int)(MyFormBase.ZyuminListMax - 1))
@@ -426,7 +426,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -434,14 +434,14 @@ namespace form
 						MyFormBase.StatusX = (sbyte)(MyFormBase.ZyuminListMax - 1);
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					MyFormBase.YesNoX = 0;
 					MyFormBase.ModeFormBack = MyFormBase.ModeForm;
 					MyFormBase.ModeCaption = 200;
 					MyFormBase.AddKaiwa("这样啊，那下次就放弃采用吧。", 15);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2))
 				{
 					MyFormBase.HumanIndex = MyFormBase.AddHuman(MyFormBase.ZyuminIndex, 0);
 					MyFormBase.ArtistHuman[MyFormBase.ArtistIndex] = (sbyte)MyFormBase.HumanIndex;
@@ -488,7 +488,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 45)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.FormX += 1;
 					if (MyFormBase.FormX > (MyFormBase.ListMax - 1) / 6)
@@ -496,7 +496,7 @@ namespace form
 						MyFormBase.FormX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.FormX -= 1;
 					if (MyFormBase.FormX < 0)
@@ -505,15 +505,15 @@ namespace form
 					}
 				}
 				int rowCount = 6;
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP))
 				{
 					MyFormBase.StatusY = (MyFormBase.StatusY - 1 + rowCount) % rowCount;
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.StatusY = (MyFormBase.StatusY + 1) % rowCount;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.StatusY + MyFormBase.FormX * 6 < MyFormBase.ListMax)
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.StatusY + MyFormBase.FormX * 6 < MyFormBase.ListMax)
 				{
 					MyFormBase.GoodsIndex = MyFormBase.StatusY + MyFormBase.FormX * 6;
 					MyFormBase.SaveForm(MyFormBase.ModeForm);
@@ -524,7 +524,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 46)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.FormX += 1;
 					if (MyFormBase.FormX > (MyFormBase.ListMax - 1) / 6)
@@ -532,7 +532,7 @@ namespace form
 						MyFormBase.FormX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.FormX -= 1;
 					if (MyFormBase.FormX < 0)
@@ -541,20 +541,20 @@ namespace form
 					}
 				}
 				int pageRows = StatusMax(MyFormBase.ListMax, 6, MyFormBase.FormX);
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP))
 				{
 					MyFormBase.StatusY = (MyFormBase.StatusY - 1 + pageRows) % pageRows;
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.StatusY = (MyFormBase.StatusY + 1) % pageRows;
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					MyFormBase.ModeForm = 4;
 					MyFormBase.LoadForm(MyFormBase.ModeForm);
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax)
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormX * 6 + MyFormBase.StatusY < MyFormBase.ListMax)
 				{
 					MyFormBase.SaveForm(MyFormBase.ModeForm);
 					MyFormBase.HumanNewCDThemaIndex[MyFormBase.HumanIndex] = (short)MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.StatusY];
@@ -566,7 +566,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 47)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -574,7 +574,7 @@ namespace form
 						MyFormBase.StatusX = 31;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > 31)
@@ -582,7 +582,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					if (MyFormBase.FormX == 0)
 					{
@@ -597,7 +597,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 48)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > 2)
@@ -605,7 +605,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -617,7 +617,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 50)
 			{
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > MyFormBase.ListMax - 1)
@@ -625,7 +625,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -633,7 +633,7 @@ namespace form
 						MyFormBase.StatusX = MyFormBase.ListMax - 1;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					if (MyFormBase.FormPageNow == 0)
 					{
@@ -644,7 +644,7 @@ namespace form
 						MyFormBase.AddKaiwa("非常感谢。", 0, 1, 14, 4, "南瓜商会", -36);
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2))
 				{
 					MyFormBase.ItemIndex = MyFormBase.List[MyFormBase.StatusX];
 					if (MyFormBase.FormPageNow == 0)
@@ -696,7 +696,7 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 49)
 			{
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP))
 				{
 					MyFormBase.FormY -= 1;
 					if (MyFormBase.FormY < 0)
@@ -704,7 +704,7 @@ namespace form
 						MyFormBase.FormY = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.FormY += 1;
 					if (MyFormBase.FormY > 1)
@@ -714,15 +714,15 @@ namespace form
 				}
 				if (MyFormBase.FormY == 0)
 				{
-					if (this.canvas_.CheckKeyRepeat(262144))
+					if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 					{
 						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex + 1) % MyFormBase.ListMax;
 					}
-					if (this.canvas_.CheckKeyRepeat(65536))
+					if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 					{
 						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex - 1 + MyFormBase.ListMax) % MyFormBase.ListMax;
 					}
-					if (this.canvas_.CheckKeyPulse(1048576))
+					if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2))
 					{
 						int goodsId = MyFormBase.List[MyFormBase.FormX * 6 + MyFormBase.GoodsIndex];
 						if (MyFormBase.GoodsLevel[goodsId] >= 10)
@@ -746,16 +746,16 @@ namespace form
 				}
 				else if (MyFormBase.FormY == 1)
 				{
-					if (this.canvas_.CheckKeyRepeat(262144))
+					if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 					{
 						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex + 1) % MyFormBase.ListMax;
 					}
-					if (this.canvas_.CheckKeyRepeat(65536))
+					if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 					{
 						MyFormBase.GoodsIndex = (MyFormBase.GoodsIndex - 1 + MyFormBase.ListMax) % MyFormBase.ListMax;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					int modeForm = (MyFormBase.GoodsInfoFlag == 0) ? 45 : 66;
 					MyFormBase.GotoForm(MyFormBase.ModeForm = modeForm);
@@ -768,12 +768,12 @@ namespace form
 			}
 			if (MyFormBase.ModeForm == 51)
 			{
-				if (this.canvas_.CheckKeyRepeat(131072) || this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP) || this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.StatusY += 1;
 					MyFormBase.StatusY %= 2;
 				}
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > 2)
@@ -781,7 +781,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -789,12 +789,12 @@ namespace form
 						MyFormBase.StatusX = 2;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					MyFormBase.ModeForm = 57;
 					MyFormBase.StatusY = MyFormBase.StatusX;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2))
 				{
 					MyFormBase.SaveForm(MyFormBase.ModeForm);
 					MyFormBase.BandIndex = MyFormBase.StatusX;
@@ -830,7 +830,7 @@ namespace form
 			if (MyFormBase.ModeForm == 52)
 			{
 				int lastRow = (int)((MyFormBase.ZyuminListMax <= 6) ? ((short)(MyFormBase.ZyuminListMax - 1)) : 5);
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP))
 				{
 					MyFormBase.StatusY -= 1;
 					if (MyFormBase.StatusY < 0)
@@ -848,7 +848,7 @@ namespace form
 						}
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN))
 				{
 					MyFormBase.StatusY += 1;
 					if (MyFormBase.StatusY > (int)((sbyte)lastRow))
@@ -862,7 +862,7 @@ namespace form
 						}
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(262144))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT))
 				{
 					MyFormBase.StatusX += 1;
 					if (MyFormBase.StatusX > 1)
@@ -870,7 +870,7 @@ namespace form
 						MyFormBase.StatusX = 0;
 					}
 				}
-				if (this.canvas_.CheckKeyRepeat(65536))
+				if (this.canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT))
 				{
 					MyFormBase.StatusX -= 1;
 					if (MyFormBase.StatusX < 0)
@@ -878,13 +878,13 @@ namespace form
 						MyFormBase.StatusX = 1;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(4194304))
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2))
 				{
 					MyFormBase.ModeForm = 51;
 					MyFormBase.LoadForm(MyFormBase.ModeForm);
 					this.scrollValue_ = 0;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576) && MyFormBase.FormY + MyFormBase.StatusY < MyFormBase.ZyuminListMax)
+				if (this.canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormY + MyFormBase.StatusY < MyFormBase.ZyuminListMax)
 				{
 					if (MyFormBase.ZyuminList[MyFormBase.FormY + MyFormBase.StatusY] == MyFormBase.BandZyumin[MyFormBase.BandIndex])
 					{

@@ -12,7 +12,7 @@ namespace form
 		{
 			if (ModeForm == 19)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -20,7 +20,7 @@ namespace form
 						StatusY = 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 2)
@@ -28,12 +28,12 @@ namespace form
 						StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2) || canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					ModeForm = 0;
 					KeyPress = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2) || canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 				{
 					MenuZenkaiY[1] = StatusY;
 					ModeMenu = 0;
@@ -42,7 +42,7 @@ namespace form
 			}
 			if (ModeForm == 20)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 				{
 					StatusX++;
 					if (StatusX > 9)
@@ -50,7 +50,7 @@ namespace form
 						StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					StatusX--;
 					if (StatusX < 0)
@@ -62,12 +62,12 @@ namespace form
 			}
 			if (ModeForm == 21)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					StatusX++;
 					StatusX %= 2;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (StatusX == 0)
 					{
@@ -115,15 +115,15 @@ namespace form
 			}
 			if (ModeForm == 22)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 				{
 					FormX = (FormX + 1) % ListMax;
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					FormX = (FormX - 1 + ListMax) % ListMax;
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 				{
 					if (FormY == 0)
 					{
@@ -138,7 +138,7 @@ namespace form
 						FormY = (FormY - 1 + 2) % 2;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 				{
 					if (FormY == 0)
 					{
@@ -153,13 +153,13 @@ namespace form
 						FormY = (FormY + 1) % 2;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2))
 				{
 					ModeForm = 3;
 					LoadForm(ModeForm);
 					scrollValue_ = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					LiveIndex = List[FormX];
 					if (StatusY == 0 && selectFlag == 0)
@@ -225,7 +225,7 @@ namespace form
 			}
 			if (ModeForm == 23)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 				{
 					StatusX++;
 					if (StatusX > (sbyte)(ListMax - 1))
@@ -233,7 +233,7 @@ namespace form
 						StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					StatusX--;
 					if (StatusX < 0)
@@ -241,12 +241,12 @@ namespace form
 						StatusX = (sbyte)(ListMax - 1);
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2))
 				{
 					ModeForm = 4;
 					LoadForm(ModeForm);
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					HumanNewCDZyumin[HumanIndex][FormPageNow] = (short)List[StatusX];
 					ModeForm = 4;
@@ -256,7 +256,7 @@ namespace form
 			}
 			if (ModeForm == 24)
 			{
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (FormUnload == 0)
 					{
@@ -331,7 +331,7 @@ namespace form
 			}
 			if (ModeForm == 25)
 			{
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					if (KaiwaPage >= (KaiwaMax - 1) / 3 && EventYesNo >= 0)
 					{
@@ -339,7 +339,7 @@ namespace form
 						EventYesNo %= 2;
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576) && EventTextTime >= 17)
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2) && EventTextTime >= 17)
 				{
 					if (KaiwaPage < (KaiwaMax - 1) / 3)
 					{
@@ -481,7 +481,7 @@ namespace form
 			}
 			if (ModeForm == 26)
 			{
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					for (int i = 0; i < 8; i++)
@@ -499,7 +499,7 @@ namespace form
 			}
 			if (ModeForm == 27)
 			{
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 				{
 					StatusX++;
 					if (StatusX > (sbyte)(ListMax - 1))
@@ -507,7 +507,7 @@ namespace form
 						StatusX = 0;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					StatusX--;
 					if (StatusX < 0)
@@ -515,12 +515,12 @@ namespace form
 						StatusX = (sbyte)(ListMax - 1);
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2))
 				{
 					ModeForm = 3;
 					LoadForm(ModeForm);
 				}
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					RecordIndex = List[StatusX];
 					if (HumanRecord[HumanIndex] == RecordIndex)
@@ -540,7 +540,7 @@ namespace form
 			}
 			if (ModeForm == 28)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -558,7 +558,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 4)
@@ -572,13 +572,13 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) && FormPageNow == 0)
+				if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2) && FormPageNow == 0)
 				{
 					ModeForm = 3;
 					LoadForm(ModeForm);
 					scrollValue_ = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576) && FormY + StatusY < ListMax)
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2) && FormY + StatusY < ListMax)
 				{
 					SyogoIndex = List[FormY + StatusY];
 					if (ZyuminSyogoIndex[ZyuminIndex] == SyogoIndex)
@@ -613,7 +613,7 @@ namespace form
 			}
 			if (ModeForm == 29)
 			{
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					ZyuminParaNow[ZyuminIndex][6] += ConceptPointUp;
@@ -627,7 +627,7 @@ namespace form
 			}
 			if (ModeForm == 30)
 			{
-				if (FormTime >= 104 && canvas_.CheckKeyPulse(1048576))
+				if (FormTime >= 104 && canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					ModeForm = 79;
 					FormTime = 0;
@@ -636,7 +636,7 @@ namespace form
 			}
 			if (ModeForm == 81)
 			{
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (FormTime < 16) 
 						return false;
@@ -686,7 +686,7 @@ namespace form
 			}
 			if (ModeForm == 79)
 			{
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (StatusX == 0)
 					{
@@ -710,7 +710,7 @@ namespace form
 					}
 				}
 			}
-			if (ModeForm == 31 && canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+			if (ModeForm == 31 && canvas_.CheckKeyPulse(INPUT_BUTTON2) && FormUnload == 1)
 			{
 				FormUnload = 0;
 				SoundPlay(0, -1);
@@ -780,7 +780,7 @@ namespace form
 				}
 				return true;
 			}
-			if (ModeForm == 32 && canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+			if (ModeForm == 32 && canvas_.CheckKeyPulse(INPUT_BUTTON2) && FormUnload == 1)
 			{
 				FormUnload = 0;
 				int num = RoyalCDMoney + RoyalMediaVal + RoyalKaraoke;
@@ -815,7 +815,7 @@ namespace form
 			}
 			if (ModeForm == 33)
 			{
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					if (FormX == 1)
@@ -842,7 +842,7 @@ namespace form
 			}
 			if (ModeForm == 34)
 			{
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 				{
 					StatusY--;
 					if (StatusY < 0)
@@ -860,7 +860,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 				{
 					StatusY++;
 					if (StatusY > 4)
@@ -874,12 +874,12 @@ namespace form
 						}
 					}
 				}
-				if (FormY + StatusY < ListMax && (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)))
+				if (FormY + StatusY < ListMax && (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT)))
 				{
 					LessonKeiyaku[FormY + StatusY]++;
 					LessonKeiyaku[FormY + StatusY] %= 2;
 				}
-				if (canvas_.CheckKeyPulse(4194304))
+				if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2))
 				{
 					int num4 = 0;
 					int num5 = 0;
@@ -912,7 +912,7 @@ namespace form
 			if (ModeForm == 35)
 			{
 				var num = 0;
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 				{
 					_page++;
 					if (_page >= _pagesNum)
@@ -920,7 +920,7 @@ namespace form
 						_page = 0;
 					}
 				}
-				else if (canvas_.CheckKeyPulse(1048576) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
+				else if (canvas_.CheckKeyPulse(INPUT_BUTTON2) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					_page++;
 					if (_page >= _pagesNum)
@@ -929,7 +929,7 @@ namespace form
 						num = 1;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					_page--;
 					if (_page < 0)
@@ -937,7 +937,7 @@ namespace form
 						_page = _pagesNum - 1;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || num == 1)
+				if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2) || num == 1)
 				{
 					if (NewsNextMode <= 0)
 					{
@@ -1002,7 +1002,7 @@ namespace form
 			}
 			if (ModeForm == 36)
 			{
-				if (canvas_.CheckKeyPulse(1048576) && FormUnload == 1)
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2) && FormUnload == 1)
 				{
 					FormUnload = 0;
 					AddKaiwa("粉丝的数量与贯彻的演艺路线已完成继承了!!/继承到目前为止的演艺道路，继续进行更大的挑战吧。/好，接下来" + ZyuminName[ZyuminIndex] + "要朝哪个演艺道路发展呢", 0);

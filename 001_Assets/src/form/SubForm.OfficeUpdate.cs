@@ -15,10 +15,10 @@ namespace form
 			if (MyFormBase.ModeForm == 9) {
 				frame_ = (frame_ + 1) % 20;
 				MyFormBase.ModeFormZenkai = -1;
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP)) {
 					select_ = (select_ - 1 + CONFIG_NAMES.Length) % CONFIG_NAMES.Length;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN)) {
 					select_ = (select_ + 1) % CONFIG_NAMES.Length;
 				}
 
@@ -28,10 +28,10 @@ namespace form
 				}
 				int _Value = prevValue;
 				if (select_ != CONFIG_SPEED || 0 != apdat_.sysSave_.ints[11]) {
-					if (canvas_.CheckKeyRepeat(65536)) {
+					if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT)) {
 						prevValue = (prevValue - 1 + CONFIG_VALUE_MAX[select_]) % CONFIG_VALUE_MAX[select_];
 					}
-					if (canvas_.CheckKeyRepeat(262144)) {
+					if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT)) {
 						prevValue = (prevValue + 1) % CONFIG_VALUE_MAX[select_];
 					}
 				}
@@ -41,7 +41,7 @@ namespace form
 					}
 					SetTouchValue(CONFIG_VALUES[select_], prevValue);
 				}
-				if (canvas_.CheckKeyPulse(4194304)) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2)) {
 					try {
 						apdat_.SaveSystem();
 					} catch (Exception e) {
@@ -54,49 +54,49 @@ namespace form
 				return true;
 			}
 			if (MyFormBase.ModeForm == 10) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP)) {
 					MyFormBase.FormY--;
 					if (MyFormBase.FormY < 0)
 						MyFormBase.FormY = 0;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN)) {
 					MyFormBase.FormY++;
 					if (MyFormBase.FormY > 2)
 						MyFormBase.FormY = 2;
 				}
-				if (canvas_.CheckKeyPulse(2097152)) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON3)) {
 				}
-				if (canvas_.CheckKeyPulse(1048576) && 0 == MyFormBase.FormY) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && 0 == MyFormBase.FormY) {
 				}
 
 				return true;
 			}
 			if (MyFormBase.ModeForm == 11) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP)) {
 					MyFormBase.StatusY--;
 					if (MyFormBase.StatusY < 0)
 						MyFormBase.StatusY = 4;
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN)) {
 					MyFormBase.StatusY++;
 					if (MyFormBase.StatusY > 4)
 						MyFormBase.StatusY = 0;
 				}
-				if (canvas_.CheckKeyRepeat(262144)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT)) {
 					MyFormBase.FormX++;
 					if (MyFormBase.FormX > (MyFormBase.ListMax - 1) / 5)
 						MyFormBase.FormX = 0;
 				}
-				if (canvas_.CheckKeyRepeat(65536)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT)) {
 					MyFormBase.FormX--;
 					if (MyFormBase.FormX < 0)
 						MyFormBase.FormX = (MyFormBase.ListMax - 1) / 5;
 				}
-				if (canvas_.CheckKeyPulse(4194304)) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2)) {
 					MyFormBase.ModeForm = 3;
 					MyFormBase.LoadForm(MyFormBase.ModeForm);
 				}
-				if (canvas_.CheckKeyPulse(1048576) && MyFormBase.FormX * 5 + MyFormBase.StatusY < MyFormBase.ListMax) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormX * 5 + MyFormBase.StatusY < MyFormBase.ListMax) {
 					MyFormBase.SaveForm(MyFormBase.ModeForm);
 					MyFormBase.LessonIndex = MyFormBase.List[MyFormBase.FormX * 5 + MyFormBase.StatusY];
 					if (MyFormBase.Shikin < MyFormBase.LessonHiyou[MyFormBase.LessonIndex]) {
@@ -234,11 +234,11 @@ namespace form
 			}
 
 			if (MyFormBase.ModeForm == 12) {
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT)) {
 					MyFormBase.FormX++;
 					MyFormBase.FormX %= 2;
 				}
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP)) {
 					MyFormBase.StatusY--;
 					if (MyFormBase.StatusY < 0) {
 						MyFormBase.StatusY = 0;
@@ -251,7 +251,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN)) {
 					MyFormBase.StatusY++;
 					if (MyFormBase.StatusY > 4) {
 						MyFormBase.StatusY = 4;
@@ -262,7 +262,7 @@ namespace form
 						}
 					}
 				}
-				if (canvas_.CheckKeyPulse(1048576) && MyFormBase.FormY + MyFormBase.StatusY < MyFormBase.ListMax) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormY + MyFormBase.StatusY < MyFormBase.ListMax) {
 					if (MyFormBase.Shikin < MyFormBase.BosyuHiyou[MyFormBase.List[MyFormBase.FormY + MyFormBase.StatusY]]) {
 						MyFormBase.AddKaiwa("资金不足", MyFormBase.ModeForm);
 					} else {
@@ -298,10 +298,10 @@ namespace form
 			}
 
 			if (MyFormBase.ModeForm == 13) {
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN)) {
 					if (MyFormBase.FormY <= 0)
 						MyFormBase.FormY++;
-				} else if (canvas_.CheckKeyRepeat(131072)) {
+				} else if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP)) {
 					if (MyFormBase.FormY >= 1)
 						MyFormBase.FormY--;
 				}
@@ -309,7 +309,7 @@ namespace form
 			}
 
 			if (MyFormBase.ModeForm == 14) {
-				if (canvas_.CheckKeyPulse(1048576)) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2)) {
 					if ((java.lang.StringEx.Length(MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4])
 							+ java.lang.StringEx.Length(MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4 + 1])
 							+ java.lang.StringEx.Length(MyFormBase.KaiwaLine[MyFormBase.KaiwaPage * 4 + 2]) + java.lang.StringEx
@@ -501,14 +501,14 @@ namespace form
 			}
 
 			if (MyFormBase.ModeForm == 15) {
-				if (canvas_.CheckKeyRepeat(262144) || canvas_.CheckKeyRepeat(65536)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT) || canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT)) {
 					MyFormBase.YesNoX++;
 					if (MyFormBase.YesNoX > 1) {
 						MyFormBase.YesNoX = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) && MyFormBase.ModeCaption < 150 || canvas_.CheckKeyPulse(1048576)) {
-					if (MyFormBase.ModeCaption >= 150 && canvas_.CheckKeyState(1048576) && MyFormBase.YesNoX == 0) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2) && MyFormBase.ModeCaption < 150 || canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2)) {
+					if (MyFormBase.ModeCaption >= 150 && canvas_.CheckKeyState(MyFormBase.INPUT_BUTTON2) && MyFormBase.YesNoX == 0) {
 						if (MyFormBase.ModeCaption == 150) {
 							return formMan_.RemoveAllForms();
 						} else if (MyFormBase.ModeCaption == 151) {
@@ -689,7 +689,7 @@ namespace form
 			}
 
 			if (MyFormBase.ModeForm == 16) {
-				if (canvas_.CheckKeyPulse(1048576) && MyFormBase.FormUnload == 1) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormUnload == 1) {
 					MyFormBase.FormUnload = 0;
 					MyFormBase.ModeForm = 11;
 					MyFormBase.LoadForm(MyFormBase.ModeForm);
@@ -702,23 +702,23 @@ namespace form
 			}
 
 			if (MyFormBase.ModeForm == 17) {
-				if (canvas_.CheckKeyRepeat(131072)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_UP)) {
 					MyFormBase.StatusY--;
 					if (MyFormBase.StatusY < 0) {
 						MyFormBase.StatusY = 1;
 					}
 				}
-				if (canvas_.CheckKeyRepeat(524288)) {
+				if (canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_DOWN)) {
 					MyFormBase.StatusY++;
 					if (MyFormBase.StatusY > 1) {
 						MyFormBase.StatusY = 0;
 					}
 				}
-				if (canvas_.CheckKeyPulse(4194304) || canvas_.CheckKeyRepeat(65536)) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_SOFTKEY2) || canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_LEFT)) {
 					MyFormBase.ModeForm = 0;
 					MyFormBase.KeyPress = 0;
 				}
-				if (canvas_.CheckKeyPulse(1048576) || canvas_.CheckKeyRepeat(262144)) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) || canvas_.CheckKeyRepeat(MyFormBase.INPUT_DPAD_RIGHT)) {
 					MyFormBase.MenuZenkaiY[2] = MyFormBase.StatusY;
 					if (MyFormBase.StatusY == 0) {
 						MyFormBase.ListMax = 0;
@@ -747,7 +747,7 @@ namespace form
 			}
 
 			if (MyFormBase.ModeForm == 18) {
-				if (canvas_.CheckKeyPulse(1048576) && MyFormBase.FormUnload == 1) {
+				if (canvas_.CheckKeyPulse(MyFormBase.INPUT_BUTTON2) && MyFormBase.FormUnload == 1) {
 					MyFormBase.FormUnload = 0;
 					MyFormBase.Calcu(MyFormBase.SceneHousyu + MyFormBase.SceneBonusHousyu, 1);
 					if (MyFormBase.KaishaData + MyFormBase.SceneHakkenConcept > 99) {

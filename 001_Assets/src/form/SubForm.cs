@@ -644,17 +644,17 @@ public partial class SubForm : MyFormBase {
 
 		if ((type_ == TYPE_DIALOG) || (type_ == TYPE_NO_MYMENU))
 		{
-			if (canvas_.CheckKeyRepeat(262144))
+			if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 			{
 				select_ = (select_ + 1) % selectButtons_.Length;
 			}
-			else if (canvas_.CheckKeyRepeat(65536))
+			else if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 			{
 				select_ = (select_ - 1 + selectButtons_.Length) % selectButtons_.Length;
 			}
 			else
 			{
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					result_ = select_;
 					// ダイアログ用固有の処理ゾーン
@@ -685,7 +685,7 @@ public partial class SubForm : MyFormBase {
 					dialog_ = null;
 				}
 			}
-			if (canvas_.CheckKeyRepeat(131072))
+			if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 			{
 				MyFormBase.StatusY--;
 				if (MyFormBase.StatusY < 0)
@@ -693,7 +693,7 @@ public partial class SubForm : MyFormBase {
 					MyFormBase.StatusY = 2;
 				}
 			}
-			if (canvas_.CheckKeyRepeat(524288))
+			if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 			{
 				MyFormBase.StatusY++;
 				if (MyFormBase.StatusY > 2)
@@ -701,12 +701,12 @@ public partial class SubForm : MyFormBase {
 					MyFormBase.StatusY = 0;
 				}
 			}
-			if (canvas_.CheckKeyPulse(4194304))
+			if (canvas_.CheckKeyPulse(INPUT_SOFTKEY2))
 			{
 				result_ = -1;
 				return base.Pop();
 			}
-			if (canvas_.CheckKeyPulse(1048576))
+			if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 			{
 				if (MyFormBase.StatusY == 0)
 				{
@@ -737,19 +737,19 @@ public partial class SubForm : MyFormBase {
 			}
 
 			length = 0;
-			if (canvas_.CheckKeyState(131072))
+			if (canvas_.CheckKeyState(INPUT_DPAD_UP))
 			{
 				length++;
 			}
-			if (canvas_.CheckKeyState(524288))
+			if (canvas_.CheckKeyState(INPUT_DPAD_DOWN))
 			{
 				length++;
 			}
-			if (canvas_.CheckKeyState(65536))
+			if (canvas_.CheckKeyState(INPUT_DPAD_LEFT))
 			{
 				length++;
 			}
-			if (canvas_.CheckKeyState(262144))
+			if (canvas_.CheckKeyState(INPUT_DPAD_RIGHT))
 			{
 				length++;
 			}

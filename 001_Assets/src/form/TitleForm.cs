@@ -306,17 +306,17 @@ namespace form {
 				}
 				if (ModeForm == 0)
 				{
-					if (canvas_.CheckKeyRepeat(131072))
+					if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 					{
 						StatusY--;
 					}
-					if (canvas_.CheckKeyRepeat(524288))
+					if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 					{
 						StatusY++;
 					}
 
 				
-					if (canvas_.CheckKeyPulse(1048576))
+					if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 					{
 						if (StatusY == 0)
 						{
@@ -334,7 +334,7 @@ namespace form {
 							StatusY = 0;
 						}
 					}
-					if (canvas_.CheckKeyPulse(0x200000))
+					if (canvas_.CheckKeyPulse(INPUT_BUTTON3))
 					{
 						Canvas.OpenBrowser(Config.URL_SITE);
 					}
@@ -354,19 +354,19 @@ namespace form {
 			{
 				errorFunc_ = 4400;
 				apdat_.resCom_.seb[1].Frame();
-				if (canvas_.CheckKeyRepeat(65536))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 				{
 					selectSave_ = (selectSave_ + -1 + 2) % 2;
 				}
-				if (canvas_.CheckKeyRepeat(262144))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 				{
 					selectSave_ = (selectSave_ + 1 + 2) % 2;
 				}
-				if (canvas_.CheckKeyRepeat(131072))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 				{
 					selectSaveType_ = (selectSaveType_ + -1 + 2) % 2;
 				}
-				if (canvas_.CheckKeyRepeat(524288))
+				if (canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 				{
 					selectSaveType_ = (selectSaveType_ + 1 + 2) % 2;
 				}
@@ -402,7 +402,7 @@ namespace form {
 					return false;
 				}
 				errorFunc_ = 4500;
-				if (canvas_.CheckKeyPulse(1048576))
+				if (canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (apdat_.sysSave_.ints[(selectSaveType_ == 0 ? 8 : 6) + selectSave_] != -1)
 					{

@@ -286,15 +286,15 @@ namespace system.form
 			if (this.type_ == 0)
 			{
 				int num = 2;
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 				{
 					this.select_ = (this.select_ - 1 + num) % num;
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 				{
 					this.select_ = (this.select_ + 1) % num;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ != 0)
 					{
@@ -366,15 +366,15 @@ namespace system.form
 			else if (this.type_ == 1)
 			{
 				int num2 = 2;
-				if (this.canvas_.CheckKeyRepeat(131072))
+				if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_UP))
 				{
 					this.select_ = (this.select_ - 1 + num2) % num2;
 				}
-				if (this.canvas_.CheckKeyRepeat(524288))
+				if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_DOWN))
 				{
 					this.select_ = (this.select_ + 1) % num2;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ == 0)
 					{
@@ -435,7 +435,7 @@ namespace system.form
 			else if (this.type_ == 2)
 			{
 				int num3 = 6;
-				if (this.canvas_.CheckKeyPulse(131072))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_UP))
 				{
 					this.select_ = (this.select_ - 1 + num3) % num3;
 					if (this.select_ < 5 && this.page_ * 5 + this.select_ >= this.friendData_.FRIEND_MAX)
@@ -443,7 +443,7 @@ namespace system.form
 						this.select_ = (this.friendData_.FRIEND_MAX - 1) % 5;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(524288))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_DOWN))
 				{
 					this.select_ = (this.select_ + 1 + num3) % num3;
 					if (this.select_ < 5 && this.page_ * 5 + this.select_ >= this.friendData_.FRIEND_MAX)
@@ -454,11 +454,11 @@ namespace system.form
 				if (this.select_ < 5)
 				{
 					int num4 = (this.friendData_.FRIEND_MAX + 5 - 1) / 5;
-					if (this.canvas_.CheckKeyPulse(65536))
+					if (this.canvas_.CheckKeyPulse(INPUT_DPAD_LEFT))
 					{
 						this.page_ = (this.page_ - 1 + num4) % num4;
 					}
-					if (this.canvas_.CheckKeyPulse(262144))
+					if (this.canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT))
 					{
 						this.page_ = (this.page_ + 1) % num4;
 					}
@@ -470,16 +470,16 @@ namespace system.form
 				else
 				{
 					int num5 = 2;
-					if (this.canvas_.CheckKeyPulse(65536))
+					if (this.canvas_.CheckKeyPulse(INPUT_DPAD_LEFT))
 					{
 						this.select2_ = (this.select2_ - 1 + num5) % num5;
 					}
-					if (this.canvas_.CheckKeyPulse(262144))
+					if (this.canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT))
 					{
 						this.select2_ = (this.select2_ + 1) % num5;
 					}
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ < 5)
 					{
@@ -562,15 +562,15 @@ namespace system.form
 			else if (this.type_ == 3)
 			{
 				int num7 = 2;
-				if (this.canvas_.CheckKeyPulse(131072))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_UP))
 				{
 					this.select_ = (this.select_ - 1 + num7) % num7;
 				}
-				if (this.canvas_.CheckKeyPulse(524288))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_DOWN))
 				{
 					this.select_ = (this.select_ + 1) % num7;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select2_ != 0)
 					{
@@ -634,15 +634,15 @@ namespace system.form
 			else if (this.type_ == 4)
 			{
 				int num8 = 2;
-				if (this.canvas_.CheckKeyPulse(65536))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_LEFT))
 				{
 					this.select_ = (this.select_ - 1 + num8) % num8;
 				}
-				if (this.canvas_.CheckKeyPulse(262144))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT))
 				{
 					this.select_ = (this.select_ + 1) % num8;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ == 0)
 					{
@@ -683,15 +683,15 @@ namespace system.form
 			else if (this.type_ == 5)
 			{
 				int num9 = 2;
-				if (this.canvas_.CheckKeyPulse(65536))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_LEFT))
 				{
 					this.select_ = (this.select_ - 1 + num9) % num9;
 				}
-				if (this.canvas_.CheckKeyPulse(262144))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT))
 				{
 					this.select_ = (this.select_ + 1) % num9;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ == 0)
 					{
@@ -761,15 +761,15 @@ namespace system.form
 					return true;
 				}
 				int num10 = 2;
-				if (this.canvas_.CheckKeyPulse(65536))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_LEFT))
 				{
 					this.select_ = (this.select_ - 1 + num10) % num10;
 				}
-				if (this.canvas_.CheckKeyPulse(262144))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT))
 				{
 					this.select_ = (this.select_ + 1) % num10;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ == 0)
 					{
@@ -818,7 +818,7 @@ namespace system.form
 				{
 					this.apdat_.resCom_.seb[main.AppData.RESCOM_SEB_PUSH].Frame();
 					bool flag2 = false;
-					if (this.canvas_.CheckKeyPulse(1048576))
+					if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 					{
 						flag2 = true;
 					}
@@ -835,15 +835,15 @@ namespace system.form
 			else if (this.type_ == 8)
 			{
 				int num11 = 2;
-				if (this.canvas_.CheckKeyPulse(65536))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_LEFT))
 				{
 					this.select_ = (this.select_ - 1 + num11) % num11;
 				}
-				if (this.canvas_.CheckKeyPulse(262144))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT))
 				{
 					this.select_ = (this.select_ + 1) % num11;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ == 0)
 					{
@@ -891,15 +891,15 @@ namespace system.form
 			else if (this.type_ == 9)
 			{
 				int num12 = 2;
-				if (this.canvas_.CheckKeyPulse(65536))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_LEFT))
 				{
 					this.select_ = (this.select_ - 1 + num12) % num12;
 				}
-				if (this.canvas_.CheckKeyPulse(262144))
+				if (this.canvas_.CheckKeyPulse(INPUT_DPAD_RIGHT))
 				{
 					this.select_ = (this.select_ + 1) % num12;
 				}
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					if (this.select_ == 0)
 					{
@@ -937,7 +937,7 @@ namespace system.form
 			else if (this.type_ == 10)
 			{
 				this.apdat_.resCom_.seb[main.AppData.RESCOM_SEB_PUSH].Frame();
-				if (this.canvas_.CheckKeyPulse(1048576))
+				if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					return base.Pop();
 				}
@@ -961,15 +961,15 @@ namespace system.form
 				{
 					bool flag3 = false;
 					bool flag4 = false;
-					if (this.canvas_.CheckKeyRepeat(65536))
+					if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 					{
 						this.select_ = (this.select_ - 1 + 2) % 2;
 					}
-					else if (this.canvas_.CheckKeyRepeat(262144))
+					else if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 					{
 						this.select_ = (this.select_ + 1 + 2) % 2;
 					}
-					else if (this.canvas_.CheckKeyPulse(1048576))
+					else if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 					{
 						if (this.select_ == 0)
 						{
@@ -1014,7 +1014,7 @@ namespace system.form
 				{
 					this.apdat_.resCom_.seb[main.AppData.RESCOM_SEB_PUSH].Frame();
 					bool flag5 = false;
-					if (this.canvas_.CheckKeyPulse(1048576))
+					if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 					{
 						flag5 = true;
 					}
@@ -1031,7 +1031,7 @@ namespace system.form
 						return base.Pop();
 					}
 				}
-				else if (this.canvas_.CheckKeyPulse(1048576))
+				else if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					this.frame_ = 50;
 				}
@@ -1044,15 +1044,15 @@ namespace system.form
 				{
 					bool flag6 = false;
 					bool flag7 = false;
-					if (this.canvas_.CheckKeyRepeat(65536))
+					if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_LEFT))
 					{
 						this.select_ = (this.select_ - 1 + 2) % 2;
 					}
-					else if (this.canvas_.CheckKeyRepeat(262144))
+					else if (this.canvas_.CheckKeyRepeat(INPUT_DPAD_RIGHT))
 					{
 						this.select_ = (this.select_ + 1 + 2) % 2;
 					}
-					else if (this.canvas_.CheckKeyPulse(1048576))
+					else if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 					{
 						if (this.select_ == 0)
 						{
@@ -1091,7 +1091,7 @@ namespace system.form
 				{
 					this.apdat_.resCom_.seb[main.AppData.RESCOM_SEB_PUSH].Frame();
 					bool flag8 = false;
-					if (this.canvas_.CheckKeyPulse(1048576))
+					if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 					{
 						flag8 = true;
 					}
@@ -1119,7 +1119,7 @@ namespace system.form
 						return base.Pop();
 					}
 				}
-				else if (this.canvas_.CheckKeyPulse(1048576))
+				else if (this.canvas_.CheckKeyPulse(INPUT_BUTTON2))
 				{
 					this.frame_ = 50;
 				}
