@@ -38,7 +38,7 @@ namespace form
 					}
 				}
 			}
-			int GameTitle = 0;
+			int topBarDrawn = 0;
 			int fX = g.GetOriginX();
 			int fY = g.GetOriginY();
 			if ((MainMode) <= 1)
@@ -52,7 +52,7 @@ namespace form
 				g.DrawImage(imgFloor, 0f, -60f, 0, 0, 240, 360);
 				g.SetOrigin(0, 0);
 				g.DrawImage(imgBar, 0f, 0f, 0, 0, 240, 23);
-				GameTitle = 1;
+				topBarDrawn = 1;
 				g.DrawImage(imgMain, 1f, 2f, (0 + 18 * (GameSeason)), 33, 18, 18);
 				g.SetColor(51, 26, 89);
 				int x4 = 0;
@@ -247,12 +247,12 @@ namespace form
 					if ((InfoMax) > 0)
 					{
 						int yy = InfoIndex;
-						int yay = InfoTime;
-						int yay_ = 0;
-						if ((yay) > 0)
+						int scrollTime = InfoTime;
+						int scrollOffset = 0;
+						if ((scrollTime) > 0)
 						{
-							int[] yay_tbl = {0, 0, 0, 0, 0, 2, 6, 14, 24, 38};
-							yay_ = yay_tbl[yay];
+							int[] scrollOffsetTbl = {0, 0, 0, 0, 0, 2, 6, 14, 24, 38};
+							scrollOffset = scrollOffsetTbl[scrollTime];
 						}
 						g.ClearClip();
 						if (((MainMode) == 0) && (touchPanel_.CheckFirstTouch(31)) && (!bottomBarScrollMode_))
@@ -310,7 +310,7 @@ namespace form
 								{
 									yy = xx;
 									int yyy = 0;
-									if ((yay) == 0)
+									if ((scrollTime) == 0)
 									{
 										yyy = ((197) - ((InfoIndex) * 44)) + ((44) * xx);
 									}
@@ -318,13 +318,13 @@ namespace form
 									{
 										if ((InfoKeyFlag) == 1)
 										{
-											yyy = ((((197) - ((InfoIndex) * 44)) + ((44) * xx))) - yay_;
+											yyy = ((((197) - ((InfoIndex) * 44)) + ((44) * xx))) - scrollOffset;
 										}
 										else
 										{
 											if ((InfoKeyFlag) == 3)
 											{
-												yyy = ((((197) - ((InfoIndex) * 44)) + ((44) * xx))) + yay_;
+												yyy = ((((197) - ((InfoIndex) * 44)) + ((44) * xx))) + scrollOffset;
 											}
 										}
 									}
@@ -333,10 +333,10 @@ namespace form
 									if ((InfoMode[yy]) == 0)
 									{
 										int HumanID = ArtistHuman[InfoList[yy]];
-										int draw = -1;
+										int zyuminID = -1;
 										if ((HumanID) >= 0)
 										{
-											draw = HumanZyumin[HumanID];
+											zyuminID = HumanZyumin[HumanID];
 											int i = yyy;
 											int h = 23;
 											if ((yyy) <= 202)
@@ -351,16 +351,16 @@ namespace form
 											g.SetColor(60, 100, 200);
 											Font_.SetSize(9, true);
 											g.SetFont(Font_);
-											if ((ZyuminSyogoIndex[draw]) != -1)
+											if ((ZyuminSyogoIndex[zyuminID]) != -1)
 											{
 												int syogoLevel = 0;
 												if ((SyogoLvFlag[HumanID]) == 0)
 												{
-													syogoLevel = ZyuminSyogoLevel[draw][ZyuminSyogoIndex[draw]];
+													syogoLevel = ZyuminSyogoLevel[zyuminID][ZyuminSyogoIndex[zyuminID]];
 												}
 												else
 												{
-													syogoLevel = ((ZyuminSyogoLevel[draw][ZyuminSyogoIndex[draw]]) - 1);
+													syogoLevel = ((ZyuminSyogoLevel[zyuminID][ZyuminSyogoIndex[zyuminID]]) - 1);
 												}
 												int py = 3;
 												int my = 10;
@@ -381,14 +381,14 @@ namespace form
 														g.PopRenderMode();
 													}
 												}
-												g.DrawString((SyogoName[ZyuminSyogoIndex[draw]][((syogoLevel) - 1)]), 11f, (float)((yyy) + (py)));
+												g.DrawString((SyogoName[ZyuminSyogoIndex[zyuminID]][((syogoLevel) - 1)]), 11f, (float)((yyy) + (py)));
 											}
 											int ninki = 0;
 											{
 												i = 0;
 												for (; ((i) < 8); i++)
 												{
-													ninki += ZyuminNinki[draw][(i) % 4][((i) / 4)];
+													ninki += ZyuminNinki[zyuminID][(i) % 4][((i) / 4)];
 												}
 											}
 											int busu = 0;
@@ -791,8 +791,8 @@ namespace form
 						}
 					}
 				}
-				int[] stallX = TupDown(HumanDexStallX.Length, HumanDexStallY, HumanDexStallMax);
-				int[] statX = TupDown(HumanGoodsStallX.Length, HumanGoodsStallY, HumanGoodsStallMax);
+				int[] signStallOrder = TupDown(HumanDexStallX.Length, HumanDexStallY, HumanDexStallMax);
+				int[] goodsStallOrder = TupDown(HumanGoodsStallX.Length, HumanGoodsStallY, HumanGoodsStallMax);
 				{
 					int i = 0;
 					for (; ((i) < (HumanDexMax)); i++)
@@ -827,8 +827,8 @@ namespace form
 					g.DrawImage(imgPaul, 0f, 210f, 0, 0, 62, 15);
 				}
 				g.SetClip(0f, 160f, 240f, (float)(y8 - 155));
-				liveHumanStallDraw(g, HumanDexStallMax, HumanDexStallX, HumanDexStallY, HumanDexStallAnime, HumanDexStallAlpha, HumanDexStallGraph, stallX, 0);
-				liveHumanStallDraw(g, HumanGoodsStallMax, HumanGoodsStallX, HumanGoodsStallY, HumanGoodsStallAnime, HumanGoodsStallAlpha, HumanGoodsStallGraph, statX, 1);
+				liveHumanStallDraw(g, HumanDexStallMax, HumanDexStallX, HumanDexStallY, HumanDexStallAnime, HumanDexStallAlpha, HumanDexStallGraph, signStallOrder, 0);
+				liveHumanStallDraw(g, HumanGoodsStallMax, HumanGoodsStallX, HumanGoodsStallY, HumanGoodsStallAnime, HumanGoodsStallAlpha, HumanGoodsStallGraph, goodsStallOrder, 1);
 				g.SetColor(255, 255, 255);
 				g.ClearClip();
 				if ((((ZaikogireTiming) == 1)) && (((ZaikogireTime) > 0)))
@@ -1072,7 +1072,7 @@ namespace form
 					bririlin.unity.surface.GameView.AddTouch(2);
 				}
 			}
-			if ((((MainMode) == 0) && ((GameTitle) == 1)) || ((MainMode) == 1))
+			if ((((MainMode) == 0) && ((topBarDrawn) == 1)) || ((MainMode) == 1))
 			{
 				fX = g.GetOriginX();
 				fY = g.GetOriginY();

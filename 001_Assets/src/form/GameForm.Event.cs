@@ -482,8 +482,8 @@ namespace form
                             LiveHumanZisya[c] = 0;
                         }
                         //デビュー済みの候補者
-                        int LiveMax = 0;
-                        int[] LiveList = new int[4];
+                        int nomineeMax = 0;
+                        int[] nomineeList = new int[4];
                         int[] graphUsed = new int[DDHumanMax];
                         TListMax = 0;
                         for (c = 0; c < HumanMax; c++) {
@@ -492,7 +492,7 @@ namespace form
                                     || RecordPoint[RecordIndex] >= 10) {
                                     LogD("旗下" + ZyuminName[HumanZyumin[c]] + "CD销量" + Unit(HumanYearUriage[c]) + "枚");
                                     TList[TListMax] = c; TListMax++;
-                                    LiveList[LiveMax] = c; LiveMax++;
+                                    nomineeList[nomineeMax] = c; nomineeMax++;
                                     graphUsed[ZyuminGraph[HumanZyumin[c]]] = 1;
                                     LiveHumanZisya[4 - TListMax] = 1;
                                     LiveHumanZyumin[4 - TListMax] = HumanZyumin[c];
@@ -566,14 +566,14 @@ namespace form
                             z = Replace("又到了今年各公司举办音乐大奖的时候了。/<0>公司音乐奖将会颁发奖杯给一年中表现最出色的艺人。", RecordName[RecordIndex]);
                         }
                         z += Replace("<0>的获奖者是/", OfficeName);
-                        if (LiveMax > 0) { //受賞者あり
+                        if (nomineeMax > 0) { //受賞者あり
                             z += " ";
-                            for (c = 0; c < LiveMax; c++) {
+                            for (c = 0; c < nomineeMax; c++) {
                                 if (c == 0) {
-                                    z = z + ZyuminName[HumanZyumin[LiveList[c]]] + " ";
+                                    z = z + ZyuminName[HumanZyumin[nomineeList[c]]] + " ";
                                 }
                                 else {
-                                    z = z + "和" + ZyuminName[HumanZyumin[LiveList[c]]] + " ";
+                                    z = z + "和" + ZyuminName[HumanZyumin[nomineeList[c]]] + " ";
                                 }
                             }
                             z += "当选！！/之后在帝都酒店「凤凰间」会有发布会召开。/我们马上去做应援吧！！";
@@ -654,14 +654,14 @@ namespace form
                         z = "";
                         e = 0;
                         HumanIndex = EventSuzi2;
-                        string debugModeCaption = "";
+                        string newsArgs = "";
                         if (DebugModeFlag == 0) {
-                            debugModeCaption = NewsTextSet(EventSuzi);
+                            newsArgs = NewsTextSet(EventSuzi);
                         }
-                        if (debugModeCaption == NewsText[EventSuzi]) {
-                            z = debugModeCaption;
+                        if (newsArgs == NewsText[EventSuzi]) {
+                            z = newsArgs;
                         } else {
-                            z = Replace(NewsText[EventSuzi], debugModeCaption);
+                            z = Replace(NewsText[EventSuzi], newsArgs);
                         }
                         if (NewsType[EventSuzi] == 1) {
                             HumanIndex = EventSuzi2;

@@ -282,7 +282,7 @@ namespace form
                     }
 
                     if (TimeDay % 1 == 0 && notHttyuFlag2 == 0) {
-                        int oosi = 0;
+                        int soldOut = 0;
                         for (int i = 0; i < ArtistVal(); i++)
                         {
                             if (ArtistVal2() == 3 && i == 0)
@@ -300,14 +300,14 @@ namespace form
 
                                 if (GoodsZaiko[ZyuminGoods[ZyuminIndex][j]] <= 0)
                                 {
-                                    oosi = 1;
+                                    soldOut = 1;
                                 }
                             }
                         }
 
-                        if (oosi == 1 && notHttyuZiki == -1) {
+                        if (soldOut == 1 && notHttyuZiki == -1) {
                             notHttyuZiki = 24;
-                        } else if (oosi == 0) {
+                        } else if (soldOut == 0) {
                             notHttyuFlag = 1;
                             notHttyuZiki = -1;
                         }
@@ -427,15 +427,15 @@ namespace form
                             TList[TListMax++] = i;
                         }
                     }
-                    for (int sai = 0; sai < TListMax; sai++)
+                    for (int sortI = 0; sortI < TListMax; sortI++)
                     {
-                        for (int sai2 = sai; sai2 > 0; sai2--)
+                        for (int sortJ = sortI; sortJ > 0; sortJ--)
                         {
-                            if (HanbaiWeekly[TList[sai2]][0] > HanbaiWeekly[TList[sai2 - 1]][0])
+                            if (HanbaiWeekly[TList[sortJ]][0] > HanbaiWeekly[TList[sortJ - 1]][0])
                             {
-                                int Temp = (int)TList[sai2 - 1];
-                                TList[sai2 - 1] = TList[sai2];
-                                TList[sai2] = (short)Temp;
+                                int Temp = (int)TList[sortJ - 1];
+                                TList[sortJ - 1] = TList[sortJ];
+                                TList[sortJ] = (short)Temp;
                             }
                             else
                             {
@@ -544,25 +544,25 @@ namespace form
                                     if (ninkiValue > GoodsHiyou[j] * 10)
                                     {
                                         int sa = 0;
-                                        int ari = 0;
+                                        int buyOdds = 0;
                                         sa = ninkiValue - GoodsHiyou[j] * 10;
                                         if (sa < 100)
                                         {
-                                            ari = 12;
+                                            buyOdds = 12;
                                         }
                                         else if (sa < 400)
                                         {
-                                            ari = 10;
+                                            buyOdds = 10;
                                         }
                                         else if (sa < 800)
                                         {
-                                            ari = 9;
+                                            buyOdds = 9;
                                         }
                                         else
                                         {
-                                            ari = 8;
+                                            buyOdds = 8;
                                         }
-                                        if (Rndm(ari) == 0)
+                                        if (Rndm(buyOdds) == 0)
                                         {
                                             goodsNum = Rndm(3);
                                             if (Rndm(4) == 0)
@@ -591,20 +591,20 @@ namespace form
                         if (HanbaiHuman[t] >= 0 && HanbaiTime[t] == 2)
                         {
                             int Uriage = 0;
-                            int hoshi = HanbaiNinkiLong[t];
-                            if (hoshi < 1)
+                            int ninkiLong = HanbaiNinkiLong[t];
+                            if (ninkiLong < 1)
                             {
-                                hoshi = 1;
+                                ninkiLong = 1;
                             }
-                            Uriage = hoshi + HanbaiBonus[t] * 2;
+                            Uriage = ninkiLong + HanbaiBonus[t] * 2;
                             Uriage *= 10;
-                            Uriage += hoshi * hoshi / 10;
+                            Uriage += ninkiLong * ninkiLong / 10;
 
                             Uriage += HanbaiNinkiMax[t] / 10;
                             Uriage = Uriage * HanbaiNinkiMax[t] / 100;
 
-                            int RecordSuping = RecordNinki[HumanRecord[HanbaiHuman[t]]];
-                            Uriage = Uriage * RecordSuping / 100;
+                            int recordNinki = RecordNinki[HumanRecord[HanbaiHuman[t]]];
+                            Uriage = Uriage * recordNinki / 100;
 
                             int Ninki2 = 0;
                             for (int j = 0; j < 8; j++)
@@ -809,15 +809,15 @@ namespace form
                                 }
                                 bestNum[bestMax++] = j;
                             }
-                            for (int sai = 0; sai < bestMax; sai++)
+                            for (int sortI = 0; sortI < bestMax; sortI++)
                             {
-                                for (int sai2 = sai; sai2 > 0; sai2--)
+                                for (int sortJ = sortI; sortJ > 0; sortJ--)
                                 {
-                                    if (KaishaBestHonsu[bestNum[sai2]] > KaishaBestHonsu[bestNum[sai2 - 1]])
+                                    if (KaishaBestHonsu[bestNum[sortJ]] > KaishaBestHonsu[bestNum[sortJ - 1]])
                                     {
-                                        int Temp = (int)bestNum[sai2 - 1];
-                                        bestNum[sai2 - 1] = bestNum[sai2];
-                                        bestNum[sai2] = Temp;
+                                        int Temp = (int)bestNum[sortJ - 1];
+                                        bestNum[sortJ - 1] = bestNum[sortJ];
+                                        bestNum[sortJ] = Temp;
                                     }
                                     else
                                     {
@@ -941,22 +941,22 @@ namespace form
                             }
                             else if (ZyuminSyozokuMonth[HumanZyumin[i]] >= 108)
                             {
-                                int tuubou = 10;
+                                int retireOdds = 10;
 
                                 if (ZyuminSyozokuMonth[HumanZyumin[i]] >= 131)
                                 {
-                                    tuubou = 1;
+                                    retireOdds = 1;
                                 }
                                 else if (ZyuminSyozokuMonth[HumanZyumin[i]] >= 122)
                                 {
-                                    tuubou = 3;
+                                    retireOdds = 3;
                                 }
                                 else
                                 {
-                                    tuubou = 8;
+                                    retireOdds = 8;
                                 }
 
-                                if (Rndm(tuubou) == 0)
+                                if (Rndm(retireOdds) == 0)
                                 {
                                     AddEvent(18, i, 0);
                                 }
@@ -1002,8 +1002,8 @@ namespace form
                     //==========================
                     // 事務所案内
                     //==========================
-                    int syuzin = 0;
-                    int jjpopMemo = 0;
+                    int annaiDone = 0;
+                    int zyusyoRecordCount = 0;
                     int goods4 = 0;
                     int[] annaiNo = new int[NewsTalk.Length];
                     int[] annaiVal = new int[NewsTalk.Length];
@@ -1011,7 +1011,7 @@ namespace form
                     {
                         if (RecordZyusyoMax[i] > 0)
                         {
-                            jjpopMemo++;
+                            zyusyoRecordCount++;
                         }
                     }
                     for (int i = 0; i < GoodsMax; i++) {
@@ -1073,19 +1073,19 @@ namespace form
 
                     int gyoumu = 0;
 
-                    if (KaishaStar == 1 && jjpopMemo >= 1)
+                    if (KaishaStar == 1 && zyusyoRecordCount >= 1)
                     {
                         gyoumu = 1;
                     }
-                    if (KaishaStar == 2 && jjpopMemo >= 3 && KaishaOffice >= 1)
+                    if (KaishaStar == 2 && zyusyoRecordCount >= 3 && KaishaOffice >= 1)
                     {
                         gyoumu = 1;
                     }
-                    if (KaishaStar == 3 && jjpopMemo >= 5)
+                    if (KaishaStar == 3 && zyusyoRecordCount >= 5)
                     {
                         gyoumu = 1;
                     }
-                    if (KaishaStar == 4 && jjpopMemo >= 6)
+                    if (KaishaStar == 4 && zyusyoRecordCount >= 6)
                     {
                         if (RecordZyusyoMax[RecordPointIndex[6]] > 0 || RecordZyusyoMax[RecordPointIndex[7]] > 0 || RecordZyusyoMax[RecordPointIndex[8]] > 0)
                         {
@@ -1099,11 +1099,11 @@ namespace form
 
                     for (int i = 0; i < annaiNo.Length; i++)
                     {
-                        if (syuzin == 0 && annaiNo[i] == 1 && NewsTalk[i] == 0)
+                        if (annaiDone == 0 && annaiNo[i] == 1 && NewsTalk[i] == 0)
                         {
                             NewsTalk[i] = 1;
                             AddEvent(21, i, annaiVal[i]);
-                            syuzin = 1;
+                            annaiDone = 1;
                             break;
                         }
                     }
@@ -1157,7 +1157,7 @@ namespace form
                     if (HumanEnabled[human] > 0)
                     {
                         int walkEnable = 0;
-                        int walkY = 0;
+                        int fukiIndex = 0;
 
                         //==========================
                         // 必要な体力の補正
@@ -1192,10 +1192,10 @@ namespace form
                             //==========================
                             // 現在地の候補
                             //==========================
-                            int milive = TargetMax;
+                            int targetCount = TargetMax;
                             int iMax = 0;
                             int[] im = new int[64];
-                            for (int i = 0; i < milive; i++)
+                            for (int i = 0; i < targetCount; i++)
                             {
                                 if (miLive[i] == 0)
                                 {
@@ -1258,7 +1258,7 @@ namespace form
                                     HumanAnime[human] = 0;
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 55;
+                                        fukiIndex = 55;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 2)
@@ -1270,14 +1270,14 @@ namespace form
                                     HumanAnime[human] = (sbyte)(27 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 38;
+                                        fukiIndex = 38;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 4)
                                 {
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 59;
+                                        fukiIndex = 59;
                                     }
                                     HumanAnime[human] = 16;
                                 }
@@ -1288,12 +1288,12 @@ namespace form
                                     {
                                         if (TimeDay / 4 % 12 + 1 == 1 && TimeDay % 4 + 1 == 1)
                                         {
-                                            walkY = 51;
+                                            fukiIndex = 51;
                                             HumanDataYoyaku[human] = 1;
                                         }
                                         else
                                         {
-                                            walkY = 57;
+                                            fukiIndex = 57;
                                         }
 
                                     }
@@ -1307,7 +1307,7 @@ namespace form
                                     HumanAnime[human] = 9;
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 45;
+                                        fukiIndex = 45;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 8)
@@ -1315,7 +1315,7 @@ namespace form
                                     HumanAnime[human] = (sbyte)(17 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 41;
+                                        fukiIndex = 41;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 9)
@@ -1330,7 +1330,7 @@ namespace form
                                     }
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 75;
+                                        fukiIndex = 75;
                                         HumanDataYoyaku[human] = 1;
                                     }
                                 }
@@ -1338,7 +1338,7 @@ namespace form
                                 {
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 33;
+                                        fukiIndex = 33;
                                     }
                                     if (HumanTime[human] / 5 % 4 == 0)
                                     {
@@ -1362,7 +1362,7 @@ namespace form
                                     HumanAnime[human] = 3;
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = SeasonFuki(human);
+                                        fukiIndex = SeasonFuki(human);
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 12)
@@ -1381,7 +1381,7 @@ namespace form
                                     if (HumanTime[human] == 60)
                                     {
                                         HumanAnime[human] = 21;
-                                        walkY = 75;
+                                        fukiIndex = 75;
                                         HumanDataYoyaku[human] = 1;
                                     }
                                 }
@@ -1398,7 +1398,7 @@ namespace form
                                     HumanAnime[human] = (sbyte)(17 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 41;
+                                        fukiIndex = 41;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 4)
@@ -1410,7 +1410,7 @@ namespace form
                                     HumanAnime[human] = 9;
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 57;
+                                        fukiIndex = 57;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 6)
@@ -1426,7 +1426,7 @@ namespace form
                                     HumanAnime[human] = (sbyte)(17 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 38;
+                                        fukiIndex = 38;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 9)
@@ -1434,7 +1434,7 @@ namespace form
                                     HumanAnime[human] = (sbyte)(17 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 41;
+                                        fukiIndex = 41;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 10)
@@ -1442,7 +1442,7 @@ namespace form
                                     HumanAnime[human] = 6;
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = SeasonFuki(human);
+                                        fukiIndex = SeasonFuki(human);
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 11)
@@ -1454,7 +1454,7 @@ namespace form
                                     if (HumanTime[human] == 60)
                                     {
                                         HumanAnime[human] = 21;
-                                        walkY = 75;
+                                        fukiIndex = 75;
                                         HumanDataYoyaku[human] = 1;
                                     }
                                 }
@@ -1485,7 +1485,7 @@ namespace form
                                     if (HumanTime[human] == 60)
                                     {
                                         HumanAnime[human] = 21;
-                                        walkY = 75;
+                                        fukiIndex = 75;
                                         HumanDataYoyaku[human] = 1;
                                     }
                                 }
@@ -1502,7 +1502,7 @@ namespace form
                                     HumanAnime[human] = (sbyte)(17 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 41;
+                                        fukiIndex = 41;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 4)
@@ -1514,7 +1514,7 @@ namespace form
                                     HumanAnime[human] = 9;
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 57;
+                                        fukiIndex = 57;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 6)
@@ -1530,7 +1530,7 @@ namespace form
                                     HumanAnime[human] = (sbyte)(17 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 38;
+                                        fukiIndex = 38;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 9)
@@ -1538,7 +1538,7 @@ namespace form
                                     HumanAnime[human] = (sbyte)(17 + KeyAnimeT / 10 % 2);
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = 41;
+                                        fukiIndex = 41;
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 10)
@@ -1546,7 +1546,7 @@ namespace form
                                     HumanAnime[human] = 6;
                                     if (HumanTime[human] == 60)
                                     {
-                                        walkY = SeasonFuki(human);
+                                        fukiIndex = SeasonFuki(human);
                                     }
                                 }
                                 if (HumanGoalPoint[human] == 11)
@@ -1558,7 +1558,7 @@ namespace form
                                     if (HumanTime[human] == 60)
                                     {
                                         HumanAnime[human] = 21;
-                                        walkY = 75;
+                                        fukiIndex = 75;
                                         HumanDataYoyaku[human] = 1;
                                     }
                                 }
@@ -1609,76 +1609,76 @@ namespace form
                                 if (HumanNewCDTime[human] == 0)
                                 {
                                     //ここに熟練度ボーナス
-                                    int tanaka = (CallZyuminParaNow(HumanZyumin[human], 3) / 2) + CallZyuminParaNow(HumanZyumin[human], 4) + CallZyuminParaNow(HumanZyumin[human], 5);
+                                    int conceptPower = (CallZyuminParaNow(HumanZyumin[human], 3) / 2) + CallZyuminParaNow(HumanZyumin[human], 4) + CallZyuminParaNow(HumanZyumin[human], 5);
 
                                     //bonus extends according to the character's fire property
                                     if (HumanFire[human] == 1 /* Red */)
                                     {
-                                        tanaka = tanaka * 110 / 100;
+                                        conceptPower = conceptPower * 110 / 100;
 
                                     } else if (HumanFire[human] == 2 /* Blue */)
                                     {
-                                        tanaka = tanaka * 115 / 100;
+                                        conceptPower = conceptPower * 115 / 100;
 
                                     } else if (HumanFire[human] == 3 /* Yellow */)
                                     {
-                                        tanaka = tanaka * 120 / 100;
+                                        conceptPower = conceptPower * 120 / 100;
 
                                     } else if (HumanFire[human] == 4 /* Green */)
                                     {
-                                        tanaka = tanaka * 125 / 100;
+                                        conceptPower = conceptPower * 125 / 100;
                                     }
 
-                                    int tanaka2 = 0;
-                                    if (tanaka <= 60)
+                                    int conceptJougen = 0;
+                                    if (conceptPower <= 60)
                                     {
-                                        tanaka2 = 8 + tanaka * 4 / 60;
+                                        conceptJougen = 8 + conceptPower * 4 / 60;
                                     }
-                                    else if (tanaka <= 120)
+                                    else if (conceptPower <= 120)
                                     {
-                                        tanaka2 = 12 + (tanaka - 60) * 6 / 60;
+                                        conceptJougen = 12 + (conceptPower - 60) * 6 / 60;
                                     }
-                                    else if (tanaka <= 240)
+                                    else if (conceptPower <= 240)
                                     {
-                                        tanaka2 = 18 + (tanaka - 120) * 7 / 120;
+                                        conceptJougen = 18 + (conceptPower - 120) * 7 / 120;
                                     }
-                                    else if (tanaka <= 400)
+                                    else if (conceptPower <= 400)
                                     {
-                                        tanaka2 = 25 + (tanaka - 240) * 7 / 160;
+                                        conceptJougen = 25 + (conceptPower - 240) * 7 / 160;
                                     }
                                     else
                                     {
-                                        tanaka2 = 32 + (tanaka - 400) * 18 / 600;
+                                        conceptJougen = 32 + (conceptPower - 400) * 18 / 600;
                                     }
 
-                                    int orenge = 0;
+                                    int zyusyoCount = 0;
                                     for (int i = 0; i < RecordMax; i++)
                                     {
                                         if (ZyuminToroRecord[HumanZyumin[human]][i] > 0)
                                         {
-                                            orenge++;
+                                            zyusyoCount++;
                                         }
                                     }
-                                    if (orenge >= 3)
+                                    if (zyusyoCount >= 3)
                                     {
-                                        tanaka2 += 4;
+                                        conceptJougen += 4;
                                     }
-                                    else if (orenge >= 1)
+                                    else if (zyusyoCount >= 1)
                                     {
-                                        tanaka2 += 2;
+                                        conceptJougen += 2;
                                     }
                                     if (ZyuminLiveAll[HumanZyumin[human]] >= 500000)
                                     {
-                                        tanaka2 += 4;
+                                        conceptJougen += 4;
                                     }
                                     else if (ZyuminLiveAll[HumanZyumin[human]] >= 100000)
                                     {
-                                        tanaka2 += 2;
+                                        conceptJougen += 2;
                                     }
 
-                                    if (tanaka2 >= 99)
+                                    if (conceptJougen >= 99)
                                     {
-                                        tanaka2 = 99;
+                                        conceptJougen = 99;
                                     }
 
                                     int amari = 0;
@@ -1702,20 +1702,20 @@ namespace form
 
                                     if (amari > 0)
                                     {
-                                        LogD("計算元 " + tanaka + "距离极限"+ (tanaka2 - KaishaData) + "");
+                                        LogD("計算元 " + conceptPower + "距离极限"+ (conceptJougen - KaishaData) + "");
                                     }
 
-                                    if (amari > 0 && tanaka2 - KaishaData > 0)
+                                    if (amari > 0 && conceptJougen - KaishaData > 0)
                                     {
-                                        if (tanaka2 <= 5)
+                                        if (conceptJougen <= 5)
                                         {
                                             nokori = Rndm(2);
                                         }
-                                        else if (tanaka2 <= 15)
+                                        else if (conceptJougen <= 15)
                                         {
                                             nokori = 1 + Rndm(2);
                                         }
-                                        else if (tanaka2 <= 30)
+                                        else if (conceptJougen <= 30)
                                         {
                                             nokori = 2 + Rndm(2);
                                         }
@@ -1745,7 +1745,7 @@ namespace form
                                             nokori += Rndm(nokori);
                                         }
                                     }
-                                    else if (amari > 0 && tanaka2 + 6 - KaishaData > 0)
+                                    else if (amari > 0 && conceptJougen + 6 - KaishaData > 0)
                                     {
                                         if (Rndm(5) == 0)
                                         {
@@ -1783,10 +1783,10 @@ namespace form
                             //==========================
                             // ふきだし
                             //==========================
-                            if (ObjecFukidasiTime[HumanObjec[human]] == 0 && walkY > 0)
+                            if (ObjecFukidasiTime[HumanObjec[human]] == 0 && fukiIndex > 0)
                             {
 
-                                CallFuki(0, walkY, 50, 0, HumanObjec[human]);
+                                CallFuki(0, fukiIndex, 50, 0, HumanObjec[human]);
                             }
                         }
 
@@ -1841,56 +1841,56 @@ namespace form
                                     int kakudo2 = (HumanDegree[human] + 360) % 360;
                                     int mokuteki2 = (kakudo + 360) % 360;
 
-                                    int yoko = 0;
+                                    int diff = 0;
 
                                     if (kakudo2 < mokuteki2)
                                     {
                                         kakudo2 += 360;
-                                        yoko = kakudo2 - mokuteki2;
+                                        diff = kakudo2 - mokuteki2;
                                     }
                                     if (kakudo2 > mokuteki2)
                                     {
                                         mokuteki2 += 360;
-                                        yoko = mokuteki2 - kakudo2;
+                                        diff = mokuteki2 - kakudo2;
                                     }
                                     int dt = 0;
-                                    int get = HumanDegree[human];
-                                    int now = 0;
-                                    if (yoko < 180)
+                                    int newDegree = HumanDegree[human];
+                                    int turnOffset = 0;
+                                    if (diff < 180)
                                     {
-                                        dt = yoko / 3;
+                                        dt = diff / 3;
                                         if (dt >= HumanRange)
                                         {
                                             dt = HumanRange;
                                         }
-                                        get += dt;
+                                        newDegree += dt;
                                     }
                                     else
                                     {
-                                        dt = (360 - yoko) / 3;
+                                        dt = (360 - diff) / 3;
                                         if (dt >= HumanRange)
                                         {
                                             dt = HumanRange;
                                         }
-                                        now = -dt;
+                                        turnOffset = -dt;
                                     }
-                                    get += now;
-                                    if (get < -90)
+                                    newDegree += turnOffset;
+                                    if (newDegree < -90)
                                     {
-                                        get += 360;
+                                        newDegree += 360;
                                     }
-                                    else if (get >= 270)
+                                    else if (newDegree >= 270)
                                     {
-                                        get -= 360;
+                                        newDegree -= 360;
                                     }
-                                    HumanDegree[human] = get;
+                                    HumanDegree[human] = newDegree;
 
                                     HumanDegree[human] = HumanDegree[human] % 360;
 
                                     HumanX[human] += sintbl[((HumanDegree[human] + 90 + 360) * 2 / 3) % 240] * 10 / 100;
                                     HumanY[human] += costbl[((HumanDegree[human] + 90 + 360) * 2 / 3) % 240] * 10 / 100;
 
-                                    walkY = 1;
+                                    fukiIndex = 1;
                                 }
                             }
                             if (Distan(HumanX[human], HumanY[human], HumanPX[human], HumanPY[human]) <= HumanWidthDistan)
@@ -1898,7 +1898,7 @@ namespace form
                                 NextPoint(human);
                             }
 
-                            if (walkY == 1)
+                            if (fukiIndex == 1)
                             {
                                 HumanTempAnime[human]++;
                                 if (HumanTempAnime[human] >= 16)
@@ -2137,10 +2137,10 @@ namespace form
                         }
 
                         DebugCode = 4030;
-                        int ninkiMax = 0;
+                        int syogoLevelSum = 0;
                         for (int j = 0; j < SyogoMax; j++)
                         {
-                            ninkiMax += ZyuminSyogoLevel[HumanZyumin[human]][j];
+                            syogoLevelSum += ZyuminSyogoLevel[HumanZyumin[human]][j];
                         }
                         int iroSyogo = 0;
                         if (ZyuminSyogoIndex[HumanZyumin[human]] != -1 && ZyuminSyogoLevel[HumanZyumin[human]][ZyuminSyogoIndex[HumanZyumin[human]]] >= 1 && ZyuminSyogoLevel[HumanZyumin[human]][ZyuminSyogoIndex[HumanZyumin[human]]] <= 5)
@@ -2254,7 +2254,7 @@ namespace form
                                     {
                                         checker[4] = 1;
                                     }
-                                    if (ninkiMax >= EigyoZSyogoMax[i2])
+                                    if (syogoLevelSum >= EigyoZSyogoMax[i2])
                                     {
                                         checker[5] = 1;
                                     }
@@ -2262,15 +2262,15 @@ namespace form
                                     {
                                         checker[6] = 1;
                                     }
-                                    int ok = 0;
+                                    int failCount = 0;
                                     for (int j = 0; j < checker.Length; j++)
                                     {
                                         if (checker[j] == 0)
                                         {
-                                            ok++;
+                                            failCount++;
                                         }
                                     }
-                                    if (ok == 0 && BonusStrFlag != 3)
+                                    if (failCount == 0 && BonusStrFlag != 3)
                                     {
                                         AddEvent(5, human, i2);
                                     }
@@ -2474,26 +2474,26 @@ namespace form
                 if (HumanGoodsFlag == 0)
                 {
                     HumanGoodsStallSorting2 = HumanGoodsStallSorting1;
-                    int[] fuyu = new int[4];
+                    int[] slotGoods = new int[4];
                     int goods = -1;
                     int prob = 0;
                     for (int t = HumanGoodsStallSorting3; t < HumanGoodsStallSorting2; t++)
                     {
-                        int fu2 = 0;
+                        int slotGoodsCount = 0;
                         for (int k = 0; k < ZyuminSlot[ZyuminIndex]; k++)
                         {
                             if (ZyuminGoods[ZyuminIndex][k] != -1)
                             {
-                                fuyu[fu2] = ZyuminGoods[ZyuminIndex][k];
-                                fu2++;
+                                slotGoods[slotGoodsCount] = ZyuminGoods[ZyuminIndex][k];
+                                slotGoodsCount++;
                             }
                         }
-                        if (fu2 == 0)
+                        if (slotGoodsCount == 0)
                         {
                             break;
                         }
-                        int koward = Rndm(fu2);
-                        goods = fuyu[koward];
+                        int pick = Rndm(slotGoodsCount);
+                        goods = slotGoods[pick];
                         if (goods != -1)
                         {
                             prob = GoodsProb[goods] * 100 + GoodsCombi[goods][SyogoIndex] * (GoodsProb[goods] * 100 / 4);
@@ -2616,7 +2616,7 @@ namespace form
                     int fukiTarget = TList[Rndm(TListMax)];
                     int heartTarget = TList[Rndm(TListMax)];
 
-                    for (int sai = 0; sai < 200; sai++)
+                    for (int attempt = 0; attempt < 200; attempt++)
                     {
                         if (HumanDexHeartTime[heartTarget] == 0 && HumanDexEffectEnable[heartTarget] == 0)
                         {
@@ -3026,14 +3026,14 @@ namespace form
                             HumanIndex=i;
                         }
                     }
-                    string giko1 = Replace("因达成率上升|标题『<0>』解锁!!", ThemaName[LiveBonusRewardType[LiveIndex][0]]);
+                    string message = Replace("因达成率上升|标题『<0>』解锁!!", ThemaName[LiveBonusRewardType[LiveIndex][0]]);
                     if (BonusConceptFlag == 1)
                     {
-                        giko1 = "由于达成率上升了|还"+zyouken[LiveIndex]+"发现了灵感点！";
+                        message = "由于达成率上升了|还"+zyouken[LiveIndex]+"发现了灵感点！";
                         KaiwaNextAction = 11;
                         LiveHakkenConcept += zyouken[LiveIndex];
                     }
-                    AddKaiwa(giko1, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
+                    AddKaiwa(message, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
                     ModeForm = 14;
                     BonusStrFlag = 0;
                 }

@@ -156,9 +156,9 @@ namespace form
 													{
 														PointerObjec = ObjecUpDown[i];
 														PointerTime = 60;
-														TouchEffect hoge = view_.AddEffect(2, ObjecX[ObjecUpDown[i]],
+														TouchEffect touchEffect = view_.AddEffect(2, ObjecX[ObjecUpDown[i]],
 															ObjecY[ObjecUpDown[i]] + (view_.GetGameHeight() - 240) / 2, -1, null);
-														hoge.arg_ = new[] {0, 0, ObjecUpDown[i]};
+														touchEffect.arg_ = new[] {0, 0, ObjecUpDown[i]};
 														break;
 													}
 												}
@@ -549,7 +549,7 @@ namespace form
                 int[] jump = { 2, 4, 6, 7, 8, 9, 10, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, -1 };
 
                 int OnpuVel = 10;
-                int FireMoerInterval = 2;
+                int burstCount = 2;
                 int OnpuBurstInterval = 3;
 
                 if (ZyuminPowNow <= 50)
@@ -559,7 +559,7 @@ namespace form
                         startTime[j] -= 2;
                     }
                     OnpuVel = 12;
-                    FireMoerInterval = 2;
+                    burstCount = 2;
                     OnpuBurstInterval = 4;
                     int[] jump1 = { 2, 4, 6, 7, 8, 9, 10, 10, 9, 8, 7, 6, 5, 4, 3, 2, 1, 0, -1 };
                     jump = jump1;
@@ -567,7 +567,7 @@ namespace form
                 else if (ZyuminPowNow <= 100)
                 {
                     OnpuVel = 10;
-                    FireMoerInterval = 4;
+                    burstCount = 4;
                     OnpuBurstInterval = 3;
                     int[] jump1 = { 3, 6, 9, 11, 13, 14, 15, 15, 14, 13, 12, 11, 10, 8, 6, 4, 2, 0, -1 };
                     jump = jump1;
@@ -575,7 +575,7 @@ namespace form
                 else
                 {
                     OnpuVel = 8;
-                    FireMoerInterval = 6;
+                    burstCount = 6;
                     OnpuBurstInterval = 2;
                     int[] jump1 = { 4, 8, 12, 15, 17, 19, 20, 20, 18, 16, 14, 12, 10, 8, 6, 4, 2, 0, -1 };
                     jump = jump1;
@@ -729,25 +729,25 @@ namespace form
                         if (LiveHumanAnime[j] != 12)
                         {
                             LiveHumanAnime[j] = 12;
-                            for (int seki = 0; seki < FireMoerInterval; seki++)
+                            for (int burst = 0; burst < burstCount; burst++)
                             {
                                 if (ZyuminService[ArtistIndex][1] == 0)
                                 {
-                                    CallSign(seki);
+                                    CallSign(burst);
                                 }
-                                if (seki % 2 == 0)
+                                if (burst % 2 == 0)
                                 {
                                     if (ZyuminIndexMap[j] <= 2)
                                     {
-                                        AddOnpu(LiveHumanX[j] + 4, LiveHumanY[j] - 10, -10, -30 + seki * 5
+                                        AddOnpu(LiveHumanX[j] + 4, LiveHumanY[j] - 10, -10, -30 + burst * 5
                                             , Rndm(4), 25);
                                     }
                                 }
-                                else if (seki % 2 == 1)
+                                else if (burst % 2 == 1)
                                 {
                                     if (j == 0 || ZyuminIndexMap[j] >= 3)
                                     {
-                                        AddOnpu(LiveHumanX[j] + 4, LiveHumanY[j] - 10, 10, -30 + seki * 5
+                                        AddOnpu(LiveHumanX[j] + 4, LiveHumanY[j] - 10, 10, -30 + burst * 5
                                             , Rndm(4), 25);
                                     }
                                 }
@@ -809,26 +809,26 @@ namespace form
                         if (LiveHumanAnime[j] != 22)
                         {
                             LiveHumanAnime[j] = 22;
-                            for (int seki = 0; seki < FireMoerInterval; seki++)
+                            for (int burst = 0; burst < burstCount; burst++)
                             {
                                 if (ZyuminService[ArtistIndex][1] == 0)
                                 {
-                                    CallSign(seki);
+                                    CallSign(burst);
                                 }
-                                if (seki % 2 == 0)
+                                if (burst % 2 == 0)
                                 {
                                     if (ZyuminIndexMap[j] <= 2)
                                     {
-                                        AddOnpu(LiveHumanX[j] + 4, LiveHumanY[j] - 10, -10, -30 + seki * 5
+                                        AddOnpu(LiveHumanX[j] + 4, LiveHumanY[j] - 10, -10, -30 + burst * 5
                                             , Rndm(4), 25);
                                     }
                                 }
-                                else if (seki % 2 == 1)
+                                else if (burst % 2 == 1)
                                 {
                                     if (j == 0 || ZyuminIndexMap[j] >= 3)
                                     {
                                         AddOnpu(LiveHumanX[j] + 4, LiveHumanY[j] - 10, 10
-                                            , -30 + seki * 5
+                                            , -30 + burst * 5
                                             , Rndm(4), 25);
                                     }
                                 }
