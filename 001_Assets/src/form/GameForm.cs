@@ -227,7 +227,7 @@ namespace form
             canvas_.SetLinearFilterEnable(apdat_.save_.ints[3] == 1);
 
             touchPanel_ = surface.GameView.GetInstance();
-            EextExp();
+            NextExpTableSet();
 
             return true;
         }

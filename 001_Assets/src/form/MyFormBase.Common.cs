@@ -246,10 +246,10 @@ public partial class MyFormBase : FormBase {				//共通化
 
     public void CallBandLevelEnd() {
 		SoundPlay(0,-1);
-		int[] ttt = { 9, 10, 4, 5 };
-		int tts = 0;
-		for(;tts < 4; tts++) {
-			ZyuminParaTuika[ZyuminIndex][ ttt[tts] ] += BandUpParaNow[tts];
+		int[] upParaIndex = { 9, 10, 4, 5 };
+		int n = 0;
+		for(;n < 4; n++) {
+			ZyuminParaTuika[ZyuminIndex][ upParaIndex[n] ] += BandUpParaNow[n];
 		}
 		ModeForm = 51;
 		LoadForm(ModeForm);
@@ -282,13 +282,13 @@ public partial class MyFormBase : FormBase {				//共通化
 
     public void CallUnitLevelEnd() {
 		SoundPlay(0,-1);
-		int[] ttt = { 2, 10, 4, 5 };
-		int tts = 0;
-		for(;tts < 4; tts++) {
-			if(tts == 0) {
+		int[] upParaIndex = { 2, 10, 4, 5 };
+		int n = 0;
+		for(;n < 4; n++) {
+			if(n == 0) {
 				ZyuminParaTuika[ZyuminIndex][2] += BandUpParaNow[0];
 			}
-			ZyuminParaTuika[ZyuminIndex][ ttt[tts] ] += BandUpParaNow[tts];
+			ZyuminParaTuika[ZyuminIndex][ upParaIndex[n] ] += BandUpParaNow[n];
 		}
 		ModeForm = 77;
 		LoadForm(ModeForm);
@@ -296,9 +296,9 @@ public partial class MyFormBase : FormBase {				//共通化
 		C = "非常感谢!!|以后也会为了";
 		C += OfficeName;
 		C += "而加油的。";
-		int TAI;
-		TAI = Rndm(3);
-		switch(TAI) {
+		int kaiwaType;
+		kaiwaType = Rndm(3);
+		switch(kaiwaType) {
 		case 0:
 			C += "/我的个人特色|";
 			int S2;
@@ -336,12 +336,12 @@ public partial class MyFormBase : FormBase {				//共通化
     public static
     int CallGoodsKaihatu(int TIndex) {
 		//グッズ開発デフォルトのお金を取得
-		int i,CMD00;
+		int i,kaihatuCount;
 		int TR = GoodsHiyou[TIndex]*50;
-		CMD00=0;
+		kaihatuCount=0;
 		for(i=0;i<GoodsMax;i++) {
 			if(GoodsEnabled[i] == 4) {
-				CMD00++;
+				kaihatuCount++;
 			}
 		}
 		if(KaishaOffice == 1) {
@@ -350,7 +350,7 @@ public partial class MyFormBase : FormBase {				//共通化
 		else if(KaishaOffice == 2) {
 			TR += 2000;
 		}
-		TR += CMD00*100;
+		TR += kaihatuCount*100;
 		return TR;
 	}
 

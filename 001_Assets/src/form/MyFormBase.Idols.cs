@@ -83,7 +83,7 @@ namespace form
 		public static int[] WalkAnime = new int[] { 0, 1, 0, 2 };
 		public static int[] LevelUp = new int[] { 0, 10, 20, 40, 60, 99 };	// Lv → 次の Lv の灵感（KaishaData は 99 まで）
 		public static int[] ThemaNextLevel = new int[] { 0, 30, 60, 100, 150, 999 };	// ThemaLevel / 10 → 次の Lv までの ThemaHave
-		public static int[] nextExpTable_ = new int[GOODS_LVMAX + 1];		// EextExp が埋める
+		public static int[] nextExpTable_ = new int[GOODS_LVMAX + 1];		// NextExpTableSet が埋める
 		public static string[] ParaName = new string[] { "歌唱", "表现", "舞蹈", "魅力", "作词", "作曲" };
 		public static string[] NewCDName = new string[] { "歌唱", "表现", "舞蹈", "魅力" };
 		public static string[] StarName = new string[] { "★", "★★", "★★★", "★★★★", "★★★★★" };

@@ -29,10 +29,10 @@ namespace form
 			g.DrawString("合计", 148f, 71f);
 			
 			int ninki = 0;
-			int yoment = 0;
+			int ninkiHenkaSum = 0;
 			for (w = 0; w < 8; w++)
 			{
-				yoment += NinkiHenka[w % 4][w / 4];
+				ninkiHenkaSum += NinkiHenka[w % 4][w / 4];
 				
 				if (FormUnload == 1 && TMode == 1)
 				{
@@ -87,27 +87,27 @@ namespace form
 					{
 						int n = 0;
 						g.SetClip(0f, 200f, 240f, 12f);
-						if (yoment > 0)
+						if (ninkiHenkaSum > 0)
 						{
 							n = NEWS_FAN3 - (FormTime - 40);
 							if (n < 0)
 							{
 								n = 0;
 							}
-							DrawYen(g, 198, 200 + n, yoment, 2, 1, 2);
+							DrawYen(g, 198, 200 + n, ninkiHenkaSum, 2, 1, 2);
 						}
-						else if (yoment < 0)
+						else if (ninkiHenkaSum < 0)
 						{
 							n = -18 + (FormTime - 40);
 							if (n > 0)
 							{
 								n = 0;
 							}
-							DrawYen(g, 198, 200 + n, -yoment, 2, 1, 1);
+							DrawYen(g, 198, 200 + n, -ninkiHenkaSum, 2, 1, 1);
 						}
 						else
 						{
-							DrawYen(g, 198, 200 + n, yoment, 2, 1, 0);
+							DrawYen(g, 198, 200 + n, ninkiHenkaSum, 2, 1, 0);
 						}
 						g.ClearClip();
 					}
@@ -224,10 +224,10 @@ namespace form
 		{
 			int w;
 			int ninki = 0;
-			int yoment = 0;
+			int ninkiHenkaSum = 0;
 			for (w = 0; w < 8; w++)
 			{
-				yoment += NinkiHenka[w % 4][w / 4];
+				ninkiHenkaSum += NinkiHenka[w % 4][w / 4];
 				
 				if(FormUnload == 1 && TMode == 1){
 					ninki += GoodsNinki[ TGoods ][ w % 4 ][ w / 4 ] + NinkiHenka[ w % 4 ][ w / 4 ];
@@ -238,7 +238,7 @@ namespace form
 			
 			if (TMode == 2)
 			{
-				ninki = yoment;
+				ninki = ninkiHenkaSum;
 			}
 			return ninki;
 		}
@@ -253,24 +253,24 @@ namespace form
 			}
 			g.SetColor(FALL_TIME, 100, 200);
 			
-			int TokugawaW = 0;
+			int titleY = 0;
 
 			if (TMode == 1)
 			{
-				TokugawaW = 71;
+				titleY = 71;
 			}
 			else
 			{
-				TokugawaW = 64;
+				titleY = 64;
 			}
 			
-			g.DrawString("人气合计", 128f, (float)TokugawaW);
+			g.DrawString("人气合计", 128f, (float)titleY);
 			
 			int ninki = 0;
-			int yoment = 0;
+			int ninkiHenkaSum = 0;
 			for (w = 0; w < 8; w++)
 			{
-				yoment += NinkiHenka[w % 4][w / 4];
+				ninkiHenkaSum += NinkiHenka[w % 4][w / 4];
 				
 				if (FormUnload == 1 && TMode == 1)
 				{
@@ -281,7 +281,7 @@ namespace form
 					ninki += GoodsNinki[TGoods][w % 4][w / 4];
 				}
 			}
-			DrawYen(g, 208, TokugawaW + 1, ninki, 0, 1);
+			DrawYen(g, 208, titleY + 1, ninki, 0, 1);
 			
 			if (TMode == 1)
 			{
@@ -293,7 +293,7 @@ namespace form
 				{
 					n = 0;
 				}
-				DrawYen(g, 198, 200 + n, yoment, 2, 1, 0);
+				DrawYen(g, 198, 200 + n, ninkiHenkaSum, 2, 1, 0);
 				g.ClearClip();
 			}
 			
@@ -546,7 +546,7 @@ namespace form
 			int m = 0;
 			int fj = 0;
 
-			int sof;
+			int member;
 			
 			for (v = 0; v < 8; v++)
 			{
@@ -766,16 +766,16 @@ namespace form
 			
 			//----------
 			int os = LIVE_MANZOKU_2;
-			int fukiasiz = 38;
+			int memberSpacing = 38;
 			
 			if(UnitFlag == 1){
-				for(sof = 0; sof < UnitZyumin[HumanIndex].Length; sof++) {
-					if(UnitZyumin[HumanIndex][sof] == -1) continue;
-					LiveHumanZyumin[LiveHumanMax] = UnitZyumin[HumanIndex][sof];
-					if(sof >= 2){
-						LiveHumanX[LiveHumanMax] = os + fukiasiz * (sof+1);
+				for(member = 0; member < UnitZyumin[HumanIndex].Length; member++) {
+					if(UnitZyumin[HumanIndex][member] == -1) continue;
+					LiveHumanZyumin[LiveHumanMax] = UnitZyumin[HumanIndex][member];
+					if(member >= 2){
+						LiveHumanX[LiveHumanMax] = os + memberSpacing * (member+1);
 						}else{
-						LiveHumanX[LiveHumanMax] = os + fukiasiz * sof;
+						LiveHumanX[LiveHumanMax] = os + memberSpacing * member;
 					}
 					LiveHumanX_[LiveHumanMax] = LiveHumanX[LiveHumanMax];
 					LiveHumanY[LiveHumanMax] = 63;

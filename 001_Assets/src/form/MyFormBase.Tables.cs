@@ -481,7 +481,7 @@ namespace form
             NewsText[NewsMax] = Text;
             NewsMax++;
         }
-        public static void EextExp()
+        public static void NextExpTableSet()
         {
             int needExp = 50;
             int addExp = 50;

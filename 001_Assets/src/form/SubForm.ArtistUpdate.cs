@@ -680,12 +680,12 @@ namespace form
 						} else if(StatusY >= 1 && StatusY <= 2) {
 							SaveForm(ModeForm);
 							ListMax = 0;
-							int[] hanako = new int[ZyuminMax];
+							int[] listed = new int[ZyuminMax];
 							List[ListMax++] = ZyuminIndex;
-							hanako[ZyuminIndex] = 1;
+							listed[ZyuminIndex] = 1;
 							for(int n = 0; n < ZyuminMax; n++) {
 								if(ZyuminEnabled[n] == 3 || ZyuminEnabled[n] == 4 || ZyuminEnabled[n] == 5) {
-									if(hanako[n] == 0) {
+									if(listed[n] == 0) {
 										List[ListMax++] = n;
 									}
 								}
@@ -730,46 +730,46 @@ namespace form
 									ConceptPoint[n] = 0;
 								}
 								for(int n = 0; n < 2; n++) {
-									int toneriko = HumanNewCDZyumin[HumanIndex][n];
-									if(ZyuminIndex == toneriko) {
+									int creator = HumanNewCDZyumin[HumanIndex][n];
+									if(ZyuminIndex == creator) {
 										continue;
 									}
 									for(int m = 0; m < ConceptName.Length; m++) {
-										ConceptTuikaPoint[m] += ZyuminConceptMoto[toneriko][m];
+										ConceptTuikaPoint[m] += ZyuminConceptMoto[creator][m];
 										if(ConceptTuikaPoint[m] > 10) {
 											ConceptTuikaPoint[m] = 10;
 										}
 									}
 								}
-								int konnyaku = KaishaData;
-								int myojinsan = 0;
-								while(myojinsan == 0) {
-									int miyoshi = 0;
+								int nokoriPoint = KaishaData;
+								int allocDone = 0;
+								while(allocDone == 0) {
+									int addedCount = 0;
 									for(int n = 0; n < 8; n++) {
-										if(ConceptTuikaPoint[n] + ConceptPoint[n] < concept[n] && konnyaku > 0) {
-											miyoshi ++;
+										if(ConceptTuikaPoint[n] + ConceptPoint[n] < concept[n] && nokoriPoint > 0) {
+											addedCount ++;
 											ConceptPoint[n]++;
-											konnyaku --;
+											nokoriPoint --;
 										}
 									}
-									if(konnyaku <= 0 || miyoshi == 0) {
-										myojinsan = 1;
+									if(nokoriPoint <= 0 || addedCount == 0) {
+										allocDone = 1;
 									}
 								}
-								int tofu = 0;
+								int pointSum = 0;
 								for(int n = 0; n < 8; n++) {
-									tofu += ConceptPoint[n];
+									pointSum += ConceptPoint[n];
 								}
 								for(int n = 0; n < 8; n++) {
 									if(ConceptTuikaPoint[n] + ConceptPoint[n] > 10) {
 										ConceptPoint[n] = 10 - ConceptTuikaPoint[n];
 									}
 								}
-								tofu = 0;
+								pointSum = 0;
 								for(int n = 0; n < 8; n++) {
-									tofu += ConceptPoint[n];
+									pointSum += ConceptPoint[n];
 								}
-								ConceptPointNow = ConceptPointMax - tofu;
+								ConceptPointNow = ConceptPointMax - pointSum;
 								Shikin -= CallNewCDHiyou();
 								if(HelpTalk[16] == 0) {
 									HelpTalk[16] = 1;
@@ -832,25 +832,25 @@ namespace form
 								HumanNewCDZenkaiThema[HumanIndex][HumanNewCDZenkaiThema[0].Length - n - 1] = HumanNewCDZenkaiThema[HumanIndex][HumanNewCDZenkaiThema[0].Length - n - 2];
 							}
 							HumanNewCDZenkaiThema[HumanIndex][0] = HumanNewCDThemaIndex[HumanIndex];
-							string uziko = string.Empty;
+							string message = string.Empty;
 							if(ZyuminCDMax[ZyuminIndex] == 0) {
-								uziko = "出道歌曲的主题是『" + ThemaName[HumanNewCDThemaIndex[HumanIndex]] + "』！！为了做出超棒的作品加油吧。";
+								message = "出道歌曲的主题是『" + ThemaName[HumanNewCDThemaIndex[HumanIndex]] + "』！！为了做出超棒的作品加油吧。";
 							} else {
-								uziko = "以『" + ThemaName[HumanNewCDThemaIndex[HumanIndex]] + "』作为主题" + (ZyuminCDMax[ZyuminIndex] + 1) + "开始制作歌曲！";
+								message = "以『" + ThemaName[HumanNewCDThemaIndex[HumanIndex]] + "』作为主题" + (ZyuminCDMax[ZyuminIndex] + 1) + "开始制作歌曲！";
 							}
-							AddKaiwa(uziko, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
+							AddKaiwa(message, 0, 1, 14, 4, ZyuminName[ZyuminIndex], ZyuminGraph[ZyuminIndex]);
 							KaiwaNextAction = 12;
 							HumanNewCDTime[HumanIndex] = 1;
 							HumanNewCDNow[HumanIndex] = 0;
 							HumanNewCDMax[HumanIndex] = (short)(TimeDayWidth * 150 / 100);
 							HumanNewCDKitai[HumanIndex] = (short)(20 + ZyuminCDMax[ZyuminIndex]);
 							HumanNewCDKitai[HumanIndex] += (short)Rndm(5);
-							int mikazuki = CallSyogoThema(ZyuminSyogoIndex[ZyuminIndex], HumanNewCDThemaIndex[HumanIndex]);
-							if(mikazuki == 1) {
+							int themaMatch = CallSyogoThema(ZyuminSyogoIndex[ZyuminIndex], HumanNewCDThemaIndex[HumanIndex]);
+							if(themaMatch == 1) {
 								HumanNewCDKitai[HumanIndex] += 15;
-							}else if(mikazuki == 2) {
+							}else if(themaMatch == 2) {
 								HumanNewCDKitai[HumanIndex] -= 10;
-							} else if(mikazuki == 3) {
+							} else if(themaMatch == 3) {
 								if(Rndm(3) == 0) {
 									HumanNewCDKitai[HumanIndex] -= 10;
 								} else if(Rndm(3) == 0) {

@@ -129,10 +129,10 @@ namespace form
 							}
 							MyFormBase.LogD(MyFormBase.ZyuminName[MyFormBase.ZyuminIndex] + " " + MyFormBase.LessonName[MyFormBase.LessonIndex] + "开始");
 							MyFormBase.SceneKekka = 0;
-							int haikei = 0;
+							int superChance = 0;
 							int dai = 0;
 							if (MyFormBase.ZyuminSuperMax[MyFormBase.ZyuminIndex] > 0 && MyFormBase.Rndm(7) == 0 || MyFormBase.HumanFire[MyFormBase.HumanIndex] > 0) {
-								haikei = 1;
+								superChance = 1;
 							}
 							MyFormBase.LogD("名字\t\t内部\t内部最大\t显示");
 							for (i = 0; i < 6; i++) {
@@ -182,7 +182,7 @@ namespace form
 									if (MyFormBase.ZyuminParaNow[MyFormBase.ZyuminIndex][i] + MyFormBase.ParaUp[i] < 0) {
 										MyFormBase.ParaUp[i] = 0 - MyFormBase.ZyuminParaNow[MyFormBase.ZyuminIndex][i];
 									}
-									if (haikei == 1) {
+									if (superChance == 1) {
 										if (MyFormBase.ParaUp[i] > 0) {
 											MyFormBase.ParaUp[i] = MyFormBase.ParaUp[i] * (160 + MyFormBase.Rndm(70)) / 100;
 											dai = 1;
@@ -283,15 +283,15 @@ namespace form
 						} else {
 							MyFormBase.ArtistBosyuMax[MyFormBase.ArtistIndex] = 21 * MyFormBase.TimeDayWidth / 7;
 						}
-						string S_S = string.Empty;
+						string S_kaiwa = string.Empty;
 						if (MyFormBase.BosyuSyurui[MyFormBase.List[MyFormBase.FormY + MyFormBase.StatusY]] == 0) {
-							S_S += "事务所的优秀员工们开始去" + MyFormBase.BosyuName[MyFormBase.ArtistBosyuIndex[MyFormBase.ArtistIndex]]
+							S_kaiwa += "事务所的优秀员工们开始去" + MyFormBase.BosyuName[MyFormBase.ArtistBosyuIndex[MyFormBase.ArtistIndex]]
 									+ "物色人才了。/想必过一段时间后就能找到不错的人才了!!";
 						} else {
-							S_S += "事务所的优秀员工们开始进行" + MyFormBase.BosyuName[MyFormBase.ArtistBosyuIndex[MyFormBase.ArtistIndex]]
+							S_kaiwa += "事务所的优秀员工们开始进行" + MyFormBase.BosyuName[MyFormBase.ArtistBosyuIndex[MyFormBase.ArtistIndex]]
 									+ "了。/想必过一段时间后就能找到不错的人才了!!";
 						}
-						MyFormBase.AddKaiwa(S_S, 0);
+						MyFormBase.AddKaiwa(S_kaiwa, 0);
 					}
 				}
 				return true;

@@ -394,7 +394,7 @@ namespace form {
 									FormX = 0;
 									FormTime = 0;
 
-									int[] Avis = new int[SyogoEnabled.Length];
+									int[] inherited = new int[SyogoEnabled.Length];
 									TListMax = 0;
 
 									for (int j = 0; j < SyogoMax; j++) {
@@ -408,18 +408,18 @@ namespace form {
 											int num = 0;
 											int[] list2 = new int[SyogoEnabled.Length];
 											for (int k = 0; k < SyogoMax; k++) {
-												if (Avis[k] == 0 && ZyuminSyogoLevel[HumanDexZyumin[1]][k] >= 6) {
+												if (inherited[k] == 0 && ZyuminSyogoLevel[HumanDexZyumin[1]][k] >= 6) {
 													list2[num++] = k;
 												}
 											}
 											if (num > 0) {
-												Avis[list2[Rndm(num)]] = 1;
+												inherited[list2[Rndm(num)]] = 1;
 											}
 										}
 									}
 									for (int j = 0; j < SyogoMax; j++) {
 										if (ZyuminSyogoLevel[HumanDexZyumin[1]][j] > 2) {
-											if (Avis[j] == 1) {
+											if (inherited[j] == 1) {
 												ZyuminSyogoLevel[HumanDexZyumin[0]][j] = ZyuminSyogoLevel[HumanDexZyumin[1]][j];
 											} else {
 												ZyuminSyogoLevel[HumanDexZyumin[0]][j] = ZyuminSyogoLevel[HumanDexZyumin[1]][j] - 1;
@@ -589,26 +589,26 @@ namespace form {
 
 								if (GoodsEnabled[itemId] == 4) {
 									if (ArtistHuman[0] >= 0 || ArtistHuman[1] >= 0) {
-										int iva = GoodsHatyu[itemId];
-										int ivb = CallGoodsSeisan(itemId, iva);
+										int hatyuCount = GoodsHatyu[itemId];
+										int seisanHiyou = CallGoodsSeisan(itemId, hatyuCount);
 										bool flag2 = true;
 
-										if (iva == 0 && GoodsLevel[itemId] != 10) {
+										if (hatyuCount == 0 && GoodsLevel[itemId] != 10) {
 											selectFlag = 1;
 											ButtonFlag = false;
 											KaiwaFlag = ModeForm + 100;
 										}
-										if (Shikin < ivb) {
+										if (Shikin < seisanHiyou) {
 											selectFlag = 1;
 											ButtonFlag = false;
 											KaiwaFlag = ModeForm + 101;
 										} else {
-											if (iva <= 0) {
+											if (hatyuCount <= 0) {
 												flag = false;
 												break;
 											}
-											Calcu(-ivb, 4);
-											GoodsZaiko[itemId] += iva;
+											Calcu(-seisanHiyou, 4);
+											GoodsZaiko[itemId] += hatyuCount;
 										}
 									}
 								}
@@ -653,24 +653,24 @@ namespace form {
 
 								if (GoodsEnabled[itemId] == 4) {
 									if (ArtistHuman[0] >= 0 || ArtistHuman[1] >= 0) {
-										int iva = GoodsHatyu[itemId];
-										int ivb = CallGoodsSeisan(itemId, iva);
-										if (iva == 0 && GoodsLevel[itemId] != 10) {
+										int hatyuCount = GoodsHatyu[itemId];
+										int seisanHiyou = CallGoodsSeisan(itemId, hatyuCount);
+										if (hatyuCount == 0 && GoodsLevel[itemId] != 10) {
 											selectFlag = 1;
 											ButtonFlag = false;
 											KaiwaFlag = ModeForm + 100;
 										}
-										if (Shikin < ivb) {
+										if (Shikin < seisanHiyou) {
 											selectFlag = 1;
 											ButtonFlag = false;
 											KaiwaFlag = ModeForm + 101;
 										} else {
-											if (iva <= 0) {
+											if (hatyuCount <= 0) {
 												flag = false;
 												break;
 											}
-											Calcu(-ivb, 4);
-											GoodsZaiko[itemId] += iva;
+											Calcu(-seisanHiyou, 4);
+											GoodsZaiko[itemId] += hatyuCount;
 										}
 									}
 								}
