@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>the artist's commands (job 9): the list, the info, lessons, business, the career path, labels and the audition</summary>
+	/// <summary>the artist's commands: the list, the info, lessons, business, the career path, labels and the audition</summary>
 	public class ArtistCommandTests : OfficeSession
 	{
 		private const int ENTER = Canvas.CK_ENTER, SOFT2 = 1 << 22;

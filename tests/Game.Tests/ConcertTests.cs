@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>a live concert (job 12): venue, services, the show itself, results and bonuses, from the artist's menu</summary>
+	/// <summary>a live concert: venue, services, the show itself, results and bonuses, from the artist's menu</summary>
 	public class ConcertTests : OfficeSession
 	{
 		[Fact]

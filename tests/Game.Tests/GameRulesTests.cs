@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>rules the form classes carry (issue 5): money and numbers, a stat, the saves</summary>
+	/// <summary>rules the form classes carry: money and numbers, a stat, the saves</summary>
 	public class GameRulesTests
 	{
 		[Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>goods (job 13), items (job 14), band and units (job 15), from the main menu with keys and taps</summary>
+	/// <summary>goods, items, band and units, from the main menu with keys and taps</summary>
 	public class GoodsBandTests : OfficeSession, IDisposable
 	{
 		private const int SOFT1 = 1 << 21, SOFT2 = 1 << 22;

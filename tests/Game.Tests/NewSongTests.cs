@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>a new song (job 11): planning, writers, production, release and the chart, from the artist's menu</summary>
+	/// <summary>a new song: planning, writers, production, release and the chart, from the artist's menu</summary>
 	public class NewSongTests : OfficeSession
 	{
 		/// <summary>the artist's menu row (2: new song, 3: concert) refused with the reason said, and nothing started</summary>

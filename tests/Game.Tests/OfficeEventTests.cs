@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>the office's events (job 18): news, awards ceremony, game end</summary>
+	/// <summary>the office's events: news, awards ceremony, game end</summary>
 	public class OfficeEventTests : OfficeSession
 	{
 		/// <summary>an event queued as the week's code queues it, run by the office's next frame (DoEvent)</summary>

@@ -94,7 +94,7 @@ namespace Game.Tests
 
 	}
 
-	/// <summary>the info menu (job 16) and the system menu (job 17)</summary>
+	/// <summary>the info menu and the system menu</summary>
 	public class OfficeMenuTests : OfficeSession
 	{
 		[Fact]

@@ -7,7 +7,7 @@ using GameView = surface.GameView;
 
 namespace Game.Tests
 {
-	/// <summary>the office running (job 6), its view and touches (job 7) and the main menu (job 8)</summary>
+	/// <summary>the office running, its view and touches and the main menu</summary>
 	public class OfficeTests : OfficeSession
 	{
 		/// <summary>a finger drawn from (x, y1) to (x, y2) in steps of 10 dots, a frame each, as the host's drag sends it</summary>
@@ -37,7 +37,7 @@ namespace Game.Tests
 			MyFormBase.HumanIndex = h;
 			MyFormBase.ZyuminIndex = z;
 			MyFormBase.NewCDNameTemp = "星之歌";
-			MyFormBase.StartNewCD(); // the CD goes on sale with the next week (job 11 makes it)
+			MyFormBase.StartNewCD(); // the CD goes on sale with the next week (as a release leaves it)
 			int slot = MyFormBase.HumanHanbai[h], royalties = MyFormBase.SyusiList[2][0][0];
 			string seen = ScoutingTests.Play(() => MyFormBase.TimeDay == 23 && MyFormBase.ModeForm == 0 && MyFormBase.ModeMenu == 0);
 			int sold = MyFormBase.HanbaiWeekly[slot][1], chart = MyFormBase.HanbaiChart[slot][1];

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>the title's save slots (job 5) and saved games across a restart (job 19)</summary>
+	/// <summary>the title's save slots and saved games across a restart</summary>
 	public class SaveSlotTests
 	{
 		/// <summary>an office saved into slot by the system menu's save (AppData.SaveGame), then the game's state changed</summary>

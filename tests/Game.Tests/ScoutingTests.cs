@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>scouting, hiring and retiring (job 10), played with the office's bar and keys</summary>
+	/// <summary>scouting, hiring and retiring, played with the office's bar and keys</summary>
 	public class ScoutingTests : OfficeSession
 	{
 		/// <summary>the enter key through the talk windows (14) that are up, and the texts they showed</summary>

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>the start (jobs 1 and 2): boot, the game server's registration and data, the title</summary>
+	/// <summary>the start: boot, the game server's registration and data, the title</summary>
 	public class StartTests
 	{
 		/// <summary>the rows of the shipped table zyumin.txt (under its line of column titles)</summary>

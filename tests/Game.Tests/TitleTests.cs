@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>the title (job 3) and a new game from it (job 4)</summary>
+	/// <summary>the title and a new game from it</summary>
 	public class TitleTests
 	{
 		private const int SOFT1 = 1 << 21, SOFT2 = 1 << 22;
