@@ -510,7 +510,7 @@ namespace form
                 {
                     if (ZyuminService[ArtistIndex][idx] != 1)
                     {
-                        ServiceHiyouSum += ServiceHiyou[idx] + LiveHiyou[FormX] / 50 + ArtistPara(ArtistIndex) / 7;
+                        ServiceHiyouSum += ServiceHiyou[idx] + LiveHiyou[LiveIndex] / 50 + ArtistPara(ArtistIndex) / 7;
                         ServiceHiyouSum /= 10;
                         ServiceHiyouSum *= 10;
                     }

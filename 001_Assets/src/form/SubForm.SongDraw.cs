@@ -247,7 +247,7 @@ namespace form
 						{
 							continue;
 						}
-						ServiceHiyouSum += (ServiceHiyou[service] + LiveHiyou[FormX] / 50) + ArtistPara(ArtistIndex) / 7;
+						ServiceHiyouSum += (ServiceHiyou[service] + LiveHiyou[List[FormX]] / 50) + ArtistPara(ArtistIndex) / 7;
                         ServiceHiyouSum /= 10;
                         ServiceHiyouSum *= 10;
 					}
@@ -276,11 +276,11 @@ namespace form
 					}
 					g.DrawString("达成率", 124f, 96f);
 					g.DrawImage(imgGauge, 174f, 100f, 0, 0, 35, 9);
-					g.DrawImage(imgGauge, 176, 102, 2, 13, (int)(6.6 * BonusClearCheck(FormX)), 4);
+					g.DrawImage(imgGauge, 176, 102, 2, 13, (int)(6.6 * BonusClearCheck(List[FormX])), 4);
 					g.DrawString("容纳", 124f, 114f);
 					g.DrawString("记录", 124f, 132f);
 					g.SetColor(30, 30, 30);
-                    apdat_.DrawNumImage(g, 24, string.Empty, (BonusClearCheck(FormX) * 20), java.lang.JString.ValueOf('>'), 193, 93, 0, 2);
+                    apdat_.DrawNumImage(g, 24, string.Empty, (BonusClearCheck(List[FormX]) * 20), java.lang.JString.ValueOf('>'), 193, 93, 0, 2);
 					g.DrawString(Unit(LiveSyuyoMax[List[FormX]]) + "人", 210f, 114f, 4);
 					if (LiveSyuyoMax[List[FormX]] <= HumanLiveMax[HumanIndex][List[FormX]])
 					{
@@ -307,6 +307,8 @@ namespace form
 					{
 						g.SetColor(30, 30, 30);
 						g.DrawString("奖励条件", 24f, 70f);
+						int formX = FormX;
+						FormX = List[FormX];	// 報酬の表と BonusTextSet は会場を FormX で見る（ページではなく会場）
 						int clearCount = BonusClearCheck(FormX);
 						g.DrawString("达成率", 124f, 70f);
 						DrawProcess(g, 174, 74, 35, clearCount * 20, 100, 1);
@@ -333,6 +335,7 @@ namespace form
 							TextLayoutSet(159, 112 + 36 * n, 11, 6, 30, 30, 30, text);
 							textLay_.Draw(g, 28f, 47f);
 						}
+						FormX = formX;
 					}
 				}
 				if (bririlin.common.cfg.Config.DEBUG && DM_On[0] == 1)
